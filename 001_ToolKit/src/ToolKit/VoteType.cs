@@ -1,0 +1,11 @@
+namespace ToolKit
+{
+    public enum VoteType
+    {
+        SignIn,
+        Choices,
+        Sequence,
+        Number,
+        RushAnswer
+    }
+}

@@ -1,0 +1,82 @@
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ProService;
+using Xunit;
+
+namespace ToolKit.Tests
+{
+    public class StartAndConnectTests
+    {
+        [Fact]
+        public void RunBackStartsHiddenAndServesThenTrayShowsAndExits()
+        {
+            FrmMain f = Ui.StartToolKit(true, "1");
+            Ui.WaitFor(() => !f.Visible && f.Opacity == 1.0);
+            Assert.True(Ui.Run(() => Ui.Get<NotifyIcon>(f, "notifyIcon").Visible));
+            Assert.Equal("1", MyService.GetService(Program.ServiceName).Request(new Param()).Pa["BaseConnectOkIDs"]);
+
+            Ui.Run(() => MenuClick(f, "showToolStripMenuItem"));
+            Assert.True(Ui.Run(() => f.Visible));
+            // Closing the window while serving only hides it.
+            Ui.Run(() => f.Close());
+            Assert.False(Ui.Run(() => f.Visible || f.IsDisposed));
+            Ui.Run(() => MenuClick(f, "exitToolStripMenuItem"));
+            Assert.True(Ui.Run(() => f.IsDisposed));
+            Assert.Throws<System.Runtime.Remoting.RemotingException>(() => MyService.GetService(Program.ServiceName).Request(new Param()));
+        }
+
+        /// <summary>A click on the tray menu's item, as the menu reports it.</summary>
+        private static void MenuClick(FrmMain f, string item)
+        {
+            ToolStripItem clicked = Ui.Get<ContextMenuStrip>(f, "menuMain").Items[item];
+            typeof(FrmMain).GetMethod("menuMain_ItemClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, new ToolStripItemClickedEventArgs(clicked) });
+        }
+
+        [Fact]
+        public void ConnectsTheBaseListAndDisconnects()
+        {
+            FrmMain f = Ui.StartToolKit(false, "3,1-2");
+            Ui.WaitFor(() => Program.SDK.BaseConnectOkIDs().Split(',').Length == 3);
+            Panel pnl = Ui.Get<Panel>(f, "pnlBaseRadioButton");
+            Assert.Equal(new[] { "1", "2", "3" }, Ui.Run(() => pnl.Controls.Cast<RadioButton>().Select(o => o.Text).ToArray()));
+            Ui.WaitFor(() => pnl.Controls.Cast<RadioButton>().All(o => o.ForeColor == Color.Green));
+            ToolStripStatusLabel tss = Ui.Get<ToolStripStatusLabel>(f, "tssBaseConnect");
+            Assert.Contains(LanText.TxtFootIsConnect.Trim(), Ui.Run(() => tss.Text));
+
+            Ui.Run(() => Ui.Get<Button>(f, "btnDisConnect").PerformClick());
+            Ui.WaitFor(() => Program.SDK.BaseConnectOkIDs() == "");
+            Assert.True(Ui.Run(() => pnl.Controls.Cast<RadioButton>().All(o => o.ForeColor == Color.Red)));
+            Assert.Equal(LanText.ConnectIsColse, Ui.Run(() => tss.Text));
+            Ui.Exit(f);
+        }
+
+        [Fact]
+        public void EmptyListTakesTheOneBaseFound()
+        {
+            FrmMain f = Ui.StartToolKit(false, "");
+            Panel pnl = Ui.Get<Panel>(f, "pnlBaseRadioButton");
+            Ui.WaitFor(() => pnl.Controls.Cast<RadioButton>().Single().Text == "1");
+            Ui.Exit(f);
+        }
+
+        [Fact]
+        public void LostBaseStopsTheRunningKeypadLoop()
+        {
+            FrmMain f = Ui.StartToolKit(false, "1");
+            Ui.Run(() =>
+            {
+                Ui.Get<TabControl>(f, "tabMain").SelectedTab = Ui.Get<TabPage>(f, "tabKeypad");
+                Ui.Get<Button>(f, "btnKeypadWriteStart").PerformClick();
+            });
+            Timer loop = Ui.Get<Timer>(f, "tmrReadWriteKey");
+            Assert.True(Ui.Run(() => loop.Enabled));
+            Ui.Run(() => Program.SDK.Pvs.Unplug(1));
+            Assert.Contains(LanText.ConnectIsColse, Ui.CloseMessageBox());
+            Assert.False(Ui.Run(() => loop.Enabled));
+            Assert.Equal(LanText.ConnectIsLost, Ui.Run(() => Ui.Get<ToolStripStatusLabel>(f, "tssBaseConnect").Text));
+            Ui.Exit(f);
+        }
+    }
+}
