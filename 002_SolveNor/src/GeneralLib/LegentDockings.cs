@@ -1,0 +1,10 @@
+namespace GeneralLib
+{
+    /// <summary>
+    /// 图例停靠位置
+    /// </summary>
+    public enum LegentDockings
+    {
+        ldRight
+    }
+}
