@@ -1,0 +1,9 @@
+// Stand-in for PowerPoint's interop (Microsoft.Office.Interop.PowerPoint / Microsoft.Office.Core), for running the add-in without PowerPoint.
+namespace Microsoft.Office.Interop.PowerPoint
+{
+    public class Design
+    {
+        internal Design(Master master) { SlideMaster = master; }
+        public Master SlideMaster { get; }
+    }
+}

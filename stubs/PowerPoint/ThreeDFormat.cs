@@ -1,0 +1,8 @@
+// Stand-in for PowerPoint's interop (Microsoft.Office.Interop.PowerPoint / Microsoft.Office.Core), for running the add-in without PowerPoint.
+namespace Microsoft.Office.Interop.PowerPoint
+{
+    public class ThreeDFormat
+    {
+        public float ContourWidth { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for VSTO (Visual Studio Tools for Office runtime) so the add-in can run without Office.
+namespace Microsoft.Office.Tools.Ribbon
+{
+    public enum RibbonControlIdType { Custom, Office }
+
+    public class RibbonControlId
+    {
+        public RibbonControlIdType ControlIdType { get; set; }
+        public string OfficeId { get; set; }
+    }
+}
