@@ -1,7 +1,7 @@
 // Stand-in for the JalveVio keypad SDK (COM class TallaRia) and the radio base stations and keypads behind it.
 // No hardware exists here: the class keeps each base's ID, channel, buzzer and keypad zone and a few keypads in
 // memory, answers BaseCmd/KeyCmd with BaseEvent/KeyEvent as the device does, and raises keypad presses as KeyVote
-// while a vote mode is on. Presses are read from the text file named by the environment variable
+// once a vote mode is set. Presses are read from the text file named by the environment variable
 // JALVEVIO_PRESS_FILE (default: keypad-presses.txt beside the program): one line "keypadId,value" per press, or
 // "R,keypadId,code" for a request (chair) press while request mode is on; lines are consumed as they are read.
 // Events are raised on the thread that made the call (the UI thread), as the COM object does.
@@ -16,7 +16,7 @@ namespace JalveVio
     public class TallaRia
     {
         /// <summary>BaseEvent modes: 1 base connected, 2 base lost (ID 0: port closed), 3 "channel,buzzer",
-        /// 4 "min,max" keypad zone, 5 request press "keypadId,code".</summary>
+        /// 4 "min,max" keypad zone, 5 request press (ID the keypad, sInfo its code).</summary>
         public event __TallaRia_KeyVoteEventHandler BaseEvent;
         /// <summary>KeyEvent: the answering keypad, mode 1 ID written "id,offTime", mode 2 info "id,offTime".</summary>
         public event __TallaRia_KeyVoteEventHandler KeyEvent;
@@ -144,7 +144,7 @@ namespace JalveVio
             }
         }
 
-        /// <summary>Mode 0 ends the vote; any other mode starts one (presses are raised as KeyVote).</summary>
+        /// <summary>Sets the keypads' vote mode; from then on presses are raised as KeyVote.</summary>
         public void VoteMode(short mode, string info)
         {
             Context = SynchronizationContext.Current ?? Context;
@@ -179,7 +179,7 @@ namespace JalveVio
                 if (v[0].Trim().ToUpper() == "R" && v.Length >= 3 && short.TryParse(v[1], out short reqId))
                 {
                     if (RequestMode)
-                        Raise(BaseEvent, reqId, 5, v[1].Trim() + "," + v[2].Trim());
+                        Raise(BaseEvent, reqId, 5, v[2].Trim());
                 }
                 else if (v.Length >= 2 && short.TryParse(v[0], out short keyId) && VoteModeNow != 0)
                     Raise(KeyVote, keyId, VoteModeNow, line.Substring(line.IndexOf(',') + 1).Trim());

@@ -22,7 +22,7 @@ namespace ToolKit.Tests
             // Closing the window while serving only hides it.
             Ui.Run(() => f.Close());
             Assert.False(Ui.Run(() => f.Visible || f.IsDisposed));
-            Ui.Run(() => MenuClick(f, "exitToolStripMenuItem"));
+            Ui.Run(() => { MenuClick(f, "exitToolStripMenuItem"); Program.SDK.BaseDisConnect(); });
             Assert.True(Ui.Run(() => f.IsDisposed));
             Assert.Throws<System.Runtime.Remoting.RemotingException>(() => MyService.GetService(Program.ServiceName).Request(new Param()));
         }

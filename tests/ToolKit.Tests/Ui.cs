@@ -97,7 +97,8 @@ namespace ToolKit.Tests
 
         public static void Exit(FrmMain f)
         {
-            Run(() => { Program.RunBack = false; f.Close(); });
+            // Closes the window, and the device as the process exit would.
+            Run(() => { Program.RunBack = false; f.Close(); Program.SDK.BaseDisConnect(); });
         }
     }
 }

@@ -34,7 +34,6 @@ namespace ToolKit
             if (IsStartTest)
             {
                 Program.SDK.Pvs.KeyVote -= Pvs_KeyVote;
-                Program.SDK.Pvs.VoteMode(0, "0,0,0,0");
                 IsStartTest = false;
             }
             btnStartTest.Enabled = true;

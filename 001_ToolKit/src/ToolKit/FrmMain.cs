@@ -248,12 +248,16 @@ namespace ToolKit
             //----------------------主机请求-------------
             if (e.Pa.ContainsKey("GetRequestPress"))
             { 
+                Dictionary<string, string> requestPress = Program.SDK.GetRequestPress();
+                if (requestPress.Count > 0)
+                    res.Pa.Add("GetRequestPress", MyService.SerializeObj(requestPress));
             }
 
 
             //-极速抢答--
             if (e.Pa.ContainsKey("EnableRequest"))
             { 
+                Program.SDK.EnableRequest(Convert.ToString(e.Pa["EnableRequest"]) == "1");
             }
 
             //-开始投票--
@@ -324,6 +328,7 @@ namespace ToolKit
                     break;
 
                 case "Number":
+                case "Election": //多人投票：数字键输入候选人编号
                     IsStartVote = true;
                     Program.SDK.VoteStartType = VoteType.Number;
                     Program.SDK.Pvs.VoteMode(6, "1,0,0,9"); //数字短信
@@ -334,6 +339,13 @@ namespace ToolKit
                     // Cloze is reported as VoteType.Number and sends the same command as "Number".
                     Program.SDK.VoteStartType = VoteType.Number;
                     Program.SDK.Pvs.VoteMode(6, "1,0,0,9");//数字短信
+                    break;
+
+                case "TrueFalse": //判断：两项单选
+                case "Vote": //投票：VoteMode 0 两项，1 三项，单选
+                    IsStartVote = true;
+                    Program.SDK.VoteStartType = VoteType.Choices;
+                    Program.SDK.Pvs.VoteMode(5, "1," + (e.Pa.ContainsKey("VoteMode") && (int)e.Pa["VoteMode"] == 1 ? 3 : 2) + ",1,0");
                     break;
 
                 case "RushAnswer":
@@ -660,7 +672,7 @@ namespace ToolKit
             if (Program.SDK.VoteStart)
             {
                 Program.SDK.VoteStart = false;
-                DicSevRes.Add("VoteStop", ""); //投票已经结束
+                DicSevRes["VoteStop"] = ""; //投票已经结束
             }
         }
         public void StopMainCmd()

@@ -28,6 +28,7 @@ namespace ToolKit
 
         private readonly List<int> LstBaseOK = new List<int>();
         private readonly Dictionary<string, KeyData> DicKeyPress = new Dictionary<string, KeyData>();
+        private readonly Dictionary<string, string> DicRequestPress = new Dictionary<string, string>();
         private bool IsVoteStart = false;
         private DateTime VoteStartTime;
 
@@ -38,7 +39,7 @@ namespace ToolKit
         }
 
         /// <summary>
-        /// 设为 true 开始接收投票按键（之前已用 Pvs.VoteMode 设置了投票方式），false 停止
+        /// 设为 true 开始接收投票按键（之前已用 Pvs.VoteMode 设置了投票方式），false 停止接收
         /// </summary>
         public bool VoteStart
         {
@@ -54,8 +55,6 @@ namespace ToolKit
                     }
                     IsVoteStart = value;
                 }
-                if (!value)
-                    Pvs.VoteMode(0, "0,0,0,0");
             }
         }
 
@@ -91,6 +90,27 @@ namespace ToolKit
             }
         }
 
+        /// <summary>
+        /// 打开或关闭基站的请求（主席遥控）模式
+        /// </summary>
+        public void EnableRequest(bool enable)
+        {
+            Pvs.EnableRequest(enable);
+        }
+
+        /// <summary>
+        /// 取出上次调用以来的请求按键：键盘编号 → 请求码
+        /// </summary>
+        public Dictionary<string, string> GetRequestPress()
+        {
+            lock (DicRequestPress)
+            {
+                Dictionary<string, string> res = new Dictionary<string, string>(DicRequestPress);
+                DicRequestPress.Clear();
+                return res;
+            }
+        }
+
         private void Pvs_BaseEvent(short ID, short iMode, string sInfo)
         {
             BasePar par = new BasePar { BaseID = ID };
@@ -112,7 +132,12 @@ namespace ToolKit
                 }
             }
             else
+            {
+                if (iMode == 5)
+                    lock (DicRequestPress)
+                        DicRequestPress[ID.ToString()] = sInfo;
                 return;
+            }
             OnBaseConnect?.Invoke(par);
         }
 
