@@ -50,6 +50,12 @@ namespace ToolKit.Tests
             Run(() => { a(); return 0; });
         }
 
+        /// <summary>Runs a step that opens a modal box, without waiting for it.</summary>
+        public static void Post(Action a)
+        {
+            Context.Post(o => a(), null);
+        }
+
         /// <summary>Waits until cond (checked on the UI thread) holds.</summary>
         public static void WaitFor(Func<bool> cond, int ms = 5000)
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using KingLib;
 
 namespace ToolKit
 {
@@ -12,6 +13,7 @@ namespace ToolKit
         {
             InitializeComponent();
             Icon = Program.MainForm.Icon;
+            MyLanguage.InitLan(this, null, null);
         }
 
         public bool IsStartTest { get; private set; }
