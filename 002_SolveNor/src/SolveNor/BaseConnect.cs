@@ -4,7 +4,7 @@ using System.Collections.Specialized;
 
 namespace SolveNor
 {
-    public class BaseConnect
+    public partial class BaseConnect
     {
         public enum ConnectModel
         {

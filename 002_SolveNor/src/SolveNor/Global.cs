@@ -9,7 +9,7 @@ using Microsoft.Win32;
 
 namespace SolveNor
 {
-    public class GlobalInfo
+    public partial class GlobalInfo
     {
         public static OEMLogos OEMLogo = OEMLogos.TorteNix;
 

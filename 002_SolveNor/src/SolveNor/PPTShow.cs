@@ -11,7 +11,7 @@ using ProService;
 using System.Diagnostics;
 
 namespace SolveNor {
-    public class PPTShow {
+    public partial class PPTShow {
         public Microsoft.Office.Interop.PowerPoint.Application PPT {
             get;
             private set;

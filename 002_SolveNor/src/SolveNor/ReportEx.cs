@@ -2948,7 +2948,7 @@ namespace SolveNor
                 GeneralLib.ExcelOper.SetSheetName(sheet, Globals.Ribbons.rbTorteNixARS.btnSelectCountDetail.Label);
                 GeneralLib.ExcelOper.CloseMergeDisplayAlerts(sheet);
 
-                int row2 = GeneralLib.ExcelOper.ExportArrayToSheet(sheet, exportArray, 1, 1);
+                int lastRow = GeneralLib.ExcelOper.ExportArrayToSheet(sheet, exportArray, 1, 1);
 
 
                 sheet.UsedRange.HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignLeft;
@@ -3079,7 +3079,7 @@ namespace SolveNor
                 GeneralLib.ExcelOper.SetSheetName(sheet, Globals.Ribbons.rbTorteNixARS.btnSelectCountVoter.Label);
                 GeneralLib.ExcelOper.CloseMergeDisplayAlerts(sheet);
 
-                int row2 = GeneralLib.ExcelOper.ExportArrayToSheet(sheet, exportArray, 1, 1);
+                int lastRow = GeneralLib.ExcelOper.ExportArrayToSheet(sheet, exportArray, 1, 1);
 
 
                 sheet.UsedRange.HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignLeft;

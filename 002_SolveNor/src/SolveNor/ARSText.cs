@@ -1,0 +1,17 @@
+using System;
+
+namespace SolveNor
+{
+    public class ARSText : IResponse
+    {
+        public TagSet TagSet { get; set; }
+        public TorteNix.BaseConnection BaseConnection { get; set; }
+        public ResponseType ResponseType { get; set; }
+        public event ResponseEventHander ResponseEventHander;
+
+        public void Stop()
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace SolveNor
+{
+    public partial class FrmProgress : Form
+    {
+        public FrmProgress()
+        {
+            InitializeComponent();
+        }
+    }
+}

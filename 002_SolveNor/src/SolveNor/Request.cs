@@ -1,0 +1,7 @@
+namespace SolveNor
+{
+    // Receiver of keypad requests (Response.ARSRequest).
+    public class Request
+    {
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+
+namespace SolveNor
+{
+    public sealed partial class TorteNixARSAddIn
+    {
+        public PPTEdit PPTEdit;
+        public PPTShow PPTShow;
+        public bool IsExitApp = false;
+        public FrmVoteBar frmVoteBar { get { return PPTShow == null ? null : PPTShow.FrmVoteBar; } }
+        // Hidden window for HotKeyServer (PowerPoint 15 and later).
+        FrmGetMsg FrmGetMsg = new FrmGetMsg();
+        // In-process keyboard hook (PowerPoint before 15).
+        public HotKey HotKey = new HotKey();
+        Timer tmrRunRemote = null;
+        // Chair remote R51 codes mapped to 50R codes.
+        Dictionary<string, string> Dic50R_R51 = null;
+
+        delegate bool EnumedWindow(IntPtr hWnd, ArrayList handles);
+
+        [DllImport("user32.dll")]
+        static extern IntPtr GetForegroundWindow();
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
+        [DllImport("user32.dll")]
+        static extern IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent);
+        [DllImport("user32.dll")]
+        static extern bool EnumWindows(EnumedWindow lpEnumFunc, ArrayList lParam);
+        [DllImport("user32.dll")]
+        static extern bool IsWindowVisible(IntPtr hWnd);
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        static extern int GetClassName(IntPtr hWnd, StringBuilder lpClassName, int nMaxCount);
+    }
+}

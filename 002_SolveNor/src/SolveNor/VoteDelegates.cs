@@ -1,0 +1,4 @@
+namespace SolveNor
+{
+    public delegate void ResponseEventHander(ResponsePar par);
+}

@@ -1,0 +1,167 @@
+namespace SolveNor
+{
+    partial class rbTorteNixARS : Microsoft.Office.Tools.Ribbon.RibbonBase
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        public rbTorteNixARS()
+            : base(Globals.Factory.GetRibbonFactory())
+        {
+            InitializeComponent();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.tabTorteNixARS = this.Factory.CreateRibbonTab();
+            this.grpBase = this.Factory.CreateRibbonGroup();
+            this.btnBaseConnect = this.Factory.CreateRibbonButton();
+            this.chkVoterEnabled = this.Factory.CreateRibbonCheckBox();
+            this.grpReport = this.Factory.CreateRibbonGroup();
+            this.btnReportQuestion = this.Factory.CreateRibbonButton();
+            this.btnReportCorrectRate = this.Factory.CreateRibbonButton();
+            this.btnReportScore = this.Factory.CreateRibbonButton();
+            this.btnReportVoter = this.Factory.CreateRibbonButton();
+            this.btnReportVoterDetail = this.Factory.CreateRibbonButton();
+            this.btnVoterDetailPV = this.Factory.CreateRibbonButton();
+            this.btnSelectCountDetail = this.Factory.CreateRibbonButton();
+            this.btnSelectCountVoter = this.Factory.CreateRibbonButton();
+            this.tmrCheckActivePres = new System.Windows.Forms.Timer(this.components);
+            this.tmrRefreshRibbon = new System.Windows.Forms.Timer(this.components);
+            this.tabTorteNixARS.SuspendLayout();
+            this.grpBase.SuspendLayout();
+            this.grpReport.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // tabTorteNixARS
+            // 
+            this.tabTorteNixARS.Groups.Add(this.grpBase);
+            this.tabTorteNixARS.Groups.Add(this.grpReport);
+            this.tabTorteNixARS.Label = "TorteNix ARS";
+            this.tabTorteNixARS.Name = "tabTorteNixARS";
+            // 
+            // grpBase
+            // 
+            this.grpBase.Items.Add(this.btnBaseConnect);
+            this.grpBase.Items.Add(this.chkVoterEnabled);
+            this.grpBase.Label = "Base";
+            this.grpBase.Name = "grpBase";
+            // 
+            // btnBaseConnect
+            // 
+            this.btnBaseConnect.Label = "Base not connected";
+            this.btnBaseConnect.Name = "btnBaseConnect";
+            // 
+            // chkVoterEnabled
+            // 
+            this.chkVoterEnabled.Label = "Roster";
+            this.chkVoterEnabled.Name = "chkVoterEnabled";
+            // 
+            // grpReport
+            // 
+            this.grpReport.Items.Add(this.btnReportQuestion);
+            this.grpReport.Items.Add(this.btnReportCorrectRate);
+            this.grpReport.Items.Add(this.btnReportScore);
+            this.grpReport.Items.Add(this.btnReportVoter);
+            this.grpReport.Items.Add(this.btnReportVoterDetail);
+            this.grpReport.Items.Add(this.btnVoterDetailPV);
+            this.grpReport.Items.Add(this.btnSelectCountDetail);
+            this.grpReport.Items.Add(this.btnSelectCountVoter);
+            this.grpReport.Label = "Report";
+            this.grpReport.Name = "grpReport";
+            // 
+            // btnReportQuestion
+            // 
+            this.btnReportQuestion.Label = "Question Report";
+            this.btnReportQuestion.Name = "btnReportQuestion";
+            // 
+            // btnReportCorrectRate
+            // 
+            this.btnReportCorrectRate.Label = "Correct Rate";
+            this.btnReportCorrectRate.Name = "btnReportCorrectRate";
+            // 
+            // btnReportScore
+            // 
+            this.btnReportScore.Label = "Score Report";
+            this.btnReportScore.Name = "btnReportScore";
+            // 
+            // btnReportVoter
+            // 
+            this.btnReportVoter.Label = "Voter Report";
+            this.btnReportVoter.Name = "btnReportVoter";
+            // 
+            // btnReportVoterDetail
+            // 
+            this.btnReportVoterDetail.Label = "Voter Detail";
+            this.btnReportVoterDetail.Name = "btnReportVoterDetail";
+            // 
+            // btnVoterDetailPV
+            // 
+            this.btnVoterDetailPV.Label = "Voter Detail PV";
+            this.btnVoterDetailPV.Name = "btnVoterDetailPV";
+            // 
+            // btnSelectCountDetail
+            // 
+            this.btnSelectCountDetail.Label = "Select Count Detail";
+            this.btnSelectCountDetail.Name = "btnSelectCountDetail";
+            // 
+            // btnSelectCountVoter
+            // 
+            this.btnSelectCountVoter.Label = "Select Count Voter";
+            this.btnSelectCountVoter.Name = "btnSelectCountVoter";
+            // 
+            // tmrCheckActivePres
+            // 
+            this.tmrCheckActivePres.Interval = 500;
+            this.tmrCheckActivePres.Tick += new System.EventHandler(this.tmrCheckActivePres_Tick);
+            // 
+            // tmrRefreshRibbon
+            // 
+            this.tmrRefreshRibbon.Interval = 5000;
+            this.tmrRefreshRibbon.Tick += new System.EventHandler(this.tmrRefreshRibbon_Tick);
+            // 
+            // rbTorteNixARS
+            // 
+            this.Name = "rbTorteNixARS";
+            this.RibbonType = "Microsoft.PowerPoint.Presentation";
+            this.Tabs.Add(this.tabTorteNixARS);
+            this.Load += new Microsoft.Office.Tools.Ribbon.RibbonUIEventHandler(this.rbTorteNixARS_Load);
+            this.tabTorteNixARS.ResumeLayout(false);
+            this.tabTorteNixARS.PerformLayout();
+            this.grpBase.ResumeLayout(false);
+            this.grpBase.PerformLayout();
+            this.grpReport.ResumeLayout(false);
+            this.grpReport.PerformLayout();
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+
+        internal Microsoft.Office.Tools.Ribbon.RibbonTab tabTorteNixARS;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup grpBase;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnBaseConnect;
+        internal Microsoft.Office.Tools.Ribbon.RibbonCheckBox chkVoterEnabled;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup grpReport;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnReportQuestion;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnReportCorrectRate;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnReportScore;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnReportVoter;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnReportVoterDetail;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnVoterDetailPV;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnSelectCountDetail;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnSelectCountVoter;
+        internal System.Windows.Forms.Timer tmrCheckActivePres;
+        internal System.Windows.Forms.Timer tmrRefreshRibbon;
+    }
+}
