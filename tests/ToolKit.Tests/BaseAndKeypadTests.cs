@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using KingLib;
+using Tests.Shared;
 using Xunit;
 
 namespace ToolKit.Tests
@@ -36,7 +37,7 @@ namespace ToolKit.Tests
         [Fact]
         public void SelectedBaseIsReadAndEditedValuesAreWrittenBack()
         {
-            FrmMain f = Ui.StartToolKit(false, "");
+            FrmMain f = ToolKitUi.Start(false, "");
             Ui.WaitFor(() => Text(f, "lblBaseChannel") == "26" && Text(f, "lblKeypadZoneTo") == "400");
             Assert.True(Ui.Run(() => Ui.Get<RadioButton>(f, "rbtBuzzerModeOn").Checked));
 
@@ -50,25 +51,25 @@ namespace ToolKit.Tests
             Edit(f, "lblBaseID", "5");
             Ui.WaitFor(() => Text(f, "lblBaseID") == "5" && Text(f, "lblBaseChannel") == "40");
             Assert.Equal("5", Ui.Run(() => Ui.Get<Panel>(f, "pnlBaseRadioButton").Controls[0].Text));
-            Ui.Exit(f);
+            ToolKitUi.Exit(f);
         }
 
         [Fact]
         public void EditorKeepsValuesInsideTheirRange()
         {
-            FrmMain f = Ui.StartToolKit(false, "1");
+            FrmMain f = ToolKitUi.Start(false, "1");
             Ui.WaitFor(() => Text(f, "lblBaseChannel") != "");
             Edit(f, "lblBaseChannel", "95");
             Ui.WaitFor(() => Text(f, "lblBaseChannel") == "80");
             Edit(f, "lblKeypadZoneTo", "12000");
             Ui.WaitFor(() => Text(f, "lblKeypadZoneTo") == "9999");
-            Ui.Exit(f);
+            ToolKitUi.Exit(f);
         }
 
         [Fact]
         public void KeypadIDWriteLoopNumbersEachAnsweringKeypad()
         {
-            FrmMain f = Ui.StartToolKit(false, "1");
+            FrmMain f = ToolKitUi.Start(false, "1");
             ShowTab(f, "tabKeypad");
             NumericUpDown next = Ui.Get<NumericUpDown>(f, "numKeypadIDSet");
             Ui.Run(() => { next.Value = 10; Ui.Get<Button>(f, "btnKeypadIDUp").PerformClick(); });
@@ -81,13 +82,13 @@ namespace ToolKit.Tests
             Assert.Equal("13", Text(f, "lblKeypadIDRead"));
             Ui.Run(() => Ui.Get<Button>(f, "btnKeypadIDDown").PerformClick());
             Assert.Equal(13, Ui.Run(() => next.Value));
-            Ui.Exit(f);
+            ToolKitUi.Exit(f);
         }
 
         [Fact]
         public void KeypadInfoLoopShowsTheAnsweringKeypadUntilPoweredOff()
         {
-            FrmMain f = Ui.StartToolKit(false, "1");
+            FrmMain f = ToolKitUi.Start(false, "1");
             ShowTab(f, "tabKeypad");
             DataGridView grid = Ui.Get<DataGridView>(f, "dgvKeypadInfo");
             Ui.Run(() => Ui.Get<Button>(f, "btnKeypadReadStart").PerformClick());
@@ -98,20 +99,20 @@ namespace ToolKit.Tests
             Ui.Run(() => Ui.Get<Button>(f, "btnKeypadReadStart").PerformClick());
             System.Threading.Thread.Sleep(700);
             Assert.Equal("", Ui.Run(() => Convert.ToString(grid.Rows[0].Cells[1].Value)));
-            Ui.Exit(f);
+            ToolKitUi.Exit(f);
         }
 
         [Fact]
         public void KeypadJobsNeedAConnectedBase()
         {
-            FrmMain f = Ui.StartToolKit(false, "1");
+            FrmMain f = ToolKitUi.Start(false, "1");
             Ui.Run(() => Ui.Call(f, "btnDisConnect_Click"));
             Ui.WaitFor(() => Program.SDK.BaseConnectOkIDs() == "");
             ShowTab(f, "tabKeypad");
             Ui.Post(() => Ui.Get<Button>(f, "btnKeypadWriteStart").PerformClick());
             Assert.Contains(LanText.MsgBaseNotConnect, Ui.CloseMessageBox());
             Assert.False(Ui.Run(() => Ui.Get<Timer>(f, "tmrReadWriteKey").Enabled));
-            Ui.Exit(f);
+            ToolKitUi.Exit(f);
         }
 
         [Fact]
@@ -120,7 +121,7 @@ namespace ToolKit.Tests
             string presses = Path.Combine(Path.GetTempPath(), "toolkit-test-keypadtest.txt");
             Environment.SetEnvironmentVariable("JALVEVIO_PRESS_FILE", presses);
             File.Delete(presses);
-            FrmMain f = Ui.StartToolKit(false, "1");
+            FrmMain f = ToolKitUi.Start(false, "1");
             ShowTab(f, "tabKeypadTest");
             FrmKeypadTest test = Ui.Get<FrmKeypadTest>(f, "FmKeyTest");
             Assert.True(Ui.Run(() => test.Visible));
@@ -135,13 +136,13 @@ namespace ToolKit.Tests
             Assert.Contains(LanText.ConnectIsColse, Ui.CloseMessageBox());
             Assert.False(Ui.Run(() => test.IsStartTest));
             Ui.Run(() => test.Close());
-            Ui.Exit(f);
+            ToolKitUi.Exit(f);
         }
 
         [Fact]
         public void LanguageSwitchRelabelsAndIsRemembered()
         {
-            FrmMain f = Ui.StartToolKit(false, "1");
+            FrmMain f = ToolKitUi.Start(false, "1");
             ComboBox cbo = Ui.Get<ComboBox>(f, "cboLan");
             Ui.Run(() => cbo.SelectedItem = "简体中文");
             ShowTab(f, "tabKeypadTest");
@@ -161,13 +162,13 @@ namespace ToolKit.Tests
             }
             Assert.Equal("基站设置", Ui.Run(() => Ui.Get<TabPage>(f, "tabBase").Text));
             Ui.Run(() => test.Close());
-            Ui.Exit(f);
+            ToolKitUi.Exit(f);
         }
 
         [Fact]
         public void HelpLineFollowsTheMouse()
         {
-            FrmMain f = Ui.StartToolKit(false, "1");
+            FrmMain f = ToolKitUi.Start(false, "1");
             foreach (string grp in new[] { "grpBaseChannel", "grpKeypadZone" })
             {
                 Ui.Run(() =>
@@ -178,7 +179,7 @@ namespace ToolKit.Tests
                 string expected = grp == "grpBaseChannel" ? LanText.HelpBaseChannel : LanText.HelpKeypadZone;
                 Ui.WaitFor(() => Ui.Get<Label>(f, "lblHelp").Text == expected);
             }
-            Ui.Exit(f);
+            ToolKitUi.Exit(f);
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using ProService;
+using Tests.Shared;
 using Xunit;
 
 namespace ToolKit.Tests
@@ -39,7 +40,7 @@ namespace ToolKit.Tests
         {
             Environment.SetEnvironmentVariable("JALVEVIO_PRESS_FILE", PressFile);
             File.Delete(PressFile);
-            return Ui.StartToolKit(true, "1");
+            return ToolKitUi.Start(true, "1");
         }
 
         [Fact]
@@ -58,7 +59,7 @@ namespace ToolKit.Tests
             File.AppendAllText(PressFile, "3,B\n");
             Thread.Sleep(300);
             Assert.False(Request("GetKeyPress", "").Pa.ContainsKey("GetKeyPress"));
-            Ui.Exit(f);
+            ToolKitUi.Exit(f);
         }
 
         [Fact]
@@ -81,7 +82,7 @@ namespace ToolKit.Tests
             // Starting a vote while one runs stops that one and tells the add-in with the next reply.
             Request("StartVote", "Number");
             Assert.True(Request().Pa.ContainsKey("VoteStop"));
-            Ui.Exit(f);
+            ToolKitUi.Exit(f);
         }
 
         [Fact]
@@ -94,7 +95,7 @@ namespace ToolKit.Tests
             File.AppendAllText(PressFile, "R,9,3\n");
             Thread.Sleep(300);
             Assert.False(Request("GetRequestPress", "").Pa.ContainsKey("GetRequestPress"));
-            Ui.Exit(f);
+            ToolKitUi.Exit(f);
         }
     }
 }

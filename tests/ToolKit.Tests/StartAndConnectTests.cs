@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ProService;
+using Tests.Shared;
 using Xunit;
 
 namespace ToolKit.Tests
@@ -12,7 +13,7 @@ namespace ToolKit.Tests
         [Fact]
         public void RunBackStartsHiddenAndServesThenTrayShowsAndExits()
         {
-            FrmMain f = Ui.StartToolKit(true, "1");
+            FrmMain f = ToolKitUi.Start(true, "1");
             Ui.WaitFor(() => !f.Visible && f.Opacity == 1.0);
             Assert.True(Ui.Run(() => Ui.Get<NotifyIcon>(f, "notifyIcon").Visible));
             Assert.Equal("1", MyService.GetService(Program.ServiceName).Request(new Param()).Pa["BaseConnectOkIDs"]);
@@ -37,7 +38,7 @@ namespace ToolKit.Tests
         [Fact]
         public void ConnectsTheBaseListAndDisconnects()
         {
-            FrmMain f = Ui.StartToolKit(false, "3,1-2");
+            FrmMain f = ToolKitUi.Start(false, "3,1-2");
             Ui.WaitFor(() => Program.SDK.BaseConnectOkIDs().Split(',').Length == 3);
             Panel pnl = Ui.Get<Panel>(f, "pnlBaseRadioButton");
             Assert.Equal(new[] { "1", "2", "3" }, Ui.Run(() => pnl.Controls.Cast<RadioButton>().Select(o => o.Text).ToArray()));
@@ -49,22 +50,22 @@ namespace ToolKit.Tests
             Ui.WaitFor(() => Program.SDK.BaseConnectOkIDs() == "");
             Assert.True(Ui.Run(() => pnl.Controls.Cast<RadioButton>().All(o => o.ForeColor == Color.Red)));
             Assert.Equal(LanText.ConnectIsColse, Ui.Run(() => tss.Text));
-            Ui.Exit(f);
+            ToolKitUi.Exit(f);
         }
 
         [Fact]
         public void EmptyListTakesTheOneBaseFound()
         {
-            FrmMain f = Ui.StartToolKit(false, "");
+            FrmMain f = ToolKitUi.Start(false, "");
             Panel pnl = Ui.Get<Panel>(f, "pnlBaseRadioButton");
             Ui.WaitFor(() => pnl.Controls.Cast<RadioButton>().Single().Text == "1");
-            Ui.Exit(f);
+            ToolKitUi.Exit(f);
         }
 
         [Fact]
         public void LostBaseStopsTheRunningKeypadLoop()
         {
-            FrmMain f = Ui.StartToolKit(false, "1");
+            FrmMain f = ToolKitUi.Start(false, "1");
             Ui.Run(() =>
             {
                 Ui.Get<TabControl>(f, "tabMain").SelectedTab = Ui.Get<TabPage>(f, "tabKeypad");
@@ -76,7 +77,7 @@ namespace ToolKit.Tests
             Assert.Contains(LanText.ConnectIsColse, Ui.CloseMessageBox());
             Assert.False(Ui.Run(() => loop.Enabled));
             Assert.Equal(LanText.ConnectIsLost, Ui.Run(() => Ui.Get<ToolStripStatusLabel>(f, "tssBaseConnect").Text));
-            Ui.Exit(f);
+            ToolKitUi.Exit(f);
         }
     }
 }

@@ -9,6 +9,19 @@ namespace ToolKit
     {
         private void FrmMain_Load(object sender, EventArgs e)
         {
+            // 插件每次请求失败都会再启动本程序：服务名已被占用时，已有实例在服务，本实例退出
+            try
+            {
+                Sev = MyService.StartService(Program.ServiceName);
+            }
+            catch (Exception)
+            {
+                Program.RunBack = false;
+                Close();
+                return;
+            }
+            Sev.OnGetData += Sev_OnGetData;
+
             // 后台运行时先不显示，Shown 中隐藏后恢复不透明
             if (Program.RunBack)
                 Opacity = 0;
@@ -40,9 +53,6 @@ namespace ToolKit
             lblKeypadZoneTo.DoubleClick += lblKeypadZoneTo_DoubleClick;
             notifyIcon.Visible = true;
             ShowHelp();
-
-            Sev = MyService.StartService(Program.ServiceName);
-            Sev.OnGetData += Sev_OnGetData;
 
             // 恢复上次的串口和基站编号并连接
             cboComPort_Click(null, null);

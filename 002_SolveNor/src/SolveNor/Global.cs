@@ -625,7 +625,7 @@ namespace SolveNor
             string f = APP_DIR + "\\" + Value+ "\\"+Value + ".exe";
             if (File.Exists(f))
             {
-                System.Diagnostics.Process.Start(f, arg);
+                System.Diagnostics.Process.Start(Path.GetFullPath(f), arg);
                 retvalue = true;
             }
             return retvalue;

@@ -67,41 +67,12 @@ namespace SolveNor
             }
         }
 
-        // Links the presentation to the current database (tag ARS_PPT_DBName) and keeps the presentation's path in it.
+        // Links the presentation to the current database (tag ARS_PPT_DBName).
         public static void UpdatePresPathToDB(Presentation pres)
         {
             pres.Tags.Add(PPT_DataBaseID, GlobalInfo.DBName);
             if (Globals.TorteNixARSAddIn != null && Globals.TorteNixARSAddIn.PPTEdit != null)
                 Globals.TorteNixARSAddIn.PPTEdit.DicNPres[pres] = GlobalInfo.DBName;
-            try
-            {
-                ExecuteTopicPar("DELETE FROM ST_TopicPar WHERE T_ID IS NULL AND TP_Name=@TP_Name", null);
-                ExecuteTopicPar("INSERT INTO ST_TopicPar (TP_Name, TP_Value) VALUES (@TP_Name, @TP_Value)", pres.FullName);
-            }
-            catch (Exception ex)
-            {
-                SystemLog.WriterLog(ex, "");
-            }
-        }
-
-        static void ExecuteTopicPar(string sql, string value)
-        {
-            using (IDbCommand cmd = GlobalInfo.DBOperation.DBConnection.CreateCommand())
-            {
-                cmd.CommandText = sql;
-                IDbDataParameter p = cmd.CreateParameter();
-                p.ParameterName = "@TP_Name";
-                p.Value = "PresPath";
-                cmd.Parameters.Add(p);
-                if (value != null)
-                {
-                    p = cmd.CreateParameter();
-                    p.ParameterName = "@TP_Value";
-                    p.Value = value;
-                    cmd.Parameters.Add(p);
-                }
-                cmd.ExecuteNonQuery();
-            }
         }
 
         // Redraws the chart picture and labels of sld.

@@ -3,12 +3,11 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using ToolKit;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-namespace ToolKit.Tests
+namespace Tests.Shared
 {
     /// <summary>
     /// One STA thread with a message loop for every test; tests run their steps on it and wait between them.
@@ -73,20 +72,6 @@ namespace ToolKit.Tests
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
         }
 
-        /// <summary>Starts the ToolKit as Program does (SDK, FrmMain, Load, Shown) on the UI thread.</summary>
-        public static FrmMain StartToolKit(bool runBack, string baseIds = "")
-        {
-            Program.RunBack = runBack;
-            FrmMain f = Run(() => { FrmMain m = Program.CreateMainForm(); m.Show(); return m; });
-            Run(() =>
-            {
-                Get<TextBox>(f, "txtConnectBaseID").Text = baseIds;
-                Call(f, "btnConnect_Click");
-            });
-            WaitFor(() => Program.SDK.BaseConnectOkIDs() != "");
-            return f;
-        }
-
         /// <summary>Runs a private event handler of a form, as its control does.</summary>
         public static void Call(object form, string handler)
         {
@@ -99,12 +84,6 @@ namespace ToolKit.Tests
             Form box = null;
             WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().Name.Contains("MessageBox"))) != null);
             return Run(() => { string text = string.Join(" ", box.Controls.Cast<Control>().Select(o => o.Text)) + " " + Get<string>(box, "msgbox_text"); box.Close(); return text; });
-        }
-
-        public static void Exit(FrmMain f)
-        {
-            // Closes the window, and the device as the process exit would.
-            Run(() => { Program.RunBack = false; f.Close(); Program.SDK.BaseDisConnect(); });
         }
     }
 }

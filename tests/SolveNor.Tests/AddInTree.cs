@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using PowerPointHost;
+
+namespace SolveNor.Tests
+{
+    /// <summary>
+    /// A fresh copy of the install tree's data (out/Resources) in a temporary folder, made the add-in's APP_DIR through
+    /// the Manifest value before the add-in's first use in this process.
+    /// </summary>
+    public static class AddInTree
+    {
+        public static readonly string AppDir = Make();
+
+        private static string Make()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "solvenor-" + Guid.NewGuid().ToString("N"));
+            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "out", "Resources");
+            Copy(from, Path.Combine(dir, "Resources"));
+            Directory.CreateDirectory(Path.Combine(dir, "SolveNor"));
+            AddInHost.WriteManifest(dir);
+            return dir;
+        }
+
+        private static void Copy(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string f in Directory.GetFiles(from))
+                File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
+            foreach (string d in Directory.GetDirectories(from))
+                Copy(d, Path.Combine(to, Path.GetFileName(d)));
+        }
+
+        public static string DataBaseDir
+        {
+            get { return Path.Combine(AppDir, "Resources", "DataBase"); }
+        }
+    }
+}
