@@ -35,7 +35,7 @@ namespace PowerPointHost
             AddButton(show, "Previous", () => Pres?.SlideShowWindow?.View.Previous());
             AddButton(show, "Next", () => Pres?.SlideShowWindow?.View.Next());
             AddButton(show, "End show", () => Pres?.SlideShowWindow?.View.Exit());
-            slides.SelectedIndexChanged += (s, e) => { if (slides.SelectedItem is SlideItem i) i.Slide.Select(); };
+            slides.SelectedIndexChanged += (s, e) => { if (slides.SelectedItem is SlideItem i) { i.Slide.Select(); host.AddIn.PPTEdit.SlideEdit = i.Slide; } };
             Controls.Add(slides);
             Controls.Add(panes);
             Controls.Add(show);

@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms.DataVisualization.Charting;
 using GeneralLib;
+using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 
 namespace SolveNor
@@ -75,22 +78,124 @@ namespace SolveNor
                 Globals.TorteNixARSAddIn.PPTEdit.DicNPres[pres] = GlobalInfo.DBName;
         }
 
-        // Redraws the chart picture and labels of sld.
-        public void InitChart(bool rebuild, Slide sld, bool showEnd, bool force)
+        // Makes the slide InsertSlideInfo describes: a new slide at AddSlideIndex (SlideMode 0) or the edit slide itself (1),
+        // with its type, the tag defaults its type reads, title, option text, labels, tables and chart picture.
+        public Slide InsertSlide()
         {
-            throw new NotImplementedException();
+            Presentation pres = PPT.ActivePresentation;
+            ResponseType type = InsertSlideInfo.ResponseType;
+            int n = InsertSlideInfo.OptionCount;
+            SlideEdit = InsertSlideInfo.SlideMode == 1 && SlideEdit != null ? SlideEdit
+                : pres.Slides.Add(Math.Max(1, Math.Min(InsertSlideInfo.AddSlideIndex, pres.Slides.Count + 1)), PpSlideLayout.ppLayoutTitleOnly);
+            Slide sld = SlideEdit;
+            TagSet.SetValue(TagKey.ResponseType, type);
+            TagSet.LoadValue(TagKey.ChartPara_Type, type == ResponseType.SignIn ? ChartTypes.ctPie : ChartTypes.ctColumn);
+            TagSet.LoadValue(TagKey.ChartPara_ShowTime, ChartViewType.csStop);
+            TagSet.LoadValue(TagKey.KeypadPara_OptionMode, 0);
+            if (type == ResponseType.Group) TagSet.LoadValue(TagKey.Group_OptionCount, n);
+            if (type == ResponseType.Choice) { TagSet.LoadValue(TagKey.Choice_OptionCount, n); TagSet.LoadValue(TagKey.Choice_OptionLimit, InsertSlideInfo.OptionLimit); }
+            if (type == ResponseType.Order) { TagSet.LoadValue(TagKey.Order_OptionCount, n); TagSet.LoadValue(TagKey.Order_OptionLimit, InsertSlideInfo.OptionLimit); }
+            if (type == ResponseType.Vote) TagSet.LoadValue(TagKey.Vote_OptionCount, n);
+            if (type == ResponseType.Grade) TagSet.LoadValue(TagKey.Grade_OptionCount, n);
+            if (type == ResponseType.Poll) TagSet.LoadValue(TagKey.Poll_CandidatesCount, n);
+            PPTOper.SetSlideTitle(sld, InsertSlideInfo.TitleText);
+            bool abc = TagSet.GetValue(TagKey.KeypadPara_OptionMode).ToInt == 1;
+            if (InsertSlideInfo.OptionText != null && PPTOper.GetOptionTextLinkShape(sld) == null)
+                PPTOper.SetShapeOptionText(PPTOper.AddShapeOptionText(sld, PPTOper.FormatShapeOptionText(InsertSlideInfo.OptionText), abc), abc);
+            if (type == ResponseType.Number) PPTOper.AddShapeNumberTemp(sld);
+            if (type == ResponseType.Number || type == ResponseType.Text) PPTOper.InsertTableNumberRank(sld);
+            if (type == ResponseType.Poll) PPTOper.InsertTablePollRank(sld);
+            if (type == ResponseType.ScoreRankGroupMVP) PPTOper.ShowTableMVP(sld, true);
+            if (type == ResponseType.CompVote) PPTOper.ShowTableCompVote(sld, true);
+            if (type >= ResponseType.SignIn && type <= ResponseType.Poll)
+                foreach (int label in type == ResponseType.Score ? new[] { 0, 2, 6 } : new[] { 0, 1, 2 })
+                    PPTOper.MenuInsertDataTab(label, sld);
+            PPTOper.SetFontSize(n, TagSet);
+            InitChart(true, sld, false, false);
+            return sld;
         }
 
-        // Writes optionCount option lines into the slide's option text box.
+        // Redraws the chart picture "pic" of sld (bar, column or pie from its ChartPara_* tags) at the position its Picture_* tags keep:
+        // option counts of the shown vote, or empty before any vote; group comparison from the database.
+        public void InitChart(bool rebuild, Slide sld, bool showEnd, bool force)
+        {
+            if (sld == null || !Globals.TorteNixARSAddIn.PPTShow.HasChart(sld)) return;
+            try
+            {
+                TagSet ts = new TagSet(sld.Tags);
+                ResponseType type = PPTOper.GetSlideType(sld);
+                ChartTypes ct = EnumName<ChartTypes>.GetEnum(ts.GetValue(TagKey.ChartPara_Type).Value);
+                PPTOper.SaveChartPosition(sld, ts);
+                PPTOper.DeleteChartShow(sld);
+                ManageChart mc = new ManageChart { MsChart = new Chart(), ChartType = ct, LabelType = LabelTypes.ltNumberValue, LegendEnable = ct == ChartTypes.ctPie };
+                mc.LegentText = new[] { PPTOper.GetSlideTitle(sld) };
+                int n = type == ResponseType.SignIn || type == ResponseType.Judge ? 2 : ts.GetValue(EnumName<TagKey>.GetEnum(type + "_OptionCount")).ToInt;
+                if (type == ResponseType.SlideCompGroup)
+                {
+                    string[] a1, a2; List<double[]> data;
+                    FrmAnalyzeSlideGroup.GetChartGroupCompData(new[] { ts.GetValue(TagKey.SlideCompGroupSlideID).Value, ts.GetValue(TagKey.SlideCompGroupGroupID).Value },
+                        ts.GetValue(TagKey.SlideCompInvert).ToInt == 1, out a1, out a2, out data);
+                    mc.XValue = a1; mc.LegentText = a2; mc.YValues = data;
+                }
+                else if (n > 0)
+                {
+                    mc.XValue = PPTOper.GetOptionTextBySlide(sld, n);
+                    if (type == ResponseType.SignIn)
+                        mc.XValue = new[] { ts.GetValue(TagKey.SingIn_TextOK).Value, ts.GetValue(TagKey.SingIn_TextNot).Value }.Select((t, i) => t != "" ? t : PPTOper.GetOptionText(type, 2)[i]).ToArray();
+                    Response r = GlobalInfo.response;
+                    mc.YValues = new List<double[]> { Enumerable.Range(0, n).Select(i => r != null && r.CurrentSlide == sld && r.ResponseOptionList.ContainsKey(i.ToString()) ? r.ResponseOptionList[i.ToString()] : 0).ToArray() };
+                }
+                mc.UpdateChart(true);
+                string k = ct == ChartTypes.ctPie ? "Pie" : ct == ChartTypes.ctColumn || ct == ChartTypes.ctColumnBox ? "Column" : "Bar";
+                ChartPositon cp = new ChartPositon();
+                if (ts.GetValue(EnumName<TagKey>.GetEnum("Picture_Width_" + k)).ToFloat > 0)
+                {
+                    cp.Left = ts.GetValue(EnumName<TagKey>.GetEnum("Picture_Left_" + k)).ToFloat;
+                    cp.Top = ts.GetValue(EnumName<TagKey>.GetEnum("Picture_Top_" + k)).ToFloat;
+                    cp.Width = ts.GetValue(EnumName<TagKey>.GetEnum("Picture_Width_" + k)).ToFloat;
+                    cp.Height = ts.GetValue(EnumName<TagKey>.GetEnum("Picture_Height_" + k)).ToFloat;
+                }
+                mc.Width = (int)cp.Width;
+                mc.Height = (int)cp.Height;
+                Directory.CreateDirectory(GlobalInfo.PICTURETEMP_PATH);
+                string file = GlobalInfo.PICTURETEMP_PATH + "chart" + sld.SlideID + ".png";
+                mc.MsChart.SaveImage(file, ChartImageFormat.Png);
+                sld.Shapes.AddPicture(file, MsoTriState.msoFalse, MsoTriState.msoTrue, cp.Left, cp.Top, cp.Width, cp.Height).Name = "pic";
+                File.Delete(file);
+                PPTOper.SaveChartPosition(sld, ts);
+                PPTOper.RefreshOneIsExistChart(sld);
+            }
+            catch (Exception ex)
+            {
+                SystemLog.WriterLog(ex, "");
+            }
+        }
+
+        // Writes optionCount option lines into the edit slide's option text box, keeping the lines it has.
         public void ModifyOptionText(int optionCount)
         {
-            throw new NotImplementedException();
+            Shape shape = PPTOper.GetOptionTextLinkShape(SlideEdit);
+            string[] text = PPTOper.GetOptionText(ResponseTypeSlideEdit, optionCount);
+            if (shape == null || text == null) return;
+            string[] old = PPTOper.GetShapeOptionText(shape) ?? new string[0];
+            for (int i = 0; i < text.Length && i < old.Length; i++) text[i] = old[i];
+            bool abc = TagSet.GetValue(TagKey.KeypadPara_OptionMode).ToInt == 1;
+            PPTOper.SetShapeOptionText(shape, PPTOper.FormatShapeOptionText(text), abc);
+            PPTOper.SetShapeOptionText(shape, abc);
         }
 
         // Comma-separated 1-based correct options of sld.
         public string GetSlideCorrectAnswer(Slide sld, ResponseType responseType)
         {
-            throw new NotImplementedException();
+            TagSet ts = new TagSet(sld.Tags);
+            switch (responseType)
+            {
+                case ResponseType.Choice: return ts.GetValue(TagKey.Choice_CorrectAnswer).Value;
+                case ResponseType.Judge: return ts.GetValue(TagKey.Judge_CorrectAnswer).Value;
+                case ResponseType.Order: return ts.GetValue(TagKey.Order_CorrectAnswer).Value;
+                case ResponseType.Number: return ts.GetValue(TagKey.Number_CorrectAnswer).Value;
+                default: return "";
+            }
         }
 
         public List<RankGroupMVPData> GetRankGroupMVPData(Slide sld)

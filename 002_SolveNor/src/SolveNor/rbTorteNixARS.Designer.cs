@@ -8,6 +8,7 @@ namespace SolveNor
             : base(Globals.Factory.GetRibbonFactory())
         {
             InitializeComponent();
+            AddInsertButtons();
         }
 
         protected override void Dispose(bool disposing)
@@ -29,6 +30,8 @@ namespace SolveNor
             this.btnBaseConnect = this.Factory.CreateRibbonButton();
             this.chkVoterEnabled = this.Factory.CreateRibbonCheckBox();
             this.grpReport = this.Factory.CreateRibbonGroup();
+            this.grpInsert = this.Factory.CreateRibbonGroup();
+            this.grpLabel = this.Factory.CreateRibbonGroup();
             this.btnReportQuestion = this.Factory.CreateRibbonButton();
             this.btnReportCorrectRate = this.Factory.CreateRibbonButton();
             this.btnReportScore = this.Factory.CreateRibbonButton();
@@ -48,6 +51,8 @@ namespace SolveNor
             // 
             this.tabTorteNixARS.Groups.Add(this.grpBase);
             this.tabTorteNixARS.Groups.Add(this.grpReport);
+            this.tabTorteNixARS.Groups.Add(this.grpInsert);
+            this.tabTorteNixARS.Groups.Add(this.grpLabel);
             this.tabTorteNixARS.Label = "TorteNix ARS";
             this.tabTorteNixARS.Name = "tabTorteNixARS";
             // 
@@ -80,6 +85,16 @@ namespace SolveNor
             this.grpReport.Items.Add(this.btnSelectCountVoter);
             this.grpReport.Label = "Report";
             this.grpReport.Name = "grpReport";
+            // 
+            // grpInsert
+            // 
+            this.grpInsert.Label = "Insert";
+            this.grpInsert.Name = "grpInsert";
+            // 
+            // grpLabel
+            // 
+            this.grpLabel.Label = "Labels";
+            this.grpLabel.Name = "grpLabel";
             // 
             // btnReportQuestion
             // 
@@ -153,6 +168,8 @@ namespace SolveNor
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnBaseConnect;
         internal Microsoft.Office.Tools.Ribbon.RibbonCheckBox chkVoterEnabled;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup grpReport;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup grpInsert;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup grpLabel;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnReportQuestion;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnReportCorrectRate;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnReportScore;

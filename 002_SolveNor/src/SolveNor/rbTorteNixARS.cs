@@ -15,6 +15,53 @@ namespace SolveNor
             tmrCheckActivePres_Tick(tmrCheckActivePres, EventArgs.Empty);
             tmrCheckActivePres.Start();
             tmrRefreshRibbon.Start();
+            foreach (RibbonControl c in grpInsert.Items)
+                if (PPTOper.GetTitle((ResponseType)c.Tag) != "") c.Label = PPTOper.GetTitle((ResponseType)c.Tag);
+        }
+
+        // The insert buttons: the slide types the code titles, the chart slides under their language keys.
+        private void AddInsertButtons()
+        {
+            string[] names = { "btnSignIn", "btnGroup", "btnChoice", "btnJudge", "btnOrder", "btnNumber", "btnText", "btnVote", "btnGrade", "btnScore", "btnPoll", "btnOperatorSlide",
+                "btnRankVoter", "btnRankGroup", "btnRankChartGroupMVP", "btnSlideCompChart", "btnAnalyzeSlideGroup", "btnCurve", "btnCompVote" };
+            ResponseType[] types = { ResponseType.SignIn, ResponseType.Group, ResponseType.Choice, ResponseType.Judge, ResponseType.Order, ResponseType.Number, ResponseType.Text,
+                ResponseType.Vote, ResponseType.Grade, ResponseType.Score, ResponseType.Poll, ResponseType.OperatorSlide, ResponseType.ScoreRankChart, ResponseType.ScoreRankGroupChart,
+                ResponseType.ScoreRankGroupMVP, ResponseType.SlideCompChart, ResponseType.SlideCompGroup, ResponseType.DynamicCurve, ResponseType.CompVote };
+            for (int i = 0; i < names.Length; i++) AddButton(grpInsert, names[i], types[i].ToString(), types[i], btnInsertSlide_Click);
+            foreach (DataLabelType t in Enum.GetValues(typeof(DataLabelType)))
+                if (t != DataLabelType.AVGScoreTableGroup && t != DataLabelType.AVGScoreTableGroupDetail) AddButton(grpLabel, "btn" + t, t.ToString(), (int)t, btnInsertLabel_Click);
+        }
+
+        private void AddButton(RibbonGroup group, string name, string label, object tag, RibbonControlEventHandler click)
+        {
+            RibbonButton b = Factory.CreateRibbonButton();
+            b.Name = name;
+            b.Label = label;
+            b.Tag = tag;
+            b.Click += click;
+            group.Items.Add(b);
+        }
+
+        // Inserts a response slide of the button's type after the edit slide.
+        private void btnInsertSlide_Click(object sender, RibbonControlEventArgs e)
+        {
+            ResponseType type = (ResponseType)((RibbonControl)sender).Tag;
+            PPTEdit edit = Globals.TorteNixARSAddIn.PPTEdit;
+            InsertSlideInfo.SlideMode = 0;
+            InsertSlideInfo.AddSlideIndex = edit.SlideEdit == null ? int.MaxValue : edit.SlideEdit.SlideIndex + 1;
+            InsertSlideInfo.ResponseType = type;
+            InsertSlideInfo.OptionCount = type == ResponseType.SignIn || type == ResponseType.Judge ? 2 : type == ResponseType.Vote ? 3 : 4;
+            InsertSlideInfo.OptionLimit = 0;
+            InsertSlideInfo.OptionText = PPTOper.GetOptionText(type, InsertSlideInfo.OptionCount);
+            InsertSlideInfo.TitleText = PPTOper.GetTitleSlide(type);
+            edit.InsertSlide();
+        }
+
+        // Inserts or replaces the button's statistic label on the edit slide.
+        private void btnInsertLabel_Click(object sender, RibbonControlEventArgs e)
+        {
+            if (Globals.TorteNixARSAddIn.PPTEdit.SlideEdit != null)
+                PPTOper.MenuInsertDataTab((int)((RibbonControl)sender).Tag, Globals.TorteNixARSAddIn.PPTEdit.SlideEdit);
         }
 
         public void SetBaseConnectStatus(bool connected)
