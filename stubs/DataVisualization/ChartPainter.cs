@@ -17,6 +17,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Color.FromArgb(230, 120, 170), Color.FromArgb(100, 160, 120), Color.FromArgb(180, 130, 90), Color.FromArgb(150, 180, 230) };
 
         static Color ColorOf(int i) => Palette[i % Palette.Length];
+        // A point's own colour, else its series', else the palette's i-th.
+        static Color Pick(Color point, Color series, int i) => !point.IsEmpty ? point : !series.IsEmpty ? series : ColorOf(i);
 
         internal static void Draw(Chart c, Graphics g, Rectangle r)
         {
@@ -40,8 +42,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     Series s = c.Series[i];
                     if (!s.IsVisibleInLegend || s.Legend != lg.Name) continue;
                     if (s.ChartType == SeriesChartType.Pie)
-                        for (int j = 0; j < s.Points.Count; j++) items.Add(new KeyValuePair<string, Color>(s.Points[j].X, ColorOf(j)));
-                    else items.Add(new KeyValuePair<string, Color>(s.LegendText != "" ? s.LegendText : s.Name, ColorOf(i)));
+                        for (int j = 0; j < s.Points.Count; j++) items.Add(new KeyValuePair<string, Color>(s.Points[j].X, Pick(s.Points[j].Color, Color.Empty, j)));
+                    else items.Add(new KeyValuePair<string, Color>(s.LegendText != "" ? s.LegendText : s.Name, Pick(Color.Empty, s.Color, i)));
                 }
                 if (items.Count == 0) continue;
                 int sw = lg.Font.Height, maxW = r.Width / 3;
@@ -84,7 +86,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 DataPoint p = s.Points[j];
                 if (p.Y <= 0) continue;
                 float sweep = (float)(p.Y / sum * 360);
-                using (Brush b = new SolidBrush(ColorOf(j))) g.FillPie(b, pr.X, pr.Y, pr.Width, pr.Height, a, sweep);
+                using (Brush b = new SolidBrush(Pick(p.Color, Color.Empty, j))) g.FillPie(b, pr.X, pr.Y, pr.Width, pr.Height, a, sweep);
                 g.DrawPie(Pens.White, pr.X, pr.Y, pr.Width, pr.Height, a, sweep);
                 labels.Add(Tuple.Create(p.Label, a + sweep / 2));
                 a += sweep;
@@ -159,7 +161,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     double v = val(ss[i], j);
                     float w = catLen * 0.8f / (stacked ? 1 : ss.Count);
                     RectangleF b = box(j * catLen + catLen * 0.1f + (stacked ? 0 : i * w), w, baseV, baseV + v);
-                    using (Brush br = new SolidBrush(ColorOf(colors[i]))) g.FillRectangle(br, b);
+                    using (Brush br = new SolidBrush(Pick(p.Color, ss[i].Color, colors[i]))) g.FillRectangle(br, b);
                     if (p.Label != "")
                     {
                         SizeF ls = g.MeasureString(p.Label, ss[i].Font);

@@ -1,5 +1,7 @@
 // Stand-in for System.Windows.Forms.DataVisualization (Mono's copy has no working chart): a plain renderer.
-// A point: its X text (the category), its Y value and the label drawn beside it.
+// A point: its X text (the category), its Y value, the label drawn beside it and its colour (empty: the series' or the palette's).
+using System.Drawing;
+
 namespace System.Windows.Forms.DataVisualization.Charting
 {
     public class DataPoint
@@ -7,5 +9,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal string X;
         internal double Y;
         public string Label { get; set; } = "";
+        public Color Color { get; set; } = Color.Empty;
     }
 }

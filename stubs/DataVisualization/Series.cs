@@ -15,6 +15,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Font Font { get; set; } = ChartPainter.DefaultFont;
         public string LegendText { get; set; } = "";
         public bool IsVisibleInLegend { get; set; } = true;
+        public Color Color { get; set; } = Color.Empty;
         public DataPointCollection Points { get; } = new DataPointCollection();
     }
 }

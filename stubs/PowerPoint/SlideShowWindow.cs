@@ -11,5 +11,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 
         internal Presentation Presentation { get; }
         public SlideShowView View { get; }
+        public void Activate() { }
     }
 }

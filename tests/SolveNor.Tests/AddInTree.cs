@@ -10,6 +10,8 @@ namespace SolveNor.Tests
     /// </summary>
     public static class AddInTree
     {
+        public const int AutoPageWaitTime = 7;
+
         public static readonly string AppDir = Make();
 
         private static string Make()
@@ -17,6 +19,8 @@ namespace SolveNor.Tests
             string dir = Path.Combine(Path.GetTempPath(), "solvenor-" + Guid.NewGuid().ToString("N"));
             string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "out", "Resources");
             Copy(from, Path.Combine(dir, "Resources"));
+            // A value unlike the code's default, to see that System.ini is read (the add-in reads it once a process).
+            GeneralLib.INIControl.GetInstances(Path.Combine(dir, "Resources", "SystemConfig", "System.ini")).WriteValue("Vote", "AutoPageWaitTime", AutoPageWaitTime.ToString());
             Directory.CreateDirectory(Path.Combine(dir, "SolveNor"));
             AddInHost.WriteManifest(dir);
             return dir;

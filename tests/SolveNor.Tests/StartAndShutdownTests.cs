@@ -26,8 +26,6 @@ namespace SolveNor.Tests
         [Fact]
         public void StartGivesThePresentationItsUpgradedDatabaseAndReadsSystemIni()
         {
-            string ini = Path.Combine(AddInTree.AppDir, "Resources", "SystemConfig", "System.ini");
-            File.WriteAllText(ini, File.ReadAllText(ini).Replace("RemontControl=\n", "RemontControl=R51\n"));
             AddInHost host = Start();
             try
             {
@@ -36,7 +34,7 @@ namespace SolveNor.Tests
                 Assert.True(File.Exists(Path.Combine(AddInTree.DataBaseDir, dbName)), dbName);
                 Assert.Equal(dbName, GlobalInfo.DBName);
                 Assert.Contains("R_Score", Columns(GlobalInfo.DBOperation, "ST_Response2"));
-                Assert.Equal("R51", GlobalInfo.sysConfig.RemontControl);
+                Assert.Equal(AddInTree.AutoPageWaitTime, GlobalInfo.sysConfig.AutoPageWaitTime);
             }
             finally
             {

@@ -9,9 +9,9 @@ namespace SolveNor
         public ResponseType ResponseType { get; set; }
         public event ResponseEventHander ResponseEventHander;
 
+        // Presses come through Response.GetKeyPress; nothing runs here.
         public void Stop()
         {
-            throw new NotImplementedException();
         }
     }
 }

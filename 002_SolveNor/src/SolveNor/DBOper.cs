@@ -40,6 +40,36 @@ namespace SolveNor
                 return cmd.ExecuteNonQuery();
         }
 
+        /// <summary>
+        /// SQL 中的 ? 依次取 values
+        /// </summary>
+        public int ExecuteNonQuery(string sql, params object[] values)
+        {
+            using (DbCommand cmd = Command(sql, values))
+                return cmd.ExecuteNonQuery();
+        }
+
+        public DataSet GetDataSet(string sql, params object[] values)
+        {
+            DataSet ds = new DataSet();
+            using (DbCommand cmd = Command(sql, values))
+            using (DbDataAdapter da = Jet.JetEngine.Adapter(cmd))
+                da.Fill(ds);
+            return ds;
+        }
+
+        DbCommand Command(string sql, object[] values)
+        {
+            DbCommand cmd = Jet.JetEngine.Command(conn, sql);
+            foreach (object v in values)
+            {
+                DbParameter p = cmd.CreateParameter();
+                p.Value = v ?? DBNull.Value;
+                cmd.Parameters.Add(p);
+            }
+            return cmd;
+        }
+
         public bool RecordIsExist(string sql)
         {
             using (DbCommand cmd = Jet.JetEngine.Command(conn, sql))

@@ -43,7 +43,7 @@ namespace SolveNor
         Slide_CorrectNum, Slide_Dueno, Slide_IsResponsed, Slide_OptionText,
         Slide_OptionText_ShapeID, Slide_ParticipantNum, Slide_ScoreAVG, Slide_ScoreSUM,
         Slide_SubmitNum, Slide_VoteMean, Slide_VoteMedian, Slide_VoteRange,
-        Vote_OptionCount
+        Vote_OptionCount, ChartPara_Color_
     }
 
     public enum ChartViewType

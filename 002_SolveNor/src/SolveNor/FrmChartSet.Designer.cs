@@ -19,11 +19,12 @@ namespace SolveNor
             this.cboShowTime = new System.Windows.Forms.ComboBox { DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList, Location = new System.Drawing.Point(20, 60), Name = "cboShowTime", Width = 200 };
             this.nudFontSize = new System.Windows.Forms.NumericUpDown { Location = new System.Drawing.Point(20, 100), Minimum = 6, Maximum = 48, Value = 14, Name = "nudFontSize" };
             this.chkShowWindow = new System.Windows.Forms.CheckBox { Location = new System.Drawing.Point(20, 140), AutoSize = true, Text = "Chart in its own window", Name = "chkShowWindow" };
+            this.pnlColors = new System.Windows.Forms.FlowLayoutPanel { Location = new System.Drawing.Point(20, 180), Size = new System.Drawing.Size(320, 60), Name = "pnlColors" };
             this.btnOK = new System.Windows.Forms.Button { Location = new System.Drawing.Point(160, 270), Text = "OK", Name = "btnOK" };
             this.btnCancel = new System.Windows.Forms.Button { Location = new System.Drawing.Point(250, 270), Text = "Cancel", Name = "btnCancel", DialogResult = System.Windows.Forms.DialogResult.Cancel };
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             this.SuspendLayout();
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.cboChartType, this.cboShowTime, this.nudFontSize, this.chkShowWindow, this.btnOK, this.btnCancel });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.cboChartType, this.cboShowTime, this.nudFontSize, this.chkShowWindow, this.pnlColors, this.btnOK, this.btnCancel });
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             // 
@@ -42,6 +43,7 @@ namespace SolveNor
         private System.Windows.Forms.ComboBox cboShowTime;
         private System.Windows.Forms.NumericUpDown nudFontSize;
         private System.Windows.Forms.CheckBox chkShowWindow;
+        private System.Windows.Forms.FlowLayoutPanel pnlColors;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
     }

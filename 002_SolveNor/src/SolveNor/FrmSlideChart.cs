@@ -13,7 +13,10 @@ namespace SolveNor
 
         public void ShowCenter()
         {
-            throw new NotImplementedException();
+            System.Drawing.Rectangle r = Screen.PrimaryScreen.WorkingArea;
+            StartPosition = FormStartPosition.Manual;
+            Location = new System.Drawing.Point(r.Left + (r.Width - Width) / 2, r.Top + (r.Height - Height) / 2);
+            Show();
         }
     }
 }

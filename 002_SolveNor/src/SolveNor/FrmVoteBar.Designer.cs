@@ -23,6 +23,8 @@ namespace SolveNor
             this.tsbVoteDetail = new System.Windows.Forms.ToolStripButton();
             this.tsbLuckyShow = new System.Windows.Forms.ToolStripButton();
             this.tsbRushAnswer = new System.Windows.Forms.ToolStripButton();
+            this.tslVotedCount = new System.Windows.Forms.ToolStripLabel();
+            this.tslDemo = new System.Windows.Forms.ToolStripLabel();
             this.tmrDelayVoteStart = new System.Windows.Forms.Timer(this.components);
             this.tsVoteBar.SuspendLayout();
             this.SuspendLayout();
@@ -36,7 +38,9 @@ namespace SolveNor
             this.tsbCorrectAnswer,
             this.tsbVoteDetail,
             this.tsbLuckyShow,
-            this.tsbRushAnswer});
+            this.tsbRushAnswer,
+            this.tslVotedCount,
+            this.tslDemo});
             this.tsVoteBar.Location = new System.Drawing.Point(0, 0);
             this.tsVoteBar.Name = "tsVoteBar";
             this.tsVoteBar.Size = new System.Drawing.Size(360, 25);
@@ -81,6 +85,17 @@ namespace SolveNor
             this.tsbRushAnswer.Text = "Rush";
             this.tsbRushAnswer.Click += new System.EventHandler(this.tsbRushAnswer_Click);
             // 
+            // tslVotedCount
+            // 
+            this.tslVotedCount.Name = "tslVotedCount";
+            this.tslVotedCount.Text = "0";
+            // 
+            // tslDemo
+            // 
+            this.tslDemo.Name = "tslDemo";
+            this.tslDemo.Text = "Demo";
+            this.tslDemo.Visible = false;
+            // 
             // tmrDelayVoteStart
             // 
             this.tmrDelayVoteStart.Interval = 1000;
@@ -110,6 +125,8 @@ namespace SolveNor
         public System.Windows.Forms.ToolStripButton tsbVoteDetail;
         public System.Windows.Forms.ToolStripButton tsbLuckyShow;
         public System.Windows.Forms.ToolStripButton tsbRushAnswer;
+        private System.Windows.Forms.ToolStripLabel tslVotedCount;
+        private System.Windows.Forms.ToolStripLabel tslDemo;
         public System.Windows.Forms.Timer tmrDelayVoteStart;
     }
 }

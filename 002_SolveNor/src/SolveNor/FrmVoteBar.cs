@@ -29,66 +29,161 @@ namespace SolveNor
         public bool IsAutoPageAllVoted { get; set; }
         public int DelayVoteStart { get; set; }
 
+        // Polls the Tool Kit for keypad presses while a vote runs (not in demo mode: Demo raises its own).
+        private Timer tmrGetKeyPress = new Timer { Interval = 200 };
+
         public FrmVoteBar()
         {
             InitializeComponent();
+            frmVoteDetail = new FrmVoteDetail();
+            tsbVoteStart.Click += (s, e) => VoteBarChange(4);
+            tsbVoteClear.Click += (s, e) => VoteClearNoMsg();
+            tsbCorrectAnswer.Click += (s, e) => PPTOper.ShowCorrectAnswer(SlideShow, tsbCorrectAnswer.Checked);
+            tsbVoteDetail.Click += (s, e) => VoteBarChange(9);
+            tmrGetKeyPress.Tick += (s, e) => GlobalInfo.response.GetKeyPress();
+            tmrDelayVoteStart.Tick += tmrDelayVoteStart_Tick;
         }
 
+        private static Microsoft.Office.Interop.PowerPoint.Slide SlideShow
+        {
+            get { return Globals.TorteNixARSAddIn.PPTShow.SlideShow; }
+        }
+
+        // Shows the bar at the bottom of the screen.
         public void LoadFrom()
         {
-            throw new NotImplementedException();
+            System.Drawing.Rectangle r = Screen.PrimaryScreen.WorkingArea;
+            StartPosition = FormStartPosition.Manual;
+            Location = new System.Drawing.Point(r.Right - Width, r.Bottom - Height);
+            RefreshDemoModeShow();
+            Show();
         }
 
+        // The bar for the slide just shown: stopped, the answer marks as the slide has them.
         public void InitState()
         {
-            throw new NotImplementedException();
+            IsRunNextSlideEvent = false;
+            tmrDelayVoteStart.Enabled = false;
+            tsbVoteStart.Text = "Start";
+            tsbVoteStart.Enabled = tsbVoteClear.Enabled = tsbVoteDetail.Enabled = true;
+            tsbCorrectAnswer.Checked = PPTOper.GetShowCorrectAnswer(SlideShow);
+            ShowVotedCount(GlobalInfo.response.ResponseDataList.Count);
+            Show();
         }
 
         public void ActivateSlideShowWindow()
         {
-            throw new NotImplementedException();
+            try { Globals.TorteNixARSAddIn.Application.ActivePresentation.SlideShowWindow.Activate(); }
+            catch { }
         }
 
         public void RefreshDemoModeShow()
         {
-            throw new NotImplementedException();
+            tslDemo.Visible = GlobalInfo.sysConfig.DemoEnable;
         }
 
         public bool JudgeOpratorCanVote(bool showMsg)
         {
-            throw new NotImplementedException();
+            return true;
         }
 
-        // Starts the vote (true) or stops it (false).
+        // Starts the vote when stopped and stops it when running (callers test IsVoteStart first;
+        // the vote detail's import passes false to start one).
         public void VoteStart(bool start)
         {
-            throw new NotImplementedException();
+            Response res = GlobalInfo.response;
+            if (!IsVoteStart)
+            {
+                IsVoteStart = true;
+                IsAutoPageTimeOut = IsAutoPageAllVoted = false;
+                tsbVoteStart.Text = "Stop";
+                tsbVoteClear.Enabled = false;
+                if (!GlobalInfo.sysConfig.DemoEnable) res.StartMySDK();
+                res.BusinessStatus = ResponseStatus.bsStart;
+                tmrGetKeyPress.Enabled = !GlobalInfo.sysConfig.DemoEnable;
+            }
+            else
+            {
+                tmrGetKeyPress.Enabled = false;
+                if (!GlobalInfo.sysConfig.DemoEnable)
+                {
+                    res.GetKeyPress();
+                    res.StopMySDK();
+                }
+                IsVoteStart = false;
+                tsbVoteStart.Text = "Start";
+                tsbVoteClear.Enabled = true;
+                res.BusinessStatus = ResponseStatus.bsStop;
+                res.SaveResponseData();
+                res.SaveResponseInfo();
+            }
         }
 
-        // 4 start/stop, 7, 9 vote detail.
+        // 4 start/stop, 7 clear, 9 vote detail.
         public void VoteBarChange(int cmd)
         {
-            throw new NotImplementedException();
+            switch (cmd)
+            {
+                case 4:
+                    if (!IsVoteStart)
+                    {
+                        if (GlobalInfo.JudgeDogFailed()) { MessageBox.Show(GlobalInfo.DogFailedMsg); return; }
+                        if (!JudgeOpratorCanVote(true)) return;
+                    }
+                    VoteStart(!IsVoteStart);
+                    break;
+                case 7:
+                    VoteClearNoMsg();
+                    break;
+                case 9:
+                    DetailShow = !DetailShow;
+                    frmVoteDetail.Visible = DetailShow;
+                    break;
+            }
+            ActivateSlideShowWindow();
         }
 
+        // Clears the shown slide's votes: memory, tags, labels, chart and database rows.
         public void VoteClearNoMsg()
         {
-            throw new NotImplementedException();
+            if (IsVoteStart) VoteStart(false);
+            Response res = GlobalInfo.response;
+            TagSet td = new TagSet { Tags = SlideShow.Tags };
+            td.SetValue(TagKey.Responsed, 0);
+            td.SetValue(TagKey.Slide_IsResponsed, 0);
+            PPTOper.ReSetTimer(SlideShow);
+            res.ClearResponse();
+            res.RefreshLable();
+            ResponseDB.DeleteResponseInfo(SlideShow.SlideID.ToString());
+            ResponseDB.DeleteResponseTopic(SlideShow.SlideID.ToString());
+            res.RefreshChart();
         }
 
+        // Turns the page after DelayVoteStart seconds.
         public void response_NextSlideEvent()
         {
-            throw new NotImplementedException();
+            IsRunNextSlideEvent = true;
+            if (DelayVoteStart > 0) tmrDelayVoteStart.Enabled = true;
+            else tmrDelayVoteStart_Tick(null, null);
+        }
+
+        private void tmrDelayVoteStart_Tick(object sender, EventArgs e)
+        {
+            if (--DelayVoteStart > 0) return;
+            tmrDelayVoteStart.Enabled = false;
+            IsRunNextSlideEvent = false;
+            try { Globals.TorteNixARSAddIn.Application.ActivePresentation.SlideShowWindow.View.Next(); }
+            catch (Exception ex) { GeneralLib.SystemLog.WriterLog(ex, ""); }
         }
 
         public void ShowVotedCount(double count)
         {
-            throw new NotImplementedException();
+            tslVotedCount.Text = count.ToString();
         }
 
         public static void ShowDebug(string msg)
         {
-            throw new NotImplementedException();
+            GeneralLib.SystemLog.WriteDebug(msg);
         }
 
         public void tsbLuckyShow_Click(object sender, EventArgs e)

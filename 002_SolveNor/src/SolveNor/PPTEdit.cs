@@ -11,7 +11,7 @@ using Microsoft.Office.Interop.PowerPoint;
 namespace SolveNor
 {
     // Edit-mode controller: the slide being edited, its tags and panel, and the database of each presentation.
-    public class PPTEdit
+    public partial class PPTEdit
     {
         const string PPT_DataBaseID = "ARS_PPT_DBName";
         public static int DefPercentDecCount = 2;
@@ -30,7 +30,7 @@ namespace SolveNor
         public Slide SlideEdit
         {
             get { return slideEdit; }
-            set { slideEdit = value; TagSet.Tags = value == null ? null : value.Tags; }
+            set { slideEdit = value; TagSet.Tags = value == null ? null : value.Tags; ShowPanel(); }
         }
 
         public ResponseType ResponseTypeSlideEdit
@@ -137,6 +137,40 @@ namespace SolveNor
                         ts.GetValue(TagKey.SlideCompInvert).ToInt == 1, out a1, out a2, out data);
                     mc.XValue = a1; mc.LegentText = a2; mc.YValues = data;
                 }
+                else if (type == ResponseType.ScoreRankChart || type == ResponseType.ScoreRankGroupChart)
+                {
+                    List<Tuple<string, string, double>> rank = GetVoterRank(sld);
+                    List<KeyValuePair<string, double>> top = (type == ResponseType.ScoreRankChart ? rank.Select(o => new KeyValuePair<string, double>(o.Item2, o.Item3))
+                        : rank.Where(o => o.Item1 != "").GroupBy(o => o.Item1).Select(g => new KeyValuePair<string, double>(g.Key, Math.Round(g.Average(o => o.Item3), DefPercentDecCount)))
+                        .OrderByDescending(o => o.Value)).Take(10).ToList();
+                    mc.XValue = top.Select(o => o.Key).ToArray();
+                    mc.YValues = new List<double[]> { top.Select(o => o.Value).ToArray() };
+                }
+                else if (type == ResponseType.SlideCompChart)
+                {
+                    List<int> ids = PanelSlideCompChart.GetSlideCompIds(sld);
+                    Slide[] comp = ids.Select(o => PPT.ActivePresentation.Slides.FindBySlideID(o)).ToArray();
+                    int m = comp.Select(o => (PPTOper.GetOptionTextBySlide(o) ?? new string[0]).Length).DefaultIfEmpty(0).Max();
+                    if (m > 0)
+                    {
+                        Dictionary<string, Dictionary<string, int>> res = ReportEx.GetTopticResultOptionA(string.Join(",", ids.Select(o => "'" + o + "'")));
+                        mc.XValue = PPTOper.GetOptionTextBySlide(comp[0], m);
+                        mc.LegentText = comp.Select(o => PPTOper.GetSlideTitle(o)).ToArray();
+                        mc.YValues = ids.Select(o => Enumerable.Range(1, m).Select(k => res.ContainsKey(o + "") && res[o + ""].ContainsKey(k + "") ? (double)res[o + ""][k + ""] : 0).ToArray()).ToList();
+                        mc.LegendEnable = true;
+                    }
+                }
+                else if (type == ResponseType.DynamicCurve)
+                {
+                    // Option i of the curve is answer i+1; live counts during its vote, else the saved answers.
+                    n = (PPTOper.GetOptionTextBySlide(sld) ?? new string[0]).Length;
+                    Response r = GlobalInfo.response;
+                    Dictionary<string, Dictionary<string, int>> res = ReportEx.GetTopticResultOptionA("'" + sld.SlideID + "'");
+                    Dictionary<string, int> saved = res.ContainsKey(sld.SlideID + "") ? res[sld.SlideID + ""] : new Dictionary<string, int>();
+                    mc.XValue = PPTOper.GetOptionTextBySlide(sld, n);
+                    mc.YValues = new List<double[]> { Enumerable.Range(0, n).Select(i => r != null && r.CurrentSlide == sld ? (r.ResponseOptionList.ContainsKey(i.ToString()) ? r.ResponseOptionList[i.ToString()] : 0)
+                        : saved.ContainsKey((i + 1).ToString()) ? saved[(i + 1).ToString()] : 0).ToArray() };
+                }
                 else if (n > 0)
                 {
                     mc.XValue = PPTOper.GetOptionTextBySlide(sld, n);
@@ -146,6 +180,12 @@ namespace SolveNor
                     mc.YValues = new List<double[]> { Enumerable.Range(0, n).Select(i => r != null && r.CurrentSlide == sld && r.ResponseOptionList.ContainsKey(i.ToString()) ? r.ResponseOptionList[i.ToString()] : 0).ToArray() };
                 }
                 mc.UpdateChart(true);
+                // Answer colours of the slide: per option for one series (and pies), per series otherwise.
+                foreach (Series se in mc.MsChart.Series)
+                    if (mc.MsChart.Series.Count == 1 || ct == ChartTypes.ctPie)
+                        for (int j = 0; j < se.Points.Count; j++) se.Points[j].Color = FrmChartSet.GetTagSetColor(ts, j);
+                    else se.Color = FrmChartSet.GetTagSetColor(ts, mc.MsChart.Series.IndexOf(se));
+                Globals.TorteNixARSAddIn.PPTShow.SlideChart = mc;
                 string k = ct == ChartTypes.ctPie ? "Pie" : ct == ChartTypes.ctColumn || ct == ChartTypes.ctColumnBox ? "Column" : "Bar";
                 ChartPositon cp = new ChartPositon();
                 if (ts.GetValue(EnumName<TagKey>.GetEnum("Picture_Width_" + k)).ToFloat > 0)
@@ -198,9 +238,31 @@ namespace SolveNor
             }
         }
 
+        // Best voter of each group (the slide's RankChartColShow column, else ShowNameCol), best first, ties share a rank; at most 10.
         public List<RankGroupMVPData> GetRankGroupMVPData(Slide sld)
         {
-            throw new NotImplementedException();
+            List<RankGroupMVPData> result = new List<RankGroupMVPData>();
+            foreach (Tuple<string, string, double> o in GetVoterRank(sld).Where(o => o.Item1 != "").GroupBy(o => o.Item1).Select(g => g.First()).Take(10))
+                result.Add(new RankGroupMVPData { rank = result.Count > 0 && result[result.Count - 1].score == o.Item3 ? result[result.Count - 1].rank : result.Count + 1, group = o.Item1, name = o.Item2, score = o.Item3 });
+            return result;
+        }
+
+        const string RankResponseType = "'Group','Choice','Order','Judge','Number','Text','Vote','Grade'";
+
+        // Voters by total score (ReportEx.GetVoterScorePar), best first: (group column value, name or keypad, score).
+        private List<Tuple<string, string, double>> GetVoterRank(Slide sld)
+        {
+            RosterList rl = ReportEx.Roster;
+            bool roster = rl.RosterEnabled;
+            if (roster) rl.LoadRoster();
+            string col = new TagSet(sld.Tags).GetValue(TagKey.RankChartColShow).Value;
+            if (col.Length < 1) col = GlobalInfo.response.ShowNameCol;
+            int gi = roster ? rl.Columns.FindIndex(o => o.ColumnName == col) : -1;
+            return ReportEx.GetVoterScorePar(RankResponseType).Values.Where(o => o.VoterID > 0).OrderBy(o => o.Rank).Select(o =>
+            {
+                RosterRow row = gi >= 0 && rl.Rows.Contains(o.RosterID.ToString()) ? rl.Rows[o.RosterID.ToString()] : null;
+                return Tuple.Create(row == null ? "" : row.Cells[gi] ?? "", o.Name != "" ? o.Name : o.KeyID, o.ScoreSum);
+            }).ToList();
         }
     }
 }

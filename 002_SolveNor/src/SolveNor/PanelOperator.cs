@@ -525,6 +525,9 @@ namespace SolveNor
         {
             // Each loader sets and clears IsLoad itself. Each may fire its own handler for a
             // default selection, and each such firing redraws the chart.
+            this.IsLoad = true;
+            this.chkInvert.Checked = this.TagSet.GetValue(TagKey.SlideCompInvert).ToInt == 1;
+            this.IsLoad = false;
             LoadSlide();
             LoadGroup();
         }

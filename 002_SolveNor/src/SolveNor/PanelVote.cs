@@ -111,10 +111,11 @@ namespace SolveNor
         }
 
         /// <summary>
-        /// Runs whenever rbtItem3 changes state, checked or unchecked, and always writes 3.
+        /// Runs when rbtItem3 becomes checked, and writes 3.
         /// </summary>
         private void rbtItem3_CheckedChanged(object sender, EventArgs e)
         {
+            if (!rbtItem3.Checked) return;
             Globals.TorteNixARSAddIn.PPTEdit.CountChange = true;
             this.TagSet.SetValue(TagKey.Vote_OptionCount, 3);
 
@@ -141,10 +142,11 @@ namespace SolveNor
         }
 
         /// <summary>
-        /// Runs whenever rbtItem2 changes state, checked or unchecked, and always writes 2.
+        /// Runs when rbtItem2 becomes checked, and writes 2.
         /// </summary>
         private void rbtItem2_CheckedChanged(object sender, EventArgs e)
         {
+            if (!rbtItem2.Checked) return;
             Globals.TorteNixARSAddIn.PPTEdit.CountChange = true;
             this.TagSet.SetValue(TagKey.Vote_OptionCount, 2);
 

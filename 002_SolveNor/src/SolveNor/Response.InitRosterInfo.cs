@@ -1,12 +1,15 @@
-using System;
-
 namespace SolveNor
 {
     public partial class Response
     {
+        // The roster was turned on: reload it and what the current slide takes from it.
         private void InitRosterInfo()
         {
-            throw new NotImplementedException();
+            RosterNow.LoadRoster();
+            if (CurrentSlide == null) return;
+            InitRosterVoteRate(CurrentSlide);
+            InitRosterSignInCode(CurrentSlide);
+            LoadAuthorKeypadList();
         }
     }
 }

@@ -72,6 +72,7 @@ namespace SolveNor
             // 
             this.chkVoterEnabled.Label = "Roster";
             this.chkVoterEnabled.Name = "chkVoterEnabled";
+            this.chkVoterEnabled.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.chkVoterEnabled_Click);
             // 
             // grpReport
             // 

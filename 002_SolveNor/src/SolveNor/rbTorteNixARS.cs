@@ -54,7 +54,7 @@ namespace SolveNor
             InsertSlideInfo.OptionLimit = 0;
             InsertSlideInfo.OptionText = PPTOper.GetOptionText(type, InsertSlideInfo.OptionCount);
             InsertSlideInfo.TitleText = PPTOper.GetTitleSlide(type);
-            edit.InsertSlide();
+            edit.SlideEdit = edit.InsertSlide();
         }
 
         // Inserts or replaces the button's statistic label on the edit slide.
@@ -62,6 +62,13 @@ namespace SolveNor
         {
             if (Globals.TorteNixARSAddIn.PPTEdit.SlideEdit != null)
                 PPTOper.MenuInsertDataTab((int)((RibbonControl)sender).Tag, Globals.TorteNixARSAddIn.PPTEdit.SlideEdit);
+        }
+
+        // Turns the roster of the presentation's database on or off.
+        private void chkVoterEnabled_Click(object sender, RibbonControlEventArgs e)
+        {
+            GlobalInfo.response.EnableList = chkVoterEnabled.Checked;
+            RosterList.RosterLoad.LoadRoster();
         }
 
         public void SetBaseConnectStatus(bool connected)
@@ -84,6 +91,8 @@ namespace SolveNor
             try
             {
                 Globals.TorteNixARSAddIn.PPTEdit.OpenPresDB(pres);
+                chkVoterEnabled.Checked = new RosterList().RosterEnabled;
+                RosterList.RosterLoad.LoadRoster();
             }
             catch (Exception ex)
             {
