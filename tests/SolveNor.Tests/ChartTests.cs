@@ -73,7 +73,7 @@ namespace SolveNor.Tests
             Slide sld = Press("btnChoice");
             sld.Tags.Add("ARS_ChartPara_Color_2", Color.Red.ToArgb().ToString());
             Exception err = null;
-            Ui.Post(() => { try { using (FrmChartSet f = new FrmChartSet()) f.ShowDialog(); } catch (Exception e) { err = e; } });
+            Ui.Post(() => { try { host.Ribbons.SelectMany(r => r.Tabs).SelectMany(t => t.Groups).SelectMany(g => g.Items).OfType<RibbonButton>().Single(b => b.Name == "btnChartSet").PerformClick(); } catch (Exception e) { err = e; } });
             FrmChartSet frm = null;
             Ui.WaitFor(() => (frm = Application.OpenForms.OfType<FrmChartSet>().FirstOrDefault()) != null || err != null);
             Assert.Null(err);

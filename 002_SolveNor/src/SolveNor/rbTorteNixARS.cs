@@ -30,6 +30,7 @@ namespace SolveNor
             for (int i = 0; i < names.Length; i++) AddButton(grpInsert, names[i], types[i].ToString(), types[i], btnInsertSlide_Click);
             foreach (DataLabelType t in Enum.GetValues(typeof(DataLabelType)))
                 if (t != DataLabelType.AVGScoreTableGroup && t != DataLabelType.AVGScoreTableGroupDetail) AddButton(grpLabel, "btn" + t, t.ToString(), (int)t, btnInsertLabel_Click);
+            AddButton(grpLabel, "btnChartSet", "Chart Settings", null, btnChartSet_Click);
         }
 
         private void AddButton(RibbonGroup group, string name, string label, object tag, RibbonControlEventHandler click)
@@ -62,6 +63,13 @@ namespace SolveNor
         {
             if (Globals.TorteNixARSAddIn.PPTEdit.SlideEdit != null)
                 PPTOper.MenuInsertDataTab((int)((RibbonControl)sender).Tag, Globals.TorteNixARSAddIn.PPTEdit.SlideEdit);
+        }
+
+        // The edit slide's chart settings, as PanelSlide opens them (its panel has no height, so no button of its own).
+        private void btnChartSet_Click(object sender, RibbonControlEventArgs e)
+        {
+            FrmChartSet frm = new FrmChartSet();
+            frm.ShowDialog();
         }
 
         // Turns the roster of the presentation's database on or off.
