@@ -43,9 +43,15 @@ namespace Jet
         }
 
         // Jet DDL in SQLite words; null for ALTER COLUMN: a SQLite column takes any value, its declared type stays.
+        // A SELECT's "Table.Col" items get "AS Col": SQLite names a column of a parenthesised join "Col:1" when two of
+        // its tables have one, Jet keeps the bare name.
         public static string Translate(string sql)
         {
             string s = sql.TrimStart();
+            Match m = Regex.Match(s, @"^select\s+(distinct\s+)?(.*?)\s+from\s", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            if (m.Success)
+                return s.Substring(0, m.Groups[2].Index) + Regex.Replace(m.Groups[2].Value, @"(?<=^|,)\s*\[?\w+\]?\.\[?(\w+)\]?\s*(?=,|$)",
+                    o => " " + o.Value.Trim() + " AS " + o.Groups[1].Value) + s.Substring(m.Groups[2].Index + m.Groups[2].Length);
             if (!Regex.IsMatch(s, @"^(create|alter)\s", RegexOptions.IgnoreCase)) return sql;
             if (Regex.IsMatch(s, @"^alter\s+table\s+\S+\s+alter\s+column\s", RegexOptions.IgnoreCase)) return null;
             s = Regex.Replace(s, @"\b(identity|counter|autoincrement)(\s*\(\s*\d+\s*,\s*\d+\s*\))?", "integer", RegexOptions.IgnoreCase);

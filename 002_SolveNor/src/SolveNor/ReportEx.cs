@@ -538,12 +538,12 @@ namespace SolveNor
 
                                 }
 
-                                // Per-option scores from tags go into OptionScore here. The
-                                // database path stores ScoreMode 1 scores in ScoreOption.
+                                // Per-option scores from tags go into ScoreOption, as the
+                                // database path stores ScoreMode 1 scores.
                                 if (sScoreOption.Length > 0)
                                 {
                                     Dictionary<int, double> d = PublicFunction.GetItemScore(sScoreOption);
-                                    rep.OptionScore = d.ToDictionary(o => o.Key.ToString(), o => o.Value);
+                                    rep.ScoreOption = d.ToDictionary(o => o.Key.ToString(), o => o.Value);
                                 }
                                 else if (sScoreRight.Length > 0)
                                 {
@@ -822,7 +822,7 @@ namespace SolveNor
 
                         if (RosterList.RosterLoad.Columns.Count > 1) vs.Name = row.Cells[1];
                         // userIDCol - 1 converts the ColumnIndex to a Cells position.
-                        if (userIDCol != -1 && RosterList.RosterLoad.Columns.Count > userIDCol) vs.UID = row.Cells[userIDCol - 1];
+                        if (userIDCol != -1 && RosterList.RosterLoad.Columns.Count >= userIDCol) vs.UID = row.Cells[userIDCol - 1];
 
                         vs.LstShowCol = lstShowCol;
 
@@ -864,7 +864,7 @@ namespace SolveNor
                         // The name is the roster's second cell; rows are looked up by the RosterID
                         // as a string.
                         if (Roster.Columns.Count > 1) vs.Name = Roster.Rows[vs.RosterID.ToString()].Cells[1];
-                        if (userIDCol != -1 && Roster.Columns.Count > userIDCol) vs.UID = Roster.Rows[vs.RosterID.ToString()].Cells[userIDCol - 1];
+                        if (userIDCol != -1 && Roster.Columns.Count >= userIDCol) vs.UID = Roster.Rows[vs.RosterID.ToString()].Cells[userIDCol - 1];
 
                         vs.LstShowCol = lstShowCol;
                     }
@@ -1606,7 +1606,7 @@ namespace SolveNor
                         g.ReleaseHdc(dc1);
 
                         filename = GlobalInfo.APP_DIR + "\\Temp\\" + slide.SlideIndex + "d.png";
-                        bitmap.Save(filename);
+                        using (System.IO.FileStream fs = System.IO.File.Create(filename)) bitmap.Save(fs, System.Drawing.Imaging.ImageFormat.Png);
 
                         float top2 = height + 3;
 
@@ -1940,7 +1940,7 @@ namespace SolveNor
                 {
                     // Collects the keypads that skipped any topic, and how many topics each one
                     // skipped.
-                    string[] sa = pair.Value.NoSubmitKeypads.Split(new char[] { ',' });
+                    string[] sa = pair.Value.NoSubmitKeypads.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                     foreach (string s in sa)
                     {
                         if (!dicNoSubmit.ContainsKey(s)) dicNoSubmit.Add(s, "");
@@ -2336,7 +2336,7 @@ namespace SolveNor
                 Dictionary<string, string> dicNoSubmit = new Dictionary<string, string>();
                 foreach (var pair in dicTopicResult)
                 {
-                    string[] sa = pair.Value.NoSubmitKeypads.Split(new char[] { ',' });
+                    string[] sa = pair.Value.NoSubmitKeypads.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                     foreach (string s in sa)
                     {
                         if (!dicNoSubmit.ContainsKey(s)) dicNoSubmit.Add(s, "");
@@ -2414,7 +2414,7 @@ namespace SolveNor
 
                 if (GlobalInfo.OEMLogo == OEMLogos.oemOptionMaker) startCol++;
                 range = GeneralLib.ExcelOper.GetRange(sheet, startCol, colCounts, startCol - 1 + dicVoterScorePar.Count, colCounts);
-                GeneralLib.ExcelOper.SetRangeFormat(range, "0.00%");
+                GeneralLib.ExcelOper.SetRangeFormat(range, "@");
                 colCounts = 1;
                 range = GeneralLib.ExcelOper.GetRange(sheet, startCol, colCounts, startCol - 1 + dicVoterScorePar.Count, colCounts);
                 GeneralLib.ExcelOper.SetRangeFormat(range, "@");
@@ -3319,7 +3319,7 @@ namespace SolveNor
                     // Rows 0 to 2 hold motion, time and result, and row 4 "Summary". Then come
                     // Yes, No, the optional Abstentions row and Not voting. With 2 options the
                     // last row is 7; with 3 it is 8.
-                    exportArray = new Object[6 + selectCount, 2];
+                    exportArray = new Object[6 + Math.Max(selectCount, 2), 2];
                     exportArray[0, 0] = "Motion:";
                     exportArray[1, 0] = "Date and Time:";
                     exportArray[2, 0] = "Result:";
@@ -3497,7 +3497,7 @@ namespace SolveNor
                 row = GeneralLib.ExcelOper.ExportArrayToSheet(sheet, exportArray, 2, 4);
 
                 exportArray = new List<List<object>>();
-                exportArray.Add(new List<object> { System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss") });
+                exportArray.Add(new List<object> { System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") });
                 row = GeneralLib.ExcelOper.ExportArrayToSheet(sheet, exportArray, 2, 8); //vote time
 
                 exportArray = new List<List<object>>();

@@ -101,41 +101,49 @@ namespace SolveNor
             // 
             this.btnReportQuestion.Label = "Question Report";
             this.btnReportQuestion.Name = "btnReportQuestion";
+            this.btnReportQuestion.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnReportQuestion_Click);
             // 
             // btnReportCorrectRate
             // 
             this.btnReportCorrectRate.Label = "Correct Rate";
             this.btnReportCorrectRate.Name = "btnReportCorrectRate";
+            this.btnReportCorrectRate.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnReportCorrectRate_Click);
             // 
             // btnReportScore
             // 
             this.btnReportScore.Label = "Score Report";
             this.btnReportScore.Name = "btnReportScore";
+            this.btnReportScore.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnReportScore_Click);
             // 
             // btnReportVoter
             // 
             this.btnReportVoter.Label = "Voter Report";
             this.btnReportVoter.Name = "btnReportVoter";
+            this.btnReportVoter.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnReportVoter_Click);
             // 
             // btnReportVoterDetail
             // 
             this.btnReportVoterDetail.Label = "Voter Detail";
             this.btnReportVoterDetail.Name = "btnReportVoterDetail";
+            this.btnReportVoterDetail.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnReportVoterDetail_Click);
             // 
             // btnVoterDetailPV
             // 
             this.btnVoterDetailPV.Label = "Voter Detail PV";
             this.btnVoterDetailPV.Name = "btnVoterDetailPV";
+            this.btnVoterDetailPV.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnVoterDetailPV_Click);
             // 
             // btnSelectCountDetail
             // 
             this.btnSelectCountDetail.Label = "Select Count Detail";
             this.btnSelectCountDetail.Name = "btnSelectCountDetail";
+            this.btnSelectCountDetail.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnSelectCountDetail_Click);
             // 
             // btnSelectCountVoter
             // 
             this.btnSelectCountVoter.Label = "Select Count Voter";
             this.btnSelectCountVoter.Name = "btnSelectCountVoter";
+            this.btnSelectCountVoter.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnSelectCountVoter_Click);
             // 
             // tmrCheckActivePres
             // 

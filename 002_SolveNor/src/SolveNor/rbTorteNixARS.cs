@@ -31,6 +31,12 @@ namespace SolveNor
             foreach (DataLabelType t in Enum.GetValues(typeof(DataLabelType)))
                 if (t != DataLabelType.AVGScoreTableGroup && t != DataLabelType.AVGScoreTableGroupDetail) AddButton(grpLabel, "btn" + t, t.ToString(), (int)t, btnInsertLabel_Click);
             AddButton(grpLabel, "btnChartSet", "Chart Settings", null, btnChartSet_Click);
+            // The reports with no button of their own.
+            AddButton(grpReport, "btnReportQuestionPic", "Question Report (Pictures)", null, (s, e) => ReportEx.ExportReportQuestionDetailPic(Globals.TorteNixARSAddIn.Application.ActivePresentation));
+            AddButton(grpReport, "btnReportScore2", "Answer Report", null, (s, e) => ReportEx.ExportReportScore2("", ""));
+            AddButton(grpReport, "btnVoteResult", "Vote Results", null, (s, e) => ReportEx.ExportVoteResult());
+            AddButton(grpReport, "btnSynthesis", "Synthesis", null, (s, e) => ReportEx.ExportSynthesis());
+            AddButton(grpReport, "btnGroupSurvey", "Group Survey", null, (s, e) => ReportEx.ExportGroupSurvey());
         }
 
         private void AddButton(RibbonGroup group, string name, string label, object tag, RibbonControlEventHandler click)
@@ -71,6 +77,16 @@ namespace SolveNor
             FrmChartSet frm = new FrmChartSet();
             frm.ShowDialog();
         }
+
+        private void btnReportQuestion_Click(object sender, RibbonControlEventArgs e) { ReportEx.ExportReportQuestion(); }
+        private void btnReportCorrectRate_Click(object sender, RibbonControlEventArgs e) { ReportEx.ExportReportCorrectRate(); }
+        private void btnReportScore_Click(object sender, RibbonControlEventArgs e) { ReportEx.ExportReportScore(""); }
+        private void btnReportVoter_Click(object sender, RibbonControlEventArgs e) { ReportEx.ExportReportVoter(); }
+        // The voter detail is the voter report's second sheet, which ExportReportVoter builds with the first.
+        private void btnReportVoterDetail_Click(object sender, RibbonControlEventArgs e) { ReportEx.ExportReportVoter(); }
+        private void btnVoterDetailPV_Click(object sender, RibbonControlEventArgs e) { ReportEx.ExportVoterDetailScore(); }
+        private void btnSelectCountDetail_Click(object sender, RibbonControlEventArgs e) { ReportEx.ExportSelectCountDetail(); }
+        private void btnSelectCountVoter_Click(object sender, RibbonControlEventArgs e) { ReportEx.ExportSelectCountVoter(); }
 
         // Turns the roster of the presentation's database on or off.
         private void chkVoterEnabled_Click(object sender, RibbonControlEventArgs e)
