@@ -11,6 +11,7 @@ namespace SolveNor.Tests
     public static class AddInTree
     {
         public const int AutoPageWaitTime = 7;
+        public const int PersonNum = 5;
 
         public static readonly string AppDir = Make();
 
@@ -20,7 +21,9 @@ namespace SolveNor.Tests
             string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "out", "Resources");
             Copy(from, Path.Combine(dir, "Resources"));
             // A value unlike the code's default, to see that System.ini is read (the add-in reads it once a process).
-            GeneralLib.INIControl.GetInstances(Path.Combine(dir, "Resources", "SystemConfig", "System.ini")).WriteValue("Vote", "AutoPageWaitTime", AutoPageWaitTime.ToString());
+            GeneralLib.INIControl ini = GeneralLib.INIControl.GetInstances(Path.Combine(dir, "Resources", "SystemConfig", "System.ini"));
+            ini.WriteValue("Vote", "AutoPageWaitTime", AutoPageWaitTime.ToString());
+            ini.WriteValue("Device", "PersonNum", PersonNum.ToString());
             Directory.CreateDirectory(Path.Combine(dir, "SolveNor"));
             AddInHost.WriteManifest(dir);
             return dir;

@@ -1360,6 +1360,7 @@ namespace SolveNor
             // The ModifyMode tag is inverted: 1 is sent as 0 and anything else as 1.
             int m = tagSet.GetValue(TagKey.KeypadPara_ModifyMode).ToInt == 1 ? 0 : 1;
             int s = tagSet.GetValue(TagKey.KeypadPara_SecrecyMode).ToInt;
+            ModifyMode = 1 - m;
             req.Pa.Add("VoteModifyMode", m);
             req.Pa.Add("VoteSecrecyMode", s);
 
