@@ -29,7 +29,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             using (Bitmap bmp = new Bitmap(Width, Height))
             {
                 using (Graphics g = Graphics.FromImage(bmp)) ChartPainter.Draw(this, g, new Rectangle(0, 0, Width, Height));
-                bmp.Save(imageFileName, ImageFormat.Png); // Png is ChartImageFormat's only member here
+                // Through a managed stream, so that MONO_IOMAP maps the backslashed path (GDI+ would take it as one name).
+                using (System.IO.FileStream fs = System.IO.File.Create(imageFileName)) bmp.Save(fs, ImageFormat.Png); // Png is ChartImageFormat's only member here
             }
         }
     }

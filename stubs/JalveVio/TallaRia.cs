@@ -166,7 +166,10 @@ namespace JalveVio
                 using (FileStream fs = new FileStream(PressFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
                 {
                     lines = new StreamReader(fs).ReadToEnd().Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-                    fs.SetLength(0);
+                    // Only what was read is consumed (FileShare does not lock other processes out: a line written
+                    // after an empty read stays for the next one).
+                    if (lines.Length > 0)
+                        fs.SetLength(0);
                 }
             }
             catch (IOException)
