@@ -1,5 +1,4 @@
 using System;
-using System.Data.Common;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -33,38 +32,19 @@ namespace SolveNor.Tests
 
         private void Redraw(Slide sld) { Ui.Run(() => Edit.InitChart(true, sld, false, false)); }
 
-        // Runs SQL with its values as parameters @p0, @p1... on the presentation's database.
-        private static void Sql(string sql, params object[] values)
-        {
-            Ui.Run(() =>
-            {
-                using (DbCommand cmd = Jet.JetEngine.Command(GlobalInfo.DBOperation.DBConnection, sql))
-                {
-                    for (int i = 0; i < values.Length; i++)
-                    {
-                        DbParameter p = cmd.CreateParameter();
-                        p.ParameterName = "@p" + i;
-                        p.Value = values[i];
-                        cmd.Parameters.Add(p);
-                    }
-                    cmd.ExecuteNonQuery();
-                }
-            });
-        }
-
         // A vote as it is saved: the topic, the voter of a keypad and the answer with its score.
         private static void SaveVote(int voterId, string keypad, string topicId, string result, double score)
         {
-            Sql("INSERT INTO ST_Topic (T_ID, TT_ID, T_Index, T_Title) SELECT @p0, 'Choice', 1, 'Q' WHERE NOT EXISTS (SELECT 1 FROM ST_Topic WHERE T_ID=@p0)", topicId);
-            Sql("INSERT INTO ST_Voter (V_ID, V_KeypadID) SELECT @p0, @p1 WHERE NOT EXISTS (SELECT 1 FROM ST_Voter WHERE V_ID=@p0)", voterId, keypad);
-            Sql("INSERT INTO ST_Response (T_ID, V_ID, R_KeypadID, R_Result, R_Speed, R_Correct, R_Score) VALUES (@p0, @p1, @p2, @p3, 1, 1, @p4)", topicId, voterId, keypad, result, score);
+            Db.Sql("INSERT INTO ST_Topic (T_ID, TT_ID, T_Index, T_Title) SELECT @p0, 'Choice', 1, 'Q' WHERE NOT EXISTS (SELECT 1 FROM ST_Topic WHERE T_ID=@p0)", topicId);
+            Db.Sql("INSERT INTO ST_Voter (V_ID, V_KeypadID) SELECT @p0, @p1 WHERE NOT EXISTS (SELECT 1 FROM ST_Voter WHERE V_ID=@p0)", voterId, keypad);
+            Db.Sql("INSERT INTO ST_Response (T_ID, V_ID, R_KeypadID, R_Result, R_Speed, R_Correct, R_Score) VALUES (@p0, @p1, @p2, @p3, 1, 1, @p4)", topicId, voterId, keypad, result, score);
         }
 
         private static void ClearVotes()
         {
-            Sql("DELETE FROM ST_Response");
-            Sql("DELETE FROM ST_Voter");
-            Sql("DELETE FROM ST_Topic");
+            Db.Sql("DELETE FROM ST_Response");
+            Db.Sql("DELETE FROM ST_Voter");
+            Db.Sql("DELETE FROM ST_Topic");
         }
 
         [Fact]

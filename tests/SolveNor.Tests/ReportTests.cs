@@ -1,5 +1,4 @@
 using System;
-using System.Data.Common;
 using System.IO;
 using System.Linq;
 using ClosedXML.Excel;
@@ -17,49 +16,30 @@ namespace SolveNor.Tests
         private readonly AddInHost host;
         public ReportTests(HostFixture f) { host = f.Host; Seed(); }
 
-        // Runs SQL with its values as parameters @p0, @p1... on the presentation's database.
-        private static void Sql(string sql, params object[] values)
-        {
-            Ui.Run(() =>
-            {
-                using (DbCommand cmd = Jet.JetEngine.Command(GlobalInfo.DBOperation.DBConnection, sql))
-                {
-                    for (int i = 0; i < values.Length; i++)
-                    {
-                        DbParameter p = cmd.CreateParameter();
-                        p.ParameterName = "@p" + i;
-                        p.Value = values[i];
-                        cmd.Parameters.Add(p);
-                    }
-                    cmd.ExecuteNonQuery();
-                }
-            });
-        }
-
         // A topic and the parameters SaveResponseInfo writes.
         private static void Topic(string id, string type, int index, string title, string correct, int nameMode, string noSubmit, params string[] options)
         {
-            Sql("INSERT INTO ST_Topic (T_ID, TT_ID, T_Index, T_Title) VALUES (@p0, @p1, @p2, @p3)", id, type, index, title);
+            Db.Sql("INSERT INTO ST_Topic (T_ID, TT_ID, T_Index, T_Title) VALUES (@p0, @p1, @p2, @p3)", id, type, index, title);
             var par = new System.Collections.Generic.Dictionary<string, string> { { "OptionCount", options.Length.ToString() }, { "CorrectAnswer", correct },
                 { "OptionFormat", "0" }, { "ScoreMode", "0" }, { "ScoreRight", "10" }, { "NoSubmitKeypads", noSubmit }, { "NameMode", nameMode.ToString() },
                 { "VoterCount", "3" }, { "SubmitCount", "3" }, { "DataPercentBase", "crResponse" }, { "VoteRateCol", "" }, { "ResponseTime", "30" } };
             for (int i = 0; i < options.Length; i++) par["OptionText_" + (i + 1)] = options[i];
-            foreach (var kv in par) Sql("INSERT INTO ST_TopicPar (T_ID, TP_Name, TP_Value) VALUES (@p0, @p1, @p2)", id, kv.Key, kv.Value);
+            foreach (var kv in par) Db.Sql("INSERT INTO ST_TopicPar (T_ID, TP_Name, TP_Value) VALUES (@p0, @p1, @p2)", id, kv.Key, kv.Value);
         }
 
         // The last answer (ST_Response) and the press (ST_Response2) of a keypad, as SaveResponseData writes them.
         private static void Vote(string id, int voter, string result, int correct, double score, int second)
         {
             DateTime t = new DateTime(2024, 5, 6, 14, 0, second);
-            Sql("INSERT INTO ST_Response (T_ID, V_ID, R_KeypadID, R_Result, R_Speed, R_Correct, R_Score, R_Time) VALUES (@p0, @p1, @p2, @p3, 1.5, @p4, @p5, @p6)", id, voter, voter.ToString(), result, correct, score, t);
-            Sql("INSERT INTO ST_Response2 (T_ID, V_ID, R_KeypadID, R_Result, R_Speed, R_Time, R_Score) VALUES (@p0, @p1, @p2, @p3, 1.5, @p4, @p5)", id, voter, voter.ToString(), result, t, score);
+            Db.Sql("INSERT INTO ST_Response (T_ID, V_ID, R_KeypadID, R_Result, R_Speed, R_Correct, R_Score, R_Time) VALUES (@p0, @p1, @p2, @p3, 1.5, @p4, @p5, @p6)", id, voter, voter.ToString(), result, correct, score, t);
+            Db.Sql("INSERT INTO ST_Response2 (T_ID, V_ID, R_KeypadID, R_Result, R_Speed, R_Time, R_Score) VALUES (@p0, @p1, @p2, @p3, 1.5, @p4, @p5)", id, voter, voter.ToString(), result, t, score);
         }
 
         // Keypads 1-3; a Choice question (correct answer 2), a Vote motion (anonymous) and a Group topic.
         private static void Seed()
         {
-            foreach (string t in new[] { "ST_Response", "ST_Response2", "ST_Voter", "ST_TopicPar", "ST_Topic", "ST_RosterValue", "ST_RosterRow", "ST_RosterColumn" }) Sql("DELETE FROM " + t);
-            for (int v = 1; v <= 3; v++) Sql("INSERT INTO ST_Voter (V_ID, V_KeypadID) VALUES (@p0, @p1)", v, v.ToString());
+            foreach (string t in new[] { "ST_Response", "ST_Response2", "ST_Voter", "ST_TopicPar", "ST_Topic", "ST_RosterValue", "ST_RosterRow", "ST_RosterColumn" }) Db.Sql("DELETE FROM " + t);
+            for (int v = 1; v <= 3; v++) Db.Sql("INSERT INTO ST_Voter (V_ID, V_KeypadID) VALUES (@p0, @p1)", v, v.ToString());
             Topic("201", "Choice", 1, "Capital of France?", "2", 1, "3", "Rome", "Paris", "Berlin", "Madrid");
             Topic("202", "Vote", 2, "Motion one", "", 0, "", "For", "Against", "Abstain");
             Topic("203", "Group", 3, "Your team", "", 1, "", "Red", "Blue");
@@ -83,16 +63,16 @@ namespace SolveNor.Tests
         private static void Roster()
         {
             string[] cols = { "Keypad", "Name", "Weight" }, names = { "Ann", "Bob", "Cy" }, weights = { "2", "0", "3" };
-            for (int c = 1; c <= 3; c++) Sql("INSERT INTO ST_RosterColumn (RC_ID, RC_Index, RC_Name) VALUES (@p0, @p0, @p1)", c, cols[c - 1]);
+            for (int c = 1; c <= 3; c++) Db.Sql("INSERT INTO ST_RosterColumn (RC_ID, RC_Index, RC_Name) VALUES (@p0, @p0, @p1)", c, cols[c - 1]);
             for (int r = 1; r <= 3; r++)
             {
-                Sql("INSERT INTO ST_RosterRow (RR_ID, RR_Index) VALUES (@p0, @p0)", r);
+                Db.Sql("INSERT INTO ST_RosterRow (RR_ID, RR_Index) VALUES (@p0, @p0)", r);
                 foreach (var v in new[] { Tuple.Create(1, r.ToString()), Tuple.Create(2, names[r - 1]), Tuple.Create(3, weights[r - 1]) })
-                    Sql("INSERT INTO ST_RosterValue (RR_ID, RC_ID, RV_Text) VALUES (@p0, @p1, @p2)", r, v.Item1, v.Item2);
-                Sql("UPDATE ST_Voter SET RR_ID=@p0 WHERE V_ID=@p0", r);
+                    Db.Sql("INSERT INTO ST_RosterValue (RR_ID, RC_ID, RV_Text) VALUES (@p0, @p1, @p2)", r, v.Item1, v.Item2);
+                Db.Sql("UPDATE ST_Voter SET RR_ID=@p0 WHERE V_ID=@p0", r);
             }
-            Sql("INSERT INTO ST_TopicPar (TP_Name, TP_Value) VALUES ('RosterEnabled', '1')");
-            Sql("UPDATE ST_TopicPar SET TP_Value='Weight' WHERE T_ID='202' AND TP_Name='VoteRateCol'");
+            Db.Sql("INSERT INTO ST_TopicPar (TP_Name, TP_Value) VALUES ('RosterEnabled', '1')");
+            Db.Sql("UPDATE ST_TopicPar SET TP_Value='Weight' WHERE T_ID='202' AND TP_Name='VoteRateCol'");
         }
 
         private Slide Insert(string button)

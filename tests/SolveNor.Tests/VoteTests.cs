@@ -139,5 +139,27 @@ namespace SolveNor.Tests
                 Assert.Equal("1,3", s.Rows("SELECT TP_Value FROM ST_TopicPar WHERE T_ID=? AND TP_Name='CorrectAnswer'").Rows[0][0]);
             }
         }
+
+        [Fact]
+        public void AKeypadNotChosenByWhoCanVoteIsNotCounted()
+        {
+            using (VoteShow s = new VoteShow(false, "Choice", "Choice"))
+            {
+                s.GoTo(4);
+                s.StartStop(true);
+                s.Press(3, "1,A", "2,B", "3,A");
+                s.StartStop(false);
+                // The second slide: only the keypads that chose option 1 on the first.
+                Ui.Run(() => { Microsoft.Office.Interop.PowerPoint.Slide next = s.Pres.Slides[5];
+                    next.Tags.Add("ARS_ResponsePara_CanVote", "cvTopic"); next.Tags.Add("ARS_ResponsePara_CanVoteGroup", s.Shown.SlideID.ToString());
+                    next.Tags.Add("ARS_ResponsePara_CanVoteGroup1", "1"); });
+                s.GoTo(5);
+                s.StartStop(true);
+                s.Press(2, "2,A", "1,B", "3,B");
+                s.StartStop(false);
+                Assert.Equal(new[] { "1", "3" }, Ui.Run(() => s.Res.ResponseDataList.Keys.OrderBy(k => k).ToArray()));
+                Assert.Equal(2, s.Rows("SELECT * FROM ST_Response WHERE T_ID=?").Rows.Count);
+            }
+        }
     }
 }

@@ -103,9 +103,29 @@ namespace SolveNor
                     id, VoterID(p.KeyID), p.KeyID, p.KeyValue, p.Speed, p.Time, p.Score);
         }
 
-        public void LoadAuthorKeypadPerson(string slideId, TagSet tags) { throw new NotImplementedException(); }
+        // Who may vote (cvPerson): the roster rows whose column CanVoteGroup holds one of the chosen values; keypad -> keypad.
+        public void LoadAuthorKeypadPerson(string slideId, TagSet tags)
+        {
+            string col = tags.GetValue(TagKey.ResponsePara_CanVoteGroup).Value;
+            foreach (string v in FrmCanVoteVoterGroup.StoredValues(tags))
+                foreach (DataRow row in DB.GetDataSet("SELECT k.RV_Text FROM ST_RosterValue k, ST_RosterColumn kc, ST_RosterValue v, ST_RosterColumn vc " +
+                    "WHERE k.RC_ID=kc.RC_ID AND kc.RC_Index=1 AND k.RR_ID=v.RR_ID AND v.RC_ID=vc.RC_ID AND vc.RC_Name=? AND v.RV_Text=?", col, v).Tables[0].Rows)
+                    AddAuthor(row[0].ToString());
+        }
 
-        public void LoadAuthorKeypadTopic(TagSet tags, int slideIndex) { throw new NotImplementedException(); }
+        // Who may vote (cvTopic): the keypads whose answer on the earlier slide CanVoteGroup has one of the chosen options (1-based).
+        public void LoadAuthorKeypadTopic(TagSet tags, int slideIndex)
+        {
+            List<string> options = FrmCanVoteVoterGroup.StoredValues(tags);
+            foreach (DataRow row in DB.GetDataSet("SELECT R_KeypadID, R_Result FROM ST_Response WHERE T_ID=?", tags.GetValue(TagKey.ResponsePara_CanVoteGroup).Value).Tables[0].Rows)
+                if (row[1].ToString().Split(',').Intersect(options).Any()) AddAuthor(row[0].ToString());
+        }
+
+        static void AddAuthor(string keyID)
+        {
+            Dictionary<string, string> list = GlobalInfo.response.AuthorKeypadList;
+            if (keyID != "" && !list.ContainsKey(keyID)) list.Add(keyID, keyID);
+        }
 
         // The last answer of each keypad of the topic; lstAll gets every press.
         public TDictionary<string, ResponsePar> GetResponseData(string topicID, ResponseType responseType, List<ResponsePar> lstAll)
@@ -132,9 +152,21 @@ namespace SolveNor
             };
         }
 
-        public void DeleteTopicResult() { throw new NotImplementedException(); }
+        // The current topic's saved result (its parameters: counts, who did not answer ...); the answers stay.
+        public void DeleteTopicResult()
+        {
+            DB.ExecuteNonQuery("DELETE FROM ST_TopicPar WHERE T_ID=?", GlobalInfo.response.CurrentSlide.SlideID.ToString());
+        }
 
-        public void SaveResponseResult(Slide sld) { throw new NotImplementedException(); }
+        // The topic row and parameters of the slide, from the answers just loaded.
+        public void SaveResponseResult(Slide sld)
+        {
+            Response r = GlobalInfo.response;
+            Slide cur = r.CurrentSlide;
+            r.CurrentSlide = sld;
+            try { SaveResponseInfo(); }
+            finally { r.CurrentSlide = cur; }
+        }
 
         // The roster's keypads (the column of RC_Index 1): keypad -> keypad ID.
         public static Dictionary<string, string> LoadPersonList()
@@ -159,8 +191,33 @@ namespace SolveNor
             DB.ExecuteNonQuery("DELETE FROM ST_Topic WHERE T_ID=?", slideId);
         }
 
-        public static void ShowTableNumberRank(Slide sld, bool beInit) { throw new NotImplementedException(); }
+        // The number-rank table (ARS_TableNumberRank, made when missing and beInit): the most given answers of the slide
+        // with their counts, one a rank row, the rest summed in the last row (Others).
+        public static void ShowTableNumberRank(Slide sld, bool beInit)
+        {
+            Shape shape = null;
+            foreach (Shape s in sld.Shapes) if (s.Name == "ARS_TableNumberRank") shape = s;
+            if (shape == null && beInit) shape = PPTOper.InsertTableNumberRank(sld);
+            if (shape == null || shape.HasTable != Microsoft.Office.Core.MsoTriState.msoTrue) return;
+            Table table = shape.Table;
+            int row = new TagSet(sld.Tags).GetValue(TagKey.Number_CorrectAnswer).Value.Length > 0 ? 3 : 2, others = 0;
+            foreach (DataRow r in DB.GetDataSet("SELECT R_Result, Count(*) AS N FROM ST_Response WHERE T_ID=? GROUP BY R_Result ORDER BY Count(*) DESC, R_Result",
+                sld.SlideID.ToString()).Tables[0].Rows)
+            {
+                if (row >= table.Rows.Count) { others += Convert.ToInt32(r[1]); continue; }
+                table.Cell(row, 2).Shape.TextFrame.TextRange.Text = r[0].ToString();
+                table.Cell(row++, 3).Shape.TextFrame.TextRange.Text = r[1].ToString();
+            }
+            for (; row < table.Rows.Count; row++)
+                table.Cell(row, 2).Shape.TextFrame.TextRange.Text = table.Cell(row, 3).Shape.TextFrame.TextRange.Text = "";
+            table.Cell(table.Rows.Count, 3).Shape.TextFrame.TextRange.Text = others > 0 ? others.ToString() : "";
+        }
 
-        public static void UpdateSlideIndexToDB() { throw new NotImplementedException(); }
+        // The topics' slide indexes (ST_Topic.T_Index, which the reports order by) as the slides stand now.
+        public static void UpdateSlideIndexToDB()
+        {
+            foreach (Slide sld in Globals.TorteNixARSAddIn.PPTEdit.PPT.ActivePresentation.Slides)
+                DB.ExecuteNonQuery("UPDATE ST_Topic SET T_Index=? WHERE T_ID=?", sld.SlideIndex, sld.SlideID.ToString());
+        }
     }
 }
