@@ -8,6 +8,18 @@ namespace ToolKit.Tests
         /// <summary>Starts the ToolKit as Program does (SDK, FrmMain, Load, Shown) on the UI thread.</summary>
         public static FrmMain Start(bool runBack, string baseIds = "")
         {
+            // A hidden Tool Kit left by the add-in's tests (they start real ones) is asked to stop until none answers.
+            try
+            {
+                for (int i = 0; i < 50; i++)
+                {
+                    ProService.MyService.GetService(Program.ServiceName).Request(new ProService.Param { Pa = { { "StopServer", "" } } });
+                    System.Threading.Thread.Sleep(100);
+                }
+            }
+            catch (System.Runtime.Remoting.RemotingException)
+            {
+            }
             Program.RunBack = runBack;
             FrmMain f = Ui.Run(() => { FrmMain m = Program.CreateMainForm(); m.Show(); return m; });
             Ui.Run(() =>
