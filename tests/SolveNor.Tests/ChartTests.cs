@@ -25,7 +25,7 @@ namespace SolveNor.Tests
             return Ui.Run(() =>
             {
                 Edit.SlideEdit = host.Application.ActivePresentation.Slides[1];
-                host.Ribbons.SelectMany(r => r.Tabs).SelectMany(t => t.Groups).SelectMany(g => g.Items).OfType<RibbonButton>().Single(b => b.Name == button).PerformClick();
+                HostRibbon.Button(host, button).PerformClick();
                 return Edit.SlideEdit;
             });
         }
@@ -53,7 +53,7 @@ namespace SolveNor.Tests
             Slide sld = Press("btnChoice");
             sld.Tags.Add("ARS_ChartPara_Color_2", Color.Red.ToArgb().ToString());
             Exception err = null;
-            Ui.Post(() => { try { host.Ribbons.SelectMany(r => r.Tabs).SelectMany(t => t.Groups).SelectMany(g => g.Items).OfType<RibbonButton>().Single(b => b.Name == "btnChartSet").PerformClick(); } catch (Exception e) { err = e; } });
+            Ui.Post(() => { try { HostRibbon.Button(host, "btnChartSet").PerformClick(); } catch (Exception e) { err = e; } });
             FrmChartSet frm = null;
             Ui.WaitFor(() => (frm = Application.OpenForms.OfType<FrmChartSet>().FirstOrDefault()) != null || err != null);
             Assert.Null(err);

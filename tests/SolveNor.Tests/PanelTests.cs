@@ -20,7 +20,7 @@ namespace SolveNor.Tests
 
         private RibbonControl Ribbon(string name)
         {
-            return host.Ribbons.SelectMany(r => r.Tabs).SelectMany(t => t.Groups).SelectMany(g => g.Items).Single(b => b.Name == name);
+            return HostRibbon.Control(host, name);
         }
 
         // Presses the insert button after edit (default slide 1) and selects the new slide, as the host's list does.

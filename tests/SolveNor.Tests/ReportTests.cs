@@ -54,7 +54,7 @@ namespace SolveNor.Tests
             dir = dir ?? Path.Combine(Path.GetTempPath(), "ExcelShown");
             Directory.CreateDirectory(dir);
             var before = Directory.GetFiles(dir);
-            Ui.Run(() => host.Ribbons.SelectMany(r => r.Tabs).SelectMany(t => t.Groups).SelectMany(g => g.Items).OfType<RibbonButton>().Single(b => b.Name == button).PerformClick());
+            Ui.Run(() => HostRibbon.Button(host, button).PerformClick());
             string file = Directory.GetFiles(dir).Except(before).Single();
             return new XLWorkbook(file);
         }
@@ -80,7 +80,7 @@ namespace SolveNor.Tests
             return Ui.Run(() =>
             {
                 host.AddIn.PPTEdit.SlideEdit = host.Application.ActivePresentation.Slides[1];
-                host.Ribbons.SelectMany(r => r.Tabs).SelectMany(t => t.Groups).SelectMany(g => g.Items).OfType<RibbonButton>().Single(b => b.Name == button).PerformClick();
+                HostRibbon.Button(host, button).PerformClick();
                 return host.AddIn.PPTEdit.SlideEdit;
             });
         }

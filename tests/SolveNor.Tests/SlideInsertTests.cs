@@ -29,7 +29,7 @@ namespace SolveNor.Tests
             return Ui.Run(() =>
             {
                 Edit.SlideEdit = edit ?? host.Application.ActivePresentation.Slides[1];
-                host.Ribbons.SelectMany(r => r.Tabs).SelectMany(t => t.Groups).SelectMany(g => g.Items).OfType<RibbonButton>().Single(b => b.Name == button).PerformClick();
+                HostRibbon.Button(host, button).PerformClick();
                 return Edit.SlideEdit;
             });
         }

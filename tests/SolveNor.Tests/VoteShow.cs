@@ -59,7 +59,7 @@ namespace SolveNor.Tests
 
         public RibbonButton RibbonButton(string name)
         {
-            return Host.Ribbons.SelectMany(r => r.Tabs).SelectMany(t => t.Groups).SelectMany(g => g.Items).OfType<RibbonButton>().First(b => b.Name == name);
+            return HostRibbon.Button(Host, name);
         }
 
         // The host's Next button until the slide of that index shows.
