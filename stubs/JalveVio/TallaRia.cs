@@ -4,6 +4,7 @@
 // once a vote mode is set. Presses are read from the text file named by the environment variable
 // JALVEVIO_PRESS_FILE (default: keypad-presses.txt beside the program): one line "keypadId,value" per press, or
 // "R,keypadId,code" for a request (chair) press while request mode is on; lines are consumed as they are read.
+// Like the keypad, it sends no answer with more keys than a choice vote's limit.
 // Events are raised on the thread that made the call (the UI thread), as the COM object does.
 using System;
 using System.Collections.Generic;
@@ -30,6 +31,7 @@ namespace JalveVio
         private readonly List<Keypad> Keypads = new List<Keypad> { new Keypad { ID = 1 }, new Keypad(), new Keypad(), new Keypad() };
         private Keypad LastKeypad = null;
         private short VoteModeNow = 0;
+        private int ChoicesLimit = 0;
         private bool RequestMode = false;
         private Timer PressTimer;
         private SynchronizationContext Context;
@@ -149,6 +151,9 @@ namespace JalveVio
         {
             Context = SynchronizationContext.Current ?? Context;
             VoteModeNow = mode;
+            // Mode 5 "type,count,limit,0": the keypad takes no more keys than the limit (0: any number).
+            string[] v = info.Split(',');
+            ChoicesLimit = mode == 5 && v.Length > 2 && int.TryParse(v[2], out int limit) ? limit : 0;
         }
 
         public void EnableRequest(bool enable)
@@ -185,7 +190,11 @@ namespace JalveVio
                         Raise(BaseEvent, reqId, 5, v[2].Trim());
                 }
                 else if (v.Length >= 2 && short.TryParse(v[0], out short keyId) && VoteModeNow != 0)
-                    Raise(KeyVote, keyId, VoteModeNow, line.Substring(line.IndexOf(',') + 1).Trim());
+                {
+                    string keys = line.Substring(line.IndexOf(',') + 1).Trim();
+                    if (ChoicesLimit == 0 || keys.Length <= ChoicesLimit)
+                        Raise(KeyVote, keyId, VoteModeNow, keys);
+                }
             }
         }
 

@@ -130,8 +130,10 @@ namespace SolveNor.Tests
                 s.GoTo(4);
                 s.SetTags("Choice_OptionLimit", "2", "Choice_CorrectAnswer", "1,3", "Choice_ScoreRight", "5", "Choice_ScoreWrong", "1");
                 s.StartStop(true);
-                s.Press(3, "1,CA", "2,A", "3,E");
+                s.Press(3, "1,CA", "2,A", "3,E", "4,ABC");
                 s.StartStop(false);
+                // Three keys are over the limit of two: the keypad sends nothing.
+                Assert.False(Ui.Run(() => s.Res.ResponseDataList.Contains("4")));
                 Assert.Equal(new double[] { 2, 0, 1, 0 }, Ui.Run(() => Enumerable.Range(0, 4).Select(i => s.Res.ResponseOptionListNoRate[i.ToString()]).ToArray()));
                 Assert.Equal(1, Ui.Run(() => s.Res.GetCorrectCount()));
                 DataTable t = s.Rows("SELECT R_KeypadID, R_Correct, R_Score FROM ST_Response WHERE T_ID=? ORDER BY R_KeypadID");
