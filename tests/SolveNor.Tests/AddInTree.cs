@@ -20,6 +20,7 @@ namespace SolveNor.Tests
             string dir = Path.Combine(Path.GetTempPath(), "solvenor-" + Guid.NewGuid().ToString("N"));
             string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "out", "Resources");
             Copy(from, Path.Combine(dir, "Resources"));
+            Copy(Path.Combine(from, "..", "Export"), Path.Combine(dir, "Export"));
             // A value unlike the code's default, to see that System.ini is read (the add-in reads it once a process).
             GeneralLib.INIControl ini = GeneralLib.INIControl.GetInstances(Path.Combine(dir, "Resources", "SystemConfig", "System.ini"));
             ini.WriteValue("Vote", "AutoPageWaitTime", AutoPageWaitTime.ToString());

@@ -48,14 +48,17 @@ namespace SolveNor.Tests
             Vote("203", 1, "1,", 0, 0, 6); Vote("203", 2, "2,", 0, 0, 7); Vote("203", 3, "2,", 0, 0, 8);
         }
 
-        // Presses a report button and reads back the workbook the Excel stand-in saved.
-        private XLWorkbook Press(string button, string dir = null)
+        private XLWorkbook Press(string button, string dir = null) { return Press(host, button, dir); }
+
+        // Presses a report button and reads back the workbook the Excel stand-in saved (the folder emptied first: a
+        // report may save under the name of an earlier one).
+        internal static XLWorkbook Press(AddInHost host, string button, string dir = null)
         {
             dir = dir ?? Path.Combine(Path.GetTempPath(), "ExcelShown");
             Directory.CreateDirectory(dir);
-            var before = Directory.GetFiles(dir);
+            foreach (string f in Directory.GetFiles(dir)) File.Delete(f);
             Ui.Run(() => HostRibbon.Button(host, button).PerformClick());
-            string file = Directory.GetFiles(dir).Except(before).Single();
+            string file = Directory.GetFiles(dir).Single();
             return new XLWorkbook(file);
         }
 
@@ -85,7 +88,7 @@ namespace SolveNor.Tests
             });
         }
 
-        private static string V(IXLWorksheet ws, string cell) { return ws.Cell(cell).GetString().Replace("\r\n", "\n"); }
+        internal static string V(IXLWorksheet ws, string cell) { return ws.Cell(cell).GetString().Replace("\r\n", "\n"); }
 
         // Correct rate = correct answers / voters (1 of 3); the question report's percentages are of the responses (2).
         [Fact]
@@ -150,8 +153,6 @@ namespace SolveNor.Tests
         [Fact]
         public void SynthesisAndGroupSurvey()
         {
-            Directory.CreateDirectory(Path.Combine(AddInTree.AppDir, "Export"));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "out", "Export", "Synthesis.xlsx"), Path.Combine(AddInTree.AppDir, "Export", "Synthesis.xlsx"), true);
             Slide sld = Insert("btnChoice");
             sld.Tags.Add("ARS_Choice_ScoreMode", "1");
             sld.Tags.Add("ARS_Choice_ScoreOption", "1=5,2=3");
@@ -179,6 +180,52 @@ namespace SolveNor.Tests
             Slide sld = Insert("btnOperatorSlide");
             Ui.Run(() => sld.Shapes.Title.TextFrame.TextRange.Text = PPTOper.GetTitleSlide(ResponseType.OperatorSlide) + " Jane Roe");
             Assert.Equal("Jane Roe", Ui.Run(() => ARSClass.APanel.GetPptOperatorName()));
+        }
+    }
+
+    // Each report on what a vote in the host saved: keypads 1-3 on a Choice question (correct answer B), a Vote motion
+    // and a Group topic.
+    public class ReportsAfterAVoteTests
+    {
+        [Fact]
+        public void EachReportReadsTheVote()
+        {
+            using (VoteShow s = new VoteShow(false, "Choice", "Vote", "Group"))
+            {
+                string[][] presses = { new[] { "1,B", "2,A", "3,B" }, new[] { "1,A", "2,A", "3,B" }, new[] { "1,A", "2,B", "3,B" } };
+                for (int i = 0; i < 3; i++)
+                {
+                    s.GoTo(4 + i);
+                    s.SetTags("ResponsePara_NameMode", "1");
+                    if (i == 0) s.SetTags("Choice_CorrectAnswer", "2", "Choice_ScoreRight", "10");
+                    s.StartStop(true);
+                    s.Press(3, presses[i]);
+                    s.StartStop(false);
+                }
+                Ui.Run(() => s.Pres.SlideShowWindow.View.Exit());
+                // The key cells of a report's sheet (its first without a name), saved where the report saves (dir in the tree).
+                string[] Cells(string button, string sheet, string dir, params string[] cells)
+                {
+                    XLWorkbook wb = ReportTests.Press(s.Host, button, dir == null ? null : Path.Combine(AddInTree.AppDir, dir));
+                    IXLWorksheet ws = sheet == null ? wb.Worksheets.First() : wb.Worksheet(sheet);
+                    return cells.Select(c => ReportTests.V(ws, c)).ToArray();
+                }
+                // Percentages are of the person count (5): 2 correct of 5.
+                Assert.Equal(new[] { "4. Please choose...\nCorrect Rate:40.00%", "2", "1" }, Cells("btnReportCorrectRate", null, null, "A5", "H7", "H14"));
+                Assert.Equal(new[] { "Correct Rate: 40.00%", "2", "0.4", "2" }, Cells("btnReportQuestion", null, null, "C6", "B9", "C9", "B24"));
+                Assert.True(ReportTests.Press(s.Host, "btnReportQuestionPic").Worksheets.First().Pictures.Count >= 3);
+                Assert.Equal(new[] { "10", "3", "1", "2" }, Cells("btnReportScore", null, null, "B6", "D7", "D8", "G7"));
+                Assert.Equal(new[] { "2", "1", "2" }, Cells("btnReportScore2", null, null, "B6", "B7", "D7"));
+                Assert.Equal(new[] { "Score: 10", "Rank: 3/3", "2" }, Cells("btnReportVoter", null, null, "C6", "C14", "B24"));
+                Assert.Equal(new[] { "2", "2", "10" }, Cells("btnReportVoterDetail", "Voter Detail", null, "C9", "E9", "G9"));
+                Assert.Equal(new[] { "2", "1", "2" }, Cells("btnVoterDetailPV", null, null, "B4", "B5", "E6"));
+                Assert.Equal(new[] { "10", "Option1", "0" }, Cells("btnSelectCountDetail", null, null, "G4", "F5", "G5"));
+                Assert.Equal(new[] { "Total Score:10", "Total Score:0" }, Cells("btnSelectCountVoter", null, null, "C3", "C7"));
+                Assert.Equal(new[] { "Passed", "2", "1", "2" }, Cells("btnVoteResult", null, null, "B3", "B6", "B7", "B9"));
+                Assert.Equal(new[] { "2", "10", "2", "3" }, Cells("btnSynthesis", null, "Sessions", "M7", "N7", "Q8", "D9"));
+                // The Choice question against the Group topic: option 2's keypads 1 and 3 are in groups 1 and 2.
+                Assert.Equal(new[] { "Group1\n(1)", "1", "1", "1" }, Cells("btnGroupSurvey", null, "Resources/TemReport", "E3", "F4", "E5", "F5"));
+            }
         }
     }
 }
