@@ -2123,7 +2123,7 @@ namespace SolveNor
                 GlobalInfo.response.ClearResponse();
                 ReSetTimer(sld);
                 ReSetShowTime(sld);
-                GlobalInfo.response.SetOrderOptionText(Globals.TorteNixARSAddIn.PPTEdit.SlideEdit, false);
+                GlobalInfo.response.SetOrderOptionText(sld, false);
                 GlobalInfo.response.RefreshLable();
 
                 //删除数据库
@@ -2226,7 +2226,7 @@ namespace SolveNor
                 {
                     if (name.Substring(name.Length - 3, 3) == "mdb")
                     {
-                        fileNameStr = name.Substring(name.LastIndexOf("\\") + 1);
+                        fileNameStr = name.Substring(name.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                         dbName = fileNameStr.Substring(0, fileNameStr.LastIndexOf("."));
                         break;
                     }
@@ -2267,13 +2267,10 @@ namespace SolveNor
                         {
                             pres.Close();
                             pres = Globals.TorteNixARSAddIn.PPTEdit.PPT.Presentations.Open(pptPath, MsoTriState.msoFalse, MsoTriState.msoFalse, MsoTriState.msoTrue);
-                        }
-                        else
-                        {
-                            Globals.TorteNixARSAddIn.PPTEdit.OpenPresDB(pres);
-
+                            break;
                         }
                     }
+                    Globals.TorteNixARSAddIn.PPTEdit.OpenPresDB(pres);
                 }
 
                 return true;
@@ -2440,8 +2437,8 @@ namespace SolveNor
             {
                 string fileName = pres.FullName;
 
-                string dbBasPath = mdbPath.Substring(0, mdbPath.LastIndexOf("\\"));
-                string dbNameTemp = mdbPath.Substring(mdbPath.LastIndexOf("\\") + 1);
+                string dbBasPath = mdbPath.Substring(0, mdbPath.LastIndexOfAny(new[] { '\\', '/' }));
+                string dbNameTemp = mdbPath.Substring(mdbPath.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                 string dbName = dbNameTemp.Substring(0, dbNameTemp.LastIndexOf("."));
 
                 string path = GlobalInfo.SYSTEM_BACKUP + "BackupTemp";
@@ -2466,7 +2463,7 @@ namespace SolveNor
                 string txtPresFileName = path + "\\" + dbName + ".ini";
                 string tmpPresFile = path + "\\temp.ini";
                 System.IO.File.Copy(GlobalInfo.SYSTEM_BACKUP + "Backup.ini", tmpPresFile, true);
-                GeneralLib.INIControl.GetInstances(tmpPresFile).WriteValue("Backup", "DBName", GlobalInfo.DBName);
+                GeneralLib.INIControl.GetInstances(tmpPresFile).WriteValue("Backup", "DBName", pres.Tags[PPT_DataBaseID]);
                 System.IO.FileInfo fileInfo = new FileInfo(tmpPresFile);
                 fileInfo.MoveTo(txtPresFileName);
                 //保存PPT

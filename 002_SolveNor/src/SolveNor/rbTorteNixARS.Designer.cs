@@ -40,6 +40,11 @@ namespace SolveNor
             this.btnVoterDetailPV = this.Factory.CreateRibbonButton();
             this.btnSelectCountDetail = this.Factory.CreateRibbonButton();
             this.btnSelectCountVoter = this.Factory.CreateRibbonButton();
+            this.grpBackup = this.Factory.CreateRibbonGroup();
+            this.btnExportDB = this.Factory.CreateRibbonButton();
+            this.btnImportDB = this.Factory.CreateRibbonButton();
+            this.btnClearCurrentSlide = this.Factory.CreateRibbonButton();
+            this.btnClearAllSlide = this.Factory.CreateRibbonButton();
             this.tmrCheckActivePres = new System.Windows.Forms.Timer(this.components);
             this.tmrRefreshRibbon = new System.Windows.Forms.Timer(this.components);
             this.tabTorteNixARS.SuspendLayout();
@@ -53,6 +58,7 @@ namespace SolveNor
             this.tabTorteNixARS.Groups.Add(this.grpReport);
             this.tabTorteNixARS.Groups.Add(this.grpInsert);
             this.tabTorteNixARS.Groups.Add(this.grpLabel);
+            this.tabTorteNixARS.Groups.Add(this.grpBackup);
             this.tabTorteNixARS.Label = "TorteNix ARS";
             this.tabTorteNixARS.Name = "tabTorteNixARS";
             // 
@@ -145,6 +151,39 @@ namespace SolveNor
             this.btnSelectCountVoter.Name = "btnSelectCountVoter";
             this.btnSelectCountVoter.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnSelectCountVoter_Click);
             // 
+            // grpBackup
+            // 
+            this.grpBackup.Items.Add(this.btnExportDB);
+            this.grpBackup.Items.Add(this.btnImportDB);
+            this.grpBackup.Items.Add(this.btnClearCurrentSlide);
+            this.grpBackup.Items.Add(this.btnClearAllSlide);
+            this.grpBackup.Label = "Data";
+            this.grpBackup.Name = "grpBackup";
+            // 
+            // btnExportDB
+            // 
+            this.btnExportDB.Label = "Export Data";
+            this.btnExportDB.Name = "btnExportDB";
+            this.btnExportDB.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnExportDB_Click);
+            // 
+            // btnImportDB
+            // 
+            this.btnImportDB.Label = "Import Data";
+            this.btnImportDB.Name = "btnImportDB";
+            this.btnImportDB.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnImportDB_Click);
+            // 
+            // btnClearCurrentSlide
+            // 
+            this.btnClearCurrentSlide.Label = "Clear Slide Results";
+            this.btnClearCurrentSlide.Name = "btnClearCurrentSlide";
+            this.btnClearCurrentSlide.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnClearCurrentSlide_Click);
+            // 
+            // btnClearAllSlide
+            // 
+            this.btnClearAllSlide.Label = "Clear All Results";
+            this.btnClearAllSlide.Name = "btnClearAllSlide";
+            this.btnClearAllSlide.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnClearAllSlide_Click);
+            // 
             // tmrCheckActivePres
             // 
             this.tmrCheckActivePres.Interval = 500;
@@ -187,6 +226,11 @@ namespace SolveNor
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnVoterDetailPV;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnSelectCountDetail;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnSelectCountVoter;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup grpBackup;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnExportDB;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnImportDB;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnClearCurrentSlide;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnClearAllSlide;
         internal System.Windows.Forms.Timer tmrCheckActivePres;
         internal System.Windows.Forms.Timer tmrRefreshRibbon;
     }

@@ -88,6 +88,31 @@ namespace SolveNor
         private void btnSelectCountDetail_Click(object sender, RibbonControlEventArgs e) { ReportEx.ExportSelectCountDetail(); }
         private void btnSelectCountVoter_Click(object sender, RibbonControlEventArgs e) { ReportEx.ExportSelectCountVoter(); }
 
+        // The presentation's database, its settings and a copy of the presentation, packed into the .arsz chosen.
+        private void btnExportDB_Click(object sender, RibbonControlEventArgs e)
+        {
+            System.Windows.Forms.SaveFileDialog dlg = new System.Windows.Forms.SaveFileDialog();
+            dlg.Filter = "ARS backup (*.arsz)|*.arsz";
+            if (dlg.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
+            PPTOper.Exportmdb(dlg.FileName, Globals.TorteNixARSAddIn.Application.ActivePresentation);
+        }
+
+        // An .arsz package: its database goes into the install's database folder and its presentation opens.
+        private void btnImportDB_Click(object sender, RibbonControlEventArgs e)
+        {
+            System.Windows.Forms.OpenFileDialog dlg = new System.Windows.Forms.OpenFileDialog();
+            dlg.Filter = "ARS backup (*.arsz)|*.arsz";
+            if (dlg.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
+            PPTOper.Importmdb(dlg.FileName, Globals.TorteNixARSAddIn.Application.ActivePresentation);
+        }
+
+        private void btnClearCurrentSlide_Click(object sender, RibbonControlEventArgs e)
+        {
+            if (Globals.TorteNixARSAddIn.PPTEdit.SlideEdit != null) PPTOper.ClearCurrentSlide();
+        }
+
+        private void btnClearAllSlide_Click(object sender, RibbonControlEventArgs e) { PPTOper.ClearAllSlide(); }
+
         // Turns the roster of the presentation's database on or off.
         private void chkVoterEnabled_Click(object sender, RibbonControlEventArgs e)
         {
