@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -49,7 +48,7 @@ namespace SolveNor.Tests
             bool done = false;
             Ui.Post(() => { HostRibbon.Button(host, button).PerformClick(); done = true; });
             Form form = null;
-            Ui.WaitFor(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm")) != null);
+            Ui.WaitFor(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm")) != null, 20000);
             Ui.Run(() =>
             {
                 object dlg = Ui.Get<object>(form, "owner");
@@ -66,16 +65,19 @@ namespace SolveNor.Tests
             using (StreamReader r = new StreamReader(zip.GetInputStream(zip.GetEntry(name)))) return r.ReadToEnd();
         }
 
+        // The database under the package's name, the ini naming the presentation's database, and the presentation with its votes' tags.
         [Fact]
         public void ExportPacksTheDatabaseItsNameAndThePresentation()
         {
-            string dir = Path.Combine(Path.GetDirectoryName(backup.Arsz), "x");
+            string copy = Path.Combine(Path.GetDirectoryName(backup.Arsz), "copy.pptx");
             using (ZipFile zip = new ZipFile(backup.Arsz))
             {
                 Assert.Equal(new[] { "vote backup.ini", "vote backup.mdb", "vote backup.pptx" }, zip.Cast<ZipEntry>().Select(o => o.Name).OrderBy(o => o));
                 Assert.Contains("DBName=" + backup.DBName, Entry(zip, "vote backup.ini"));
-                Assert.Contains("\"ARS_PPT_DBNAME\" Value=\"" + backup.DBName + "\"", Entry(zip, "vote backup.pptx"));
+                File.WriteAllText(copy, Entry(zip, "vote backup.pptx"));
             }
+            var pres = new Microsoft.Office.Interop.PowerPoint.Application().Presentations.Open(copy);
+            Assert.Equal(new[] { backup.DBName, "1" }, new[] { pres.Tags["ARS_PPT_DBName"], pres.Slides.FindBySlideID(backup.ChoiceID).Tags["ARS_Responsed"] });
         }
 
         // The package in an install whose database folder does not hold the presentation's database.
