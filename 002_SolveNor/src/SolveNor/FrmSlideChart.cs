@@ -18,5 +18,13 @@ namespace SolveNor
             Location = new System.Drawing.Point(r.Left + (r.Width - Width) / 2, r.Top + (r.Height - Height) / 2);
             Show();
         }
+
+        // The shown slide's chart as PPTEdit.InitChart has just drawn it, in place of the one before.
+        public void ShowChart(System.Windows.Forms.DataVisualization.Charting.Chart chart)
+        {
+            while (Controls.Count > 0) Controls[0].Dispose();
+            chart.Dock = DockStyle.Fill;
+            Controls.Add(chart);
+        }
     }
 }

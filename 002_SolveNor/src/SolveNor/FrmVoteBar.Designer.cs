@@ -23,6 +23,7 @@ namespace SolveNor
             this.tsbVoteDetail = new System.Windows.Forms.ToolStripButton();
             this.tsbLuckyShow = new System.Windows.Forms.ToolStripButton();
             this.tsbRushAnswer = new System.Windows.Forms.ToolStripButton();
+            this.tsbShowChart = new System.Windows.Forms.ToolStripButton();
             this.tslVotedCount = new System.Windows.Forms.ToolStripLabel();
             this.tslDemo = new System.Windows.Forms.ToolStripLabel();
             this.tmrDelayVoteStart = new System.Windows.Forms.Timer(this.components);
@@ -39,6 +40,7 @@ namespace SolveNor
             this.tsbVoteDetail,
             this.tsbLuckyShow,
             this.tsbRushAnswer,
+            this.tsbShowChart,
             this.tslVotedCount,
             this.tslDemo});
             this.tsVoteBar.Location = new System.Drawing.Point(0, 0);
@@ -85,6 +87,12 @@ namespace SolveNor
             this.tsbRushAnswer.Text = "Rush";
             this.tsbRushAnswer.Click += new System.EventHandler(this.tsbRushAnswer_Click);
             // 
+            // tsbShowChart
+            // 
+            this.tsbShowChart.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tsbShowChart.Name = "tsbShowChart";
+            this.tsbShowChart.Text = "Chart";
+            // 
             // tslVotedCount
             // 
             this.tslVotedCount.Name = "tslVotedCount";
@@ -125,6 +133,7 @@ namespace SolveNor
         public System.Windows.Forms.ToolStripButton tsbVoteDetail;
         public System.Windows.Forms.ToolStripButton tsbLuckyShow;
         public System.Windows.Forms.ToolStripButton tsbRushAnswer;
+        public System.Windows.Forms.ToolStripButton tsbShowChart;
         private System.Windows.Forms.ToolStripLabel tslVotedCount;
         private System.Windows.Forms.ToolStripLabel tslDemo;
         public System.Windows.Forms.Timer tmrDelayVoteStart;

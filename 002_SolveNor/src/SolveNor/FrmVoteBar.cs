@@ -40,6 +40,7 @@ namespace SolveNor
             tsbVoteClear.Click += (s, e) => VoteClearNoMsg();
             tsbCorrectAnswer.Click += (s, e) => PPTOper.ShowCorrectAnswer(SlideShow, tsbCorrectAnswer.Checked);
             tsbVoteDetail.Click += (s, e) => VoteBarChange(9);
+            tsbShowChart.Click += (s, e) => GlobalInfo.response.ShowPicture = !GlobalInfo.response.ShowPicture;
             tmrGetKeyPress.Tick += (s, e) => GlobalInfo.response.GetKeyPress();
             tmrDelayVoteStart.Tick += tmrDelayVoteStart_Tick;
         }
@@ -97,7 +98,7 @@ namespace SolveNor
                 IsVoteStart = true;
                 IsAutoPageTimeOut = IsAutoPageAllVoted = false;
                 tsbVoteStart.Text = "Stop";
-                tsbVoteClear.Enabled = false;
+                tsbVoteClear.Enabled = tsbRushAnswer.Enabled = false;
                 if (!GlobalInfo.sysConfig.DemoEnable) res.StartMySDK();
                 res.BusinessStatus = ResponseStatus.bsStart;
                 tmrGetKeyPress.Enabled = !GlobalInfo.sysConfig.DemoEnable;
@@ -112,7 +113,7 @@ namespace SolveNor
                 }
                 IsVoteStart = false;
                 tsbVoteStart.Text = "Start";
-                tsbVoteClear.Enabled = true;
+                tsbVoteClear.Enabled = tsbRushAnswer.Enabled = true;
                 res.BusinessStatus = ResponseStatus.bsStop;
                 res.SaveResponseData();
                 res.SaveResponseInfo();
@@ -186,14 +187,33 @@ namespace SolveNor
             GeneralLib.SystemLog.WriteDebug(msg);
         }
 
+        // Opens the lucky draw among the keypads that answered on this slide, or closes it.
         public void tsbLuckyShow_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            if (IsFrmRunLuckyShow) { frmLuckyShow.Close(); return; }
+            frmLuckyShow = new FrmLuckyShow(GlobalInfo.response.ResponseDataList.Keys);
+            frmLuckyShow.FormClosed += (s, a) => { IsFrmRunLuckyShow = false; ActivateSlideShowWindow(); };
+            IsFrmRunLuckyShow = true;
+            frmLuckyShow.Show(this);
         }
 
+        // Opens the rush answer (the Tool Kit puts the keypads in rush mode, their presses go to the window), or ends it.
         public void tsbRushAnswer_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            if (IsRunFrmRushAnswer) { frmRushAnswer.Close(); return; }
+            frmRushAnswer = new FrmRushAnswer();
+            frmRushAnswer.FormClosed += (s, a) =>
+            {
+                tmrGetKeyPress.Enabled = isRushAnswer = IsRunFrmRushAnswer = false;
+                GlobalInfo.response.RushAnswerStop();
+                tsbVoteStart.Enabled = true;
+                ActivateSlideShowWindow();
+            };
+            IsRunFrmRushAnswer = isRushAnswer = true;
+            tsbVoteStart.Enabled = false;
+            GlobalInfo.response.RushAnswerStart();
+            tmrGetKeyPress.Enabled = !GlobalInfo.sysConfig.DemoEnable;
+            frmRushAnswer.Show(this);
         }
     }
 }

@@ -200,6 +200,8 @@ namespace SolveNor
                 Directory.CreateDirectory(GlobalInfo.PICTURETEMP_PATH);
                 string file = GlobalInfo.PICTURETEMP_PATH + "chart" + sld.SlideID + ".png";
                 mc.MsChart.SaveImage(file, ChartImageFormat.Png);
+                PPTShow show = Globals.TorteNixARSAddIn.PPTShow;
+                if (sld == show.SlideShow && show.FrmChart != null) show.FrmChart.ShowChart(mc.MsChart);
                 sld.Shapes.AddPicture(file, MsoTriState.msoFalse, MsoTriState.msoTrue, cp.Left, cp.Top, cp.Width, cp.Height).Name = "pic";
                 File.Delete(file);
                 PPTOper.SaveChartPosition(sld, ts);
