@@ -106,8 +106,8 @@ namespace SolveNor.Tests
             Ui.WaitFor(() => s.Label("TIMER") == "00:01", 3000);
             Ui.WaitFor(() => !s.Bar.IsVoteStart, 3000);
             Assert.Equal("00:00", s.Label("TIMER"));
-            System.Threading.Thread.Sleep(1500);
-            Assert.Equal(6, Ui.Run(() => s.Shown.SlideIndex));
+            // Auto page is off (System.ini): no page turn waits.
+            Assert.False(Ui.Run(() => s.Bar.IsRunNextSlideEvent || s.Bar.tmrDelayVoteStart.Enabled));
             s.StartStop(true);
             Assert.Equal("00:02", s.Label("TIMER"));
             s.StartStop(false);
