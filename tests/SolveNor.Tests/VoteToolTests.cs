@@ -149,6 +149,8 @@ namespace SolveNor.Tests
         {
             Ui.Run(() => s.Pres.Slides[10].Tags.Add("ARS_ChartPara_ShowWindow", "1"));
             At(10);
+            // The response (one a process) keeps the chart on after a clear in an earlier show.
+            Ui.Run(() => s.Res.ShowPicture = false);
             FrmSlideChart w = Ui.Run(() => s.Host.AddIn.PPTShow.FrmChart);
             Assert.False(Ui.Run(() => w.Visible));
             Ui.Run(() => s.Bar.tsbShowChart.PerformClick());
