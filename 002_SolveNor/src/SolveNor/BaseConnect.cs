@@ -14,7 +14,7 @@ namespace SolveNor
 
         public const int cMaxBaseCount = 32;
 
-        public TorteNix.BaseConnection baseConnection = null;
+        public TorteNix.BaseConnection baseConnection = new TorteNix.BaseConnection();
         private System.Timers.Timer tmrConnectBase = null;
         private int connectType = 1;
         private OrderedDictionary baseList = null;
@@ -53,6 +53,8 @@ namespace SolveNor
             connectType = (int)BaseConnect.ConnectModel.cmConnAll;
             // Initial capacity is the maximum base count.
             baseList = new OrderedDictionary(cMaxBaseCount);
+            LoadBaseList();
+            baseConnection.baseOnLine += new TorteNix.BaseOnLineEventHandler(baseConnection_baseOnLine);
 
             // 注册PVS系统的回调函数
             FrmPvsServer.GetFrmPvs().OnBaseConnectEvent += new OnPvsBaseConnectEvent(myPVS_BaseConnectEvent);

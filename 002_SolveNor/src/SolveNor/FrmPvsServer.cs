@@ -25,22 +25,30 @@ namespace SolveNor
             return frmPvs;
         }
 
-        // Null while the PVS SDK is not opened.
+        // The PVS SDK, opened at the first call with a PVS keypad type (GetSdkType 1); null with any other type. Its base
+        // events come out as this form's OnBaseConnectEvent.
         public static PVSServer.MyPVS GetMyPvs()
         {
+            if (myPvs == null && GlobalInfo.GetSdkType() == 1)
+            {
+                FrmPvsServer frm = GetFrmPvs();
+                myPvs = new PVSServer.MyPVS();
+                myPvs.BaseConnectEvent += (id, status) => { if (frm.OnBaseConnectEvent != null) frm.OnBaseConnectEvent(id, status); };
+            }
             return myPvs;
         }
 
+        // Frees the PVS SDK; the form stays, with the handlers BaseConnect (made once, by InitMain) gave its events.
         public static void FreeMyPvs()
         {
             myPvs = null;
-            if (frmPvs != null && !frmPvs.IsDisposed) frmPvs.Dispose();
-            frmPvs = null;
         }
 
+        // Stops the show's running vote, as the vote bar does (before the bases are opened again).
         public void VoteStop()
         {
-            throw new NotImplementedException();
+            FrmVoteBar bar = Globals.TorteNixARSAddIn.frmVoteBar;
+            if (bar != null && bar.IsVoteStart) bar.VoteStart(false);
         }
     }
 }

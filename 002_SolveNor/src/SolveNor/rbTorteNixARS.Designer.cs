@@ -67,6 +67,7 @@ namespace SolveNor
             // 
             this.btnBaseConnect.Label = "Base not connected";
             this.btnBaseConnect.Name = "btnBaseConnect";
+            this.btnBaseConnect.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnBaseConnect_Click);
             // 
             // chkVoterEnabled
             // 

@@ -95,6 +95,9 @@ namespace SolveNor
             RosterList.RosterLoad.LoadRoster();
         }
 
+        // Connects the add-in's own bases (BaseConnect, the bases of BaseList.ini).
+        private void btnBaseConnect_Click(object sender, RibbonControlEventArgs e) { GlobalInfo.baseConnect.Connect(); }
+
         public void SetBaseConnectStatus(bool connected)
         {
             btnBaseConnect.Label = connected ? "Base connected" : "Base not connected";
