@@ -558,7 +558,7 @@ namespace SolveNor
                     a.Pa.Add("EnableRequest", "0");
                     break;
             }
-            ServerRequest(a);
+            Globals.TorteNixARSAddIn.PollRequestPress(a.Pa["EnableRequest"].ToString() == "1", ServerRequest(a).Pa.ContainsKey("BaseConnectOkIDs"));
         }
 
         /// <summary>

@@ -18,8 +18,41 @@ namespace SolveNor
         // In-process keyboard hook (PowerPoint before 15).
         public HotKey HotKey = new HotKey();
         Timer tmrRunRemote = null;
+        // Polls the Tool Kit's request (chair remote) presses while request mode is on (GlobalInfo.InitRemontControl). Until
+        // a Tool Kit has answered EnableRequest (at the add-in's start one may have had to be started), a tick sends it again.
+        Timer tmrRequestPress = null;
+        bool RequestMode = false;
+        bool RequestModeAnswered = false;
         // Chair remote R51 codes mapped to 50R codes.
         Dictionary<string, string> Dic50R_R51 = null;
+
+        public void PollRequestPress(bool enable, bool answered)
+        {
+            if (tmrRequestPress == null)
+            {
+                tmrRequestPress = new Timer { Interval = 300 };
+                tmrRequestPress.Tick += tmrRequestPress_Tick;
+            }
+            RequestMode = enable;
+            RequestModeAnswered = answered;
+            tmrRequestPress.Enabled = enable;
+        }
+
+        private void tmrRequestPress_Tick(object sender, EventArgs e)
+        {
+            tmrRequestPress.Stop();
+            try
+            {
+                if (IsExitApp) return;
+                if (RequestModeAnswered) GetRequestPress();
+                else GlobalInfo.InitRemontControl();
+            }
+            catch (Exception ex)
+            {
+                GeneralLib.SystemLog.WriterLog(ex, "");
+            }
+            tmrRequestPress.Enabled = RequestMode && !IsExitApp;
+        }
 
         delegate bool EnumedWindow(IntPtr hWnd, ArrayList handles);
 

@@ -447,7 +447,7 @@ namespace SolveNor
                         Dic50R_R51.Add("7", "8"); // ÷¬Æ≤Èø¥ÕÍƒ≥ÕÊº“µƒÕÍ≥…«Èøˆ
                         Dic50R_R51.Add("9", "9"); // ÷¬Æ≤ﬂ¬‘ÕÊº“≈≈√˚
                     }
-                    ReqInfo = Dic50R_R51[ReqInfo];
+                    if (!Dic50R_R51.TryGetValue(ReqInfo, out ReqInfo)) return;
                 }
             }
 
