@@ -19,7 +19,8 @@ namespace SolveNor
         public HotKey HotKey = new HotKey();
         Timer tmrRunRemote = null;
         // Polls the Tool Kit's request (chair remote) presses while request mode is on (GlobalInfo.InitRemontControl). Until
-        // a Tool Kit has answered EnableRequest (at the add-in's start one may have had to be started), a tick sends it again.
+        // a Tool Kit has answered EnableRequest (at the add-in's start one may have had to be started), a tick sends it
+        // again once one answers.
         Timer tmrRequestPress = null;
         bool RequestMode = false;
         bool RequestModeAnswered = false;
@@ -45,13 +46,20 @@ namespace SolveNor
             {
                 if (IsExitApp) return;
                 if (RequestModeAnswered) GetRequestPress();
-                else GlobalInfo.InitRemontControl();
+                else if (ToolKitAnswers()) GlobalInfo.InitRemontControl();
             }
             catch (Exception ex)
             {
                 GeneralLib.SystemLog.WriterLog(ex, "");
             }
             tmrRequestPress.Enabled = RequestMode && !IsExitApp;
+        }
+
+        // Asked directly, not through ServerRequest: a Tool Kit that does not answer yet is not started once more.
+        static bool ToolKitAnswers()
+        {
+            try { GlobalInfo.Servive.Request(new ProService.Param()); return true; }
+            catch { return false; }
         }
 
         delegate bool EnumedWindow(IntPtr hWnd, ArrayList handles);

@@ -79,6 +79,7 @@ namespace SolveNor
             {
                 Globals.Ribbons.rbTorteNixARS.tmrCheckActivePres.Stop();
                 Globals.Ribbons.rbTorteNixARS.tmrRefreshRibbon.Stop();
+                if (tmrRequestPress != null) tmrRequestPress.Stop();
                 TimerCount.Delay(50);
             }
             catch { }
