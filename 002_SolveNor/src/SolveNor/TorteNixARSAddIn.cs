@@ -79,6 +79,7 @@ namespace SolveNor
             {
                 Globals.Ribbons.rbTorteNixARS.tmrCheckActivePres.Stop();
                 Globals.Ribbons.rbTorteNixARS.tmrRefreshRibbon.Stop();
+                if (tmrRequestPress != null) tmrRequestPress.Stop();
                 TimerCount.Delay(50);
             }
             catch { }
@@ -447,7 +448,7 @@ namespace SolveNor
                         Dic50R_R51.Add("7", "8"); // ÷¬Æ≤Èø¥ÕÍƒ≥ÕÊº“µƒÕÍ≥…«Èøˆ
                         Dic50R_R51.Add("9", "9"); // ÷¬Æ≤ﬂ¬‘ÕÊº“≈≈√˚
                     }
-                    ReqInfo = Dic50R_R51[ReqInfo];
+                    if (!Dic50R_R51.TryGetValue(ReqInfo, out ReqInfo)) return;
                 }
             }
 
