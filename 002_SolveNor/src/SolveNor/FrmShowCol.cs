@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace SolveNor
@@ -11,6 +13,18 @@ namespace SolveNor
         public FrmShowCol()
         {
             InitializeComponent();
+            GlobalInfo.SysLanguage.SetLanguage(this.Name, this);
+            RosterList rt = new RosterList();
+            rt.LoadCloumn(GlobalInfo.DBOperation);
+            // The columns chosen last time are checked.
+            foreach (RosterCloumn c in rt.Columns)
+                clbCol.Items.Add(c.ColumnName, GlobalInfo.response.ShowMapColList.Contains(c.ColumnName));
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            LstShowCol = clbCol.CheckedItems.Cast<object>().Select(o => o.ToString()).ToList();
+            DialogResult = DialogResult.OK;
         }
     }
 }

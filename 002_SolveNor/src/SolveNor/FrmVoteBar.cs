@@ -40,6 +40,8 @@ namespace SolveNor
             tsbVoteClear.Click += (s, e) => VoteClearNoMsg();
             tsbCorrectAnswer.Click += (s, e) => PPTOper.ShowCorrectAnswer(SlideShow, tsbCorrectAnswer.Checked);
             tsbVoteDetail.Click += (s, e) => VoteBarChange(9);
+            // The vote detail only hides when closed; it goes with the bar at the end of the show.
+            FormClosed += (s, e) => frmVoteDetail.CloseAndFree();
             tmrGetKeyPress.Tick += (s, e) => GlobalInfo.response.GetKeyPress();
             tmrDelayVoteStart.Tick += tmrDelayVoteStart_Tick;
         }

@@ -884,8 +884,11 @@ namespace SolveNor
                 //设置名单下拉菜单选项 将原界面上的 显示数据 复选框的数据放到了下拉菜单中
                 isSetShowRoster = true;
                 // Item 0 can be a ComboItem or a plain string, and it is replaced with the same
-                // kind.
-                if (cboShowRoster.Items[0].GetType().Name == "ComboItem")
+                // kind. With no roster columns there is no item 0 to rename.
+                if (cboShowRoster.Items.Count == 0 || Roster.Columns.Count == 0)
+                {
+                }
+                else if (cboShowRoster.Items[0].GetType().Name == "ComboItem")
                 {
                     if (isSignInCode)
                         cmbItem.Name = "";

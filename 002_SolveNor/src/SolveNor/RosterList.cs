@@ -61,7 +61,7 @@ namespace SolveNor
             foreach (DataRow dr in dt.Rows)
             {
                 RosterRow row = new RosterRow { RowID = Convert.ToInt32(dr["RR_ID"]), RowIndex = Rows.Count + 1 };
-                for (int i = 0; i < Columns.Count; i++) row.Cells.Add(null);
+                for (int i = 0; i < Columns.Count; i++) row.Cells.Add("");
                 Rows.Add(row);
             }
             foreach (DataRow dr in db.GetDataSet("SELECT RR_ID, RC_ID, RV_Text FROM ST_RosterValue").Tables[0].Rows)
@@ -69,7 +69,7 @@ namespace SolveNor
                 string key = dr["RR_ID"] + "";
                 int pos;
                 if (Rows.Contains(key) && colPos.TryGetValue(Convert.ToInt32(dr["RC_ID"]), out pos))
-                    Rows[key].Cells[pos] = dr["RV_Text"] as string;
+                    Rows[key].Cells[pos] = dr["RV_Text"] + "";
             }
         }
 
