@@ -458,16 +458,16 @@ namespace SolveNor
                 if (NumOnePage > 130)
                     NumOnePage = 130;
                 // Columns are the rounded-up square root, capped at 10. Rows are count / columns,
-                // plus one column when that leaves a remainder. For example, 30 gives 6 x 5, 7
-                // gives 4 x 2, and 130 gives 10 x 13.
+                // plus one row when that leaves a remainder. For example, 30 gives 6 x 5, 7
+                // gives 3 x 3, and 130 gives 10 x 13.
                 int iCol = (int)Math.Pow(NumOnePage, 0.5d);
                 if (iCol * iCol < NumOnePage)
                     iCol++;
                 if (iCol > 10)
                     iCol = 10;
                 int iRow = NumOnePage / iCol;
-                if (NumOnePage % iRow > 0)
-                    iCol++;
+                if (iCol * iRow < NumOnePage)
+                    iRow++;
                 mySeat1.InitRowCol(iCol, iRow);
             }
             MySeatUpdate();
