@@ -206,7 +206,7 @@ namespace SolveNor
                     GlobalInfo.DBOperation.CloseDataSet();
                 }
 
-                strSQL = "SELECT ST_Topic.T_ID, ST_Topic.T_Index, ST_Topic.T_Name, ST_Topic.TT_ID " +
+                strSQL = "SELECT ST_Topic.T_ID, ST_Topic.T_Index, ST_Topic.T_Title, ST_Topic.TT_ID " +
                             "FROM ST_Topic WHERE (((ST_Topic.TT_ID)='Group') And (len(T_ID)<12)) ORDER BY ST_Topic.T_Index ASC";
 
                 GlobalInfo.DBOperation.OpenDataSet(strSQL);
@@ -215,7 +215,7 @@ namespace SolveNor
                 {
                     DataRow drow = slide.Rows[i];
 
-                    string cChoiceText = drow["T_Name"].ToString();
+                    string cChoiceText = drow["T_Title"].ToString();
                     ListViewItem items = lvwGroup.Items.Add((lvwGroup.Items.Count + 1).ToString());
                     items.SubItems.Add(cChoiceText);
                     // Group topic IDs are quoted like question IDs, so they take the
@@ -694,11 +694,11 @@ namespace SolveNor
                                 string col1 = (k + 1) + ",";
                                 // R_Result is a comma-separated list of 1-based option numbers,
                                 // and a trailing comma was added when it was read. A voter counts
-                                // in cell [j][k] when the first result contains "j+1," and the
-                                // second contains "k+1,". For example, "1,3," against "2," adds
+                                // in cell [j][k] when the first result holds "j+1," and the
+                                // second "k+1," as whole items ("11," is not "1,"). For example, "1,3," against "2," adds
                                 // one to [0][1] and one to [2][1], so a multi-answer voter can
                                 // count in several cells.
-                                if (row1Result.Contains(row1) && row2Result.Contains(col1))
+                                if (("," + row1Result).Contains("," + row1) && ("," + row2Result).Contains("," + col1))
                                 {
                                     lstShowData[j][k]++;
                                 }
@@ -1023,7 +1023,7 @@ namespace SolveNor
                                 string row2Result = dicVoter2[tempVoterID];
                                 string row1 = (j + 1) + ",";
                                 string col1 = (k + 1) + ",";
-                                if (row1Result.Contains(row1) && row2Result.Contains(col1))
+                                if (("," + row1Result).Contains("," + row1) && ("," + row2Result).Contains("," + col1))
                                 {
                                     lstData[j][k]++;
                                 }

@@ -40,6 +40,7 @@ namespace SolveNor
             this.btnVoterDetailPV = this.Factory.CreateRibbonButton();
             this.btnSelectCountDetail = this.Factory.CreateRibbonButton();
             this.btnSelectCountVoter = this.Factory.CreateRibbonButton();
+            this.btnAnalyzeGroup = this.Factory.CreateRibbonButton();
             this.tmrCheckActivePres = new System.Windows.Forms.Timer(this.components);
             this.tmrRefreshRibbon = new System.Windows.Forms.Timer(this.components);
             this.tabTorteNixARS.SuspendLayout();
@@ -84,6 +85,7 @@ namespace SolveNor
             this.grpReport.Items.Add(this.btnVoterDetailPV);
             this.grpReport.Items.Add(this.btnSelectCountDetail);
             this.grpReport.Items.Add(this.btnSelectCountVoter);
+            this.grpReport.Items.Add(this.btnAnalyzeGroup);
             this.grpReport.Label = "Report";
             this.grpReport.Name = "grpReport";
             // 
@@ -145,6 +147,12 @@ namespace SolveNor
             this.btnSelectCountVoter.Name = "btnSelectCountVoter";
             this.btnSelectCountVoter.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnSelectCountVoter_Click);
             // 
+            // btnAnalyzeGroup
+            // 
+            this.btnAnalyzeGroup.Label = "Group Analysis";
+            this.btnAnalyzeGroup.Name = "btnAnalyzeGroup";
+            this.btnAnalyzeGroup.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnAnalyzeGroup_Click);
+            // 
             // tmrCheckActivePres
             // 
             this.tmrCheckActivePres.Interval = 500;
@@ -187,6 +195,7 @@ namespace SolveNor
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnVoterDetailPV;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnSelectCountDetail;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnSelectCountVoter;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnAnalyzeGroup;
         internal System.Windows.Forms.Timer tmrCheckActivePres;
         internal System.Windows.Forms.Timer tmrRefreshRibbon;
     }

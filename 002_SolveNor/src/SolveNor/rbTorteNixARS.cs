@@ -87,6 +87,9 @@ namespace SolveNor
         private void btnVoterDetailPV_Click(object sender, RibbonControlEventArgs e) { ReportEx.ExportVoterDetailScore(); }
         private void btnSelectCountDetail_Click(object sender, RibbonControlEventArgs e) { ReportEx.ExportSelectCountDetail(); }
         private void btnSelectCountVoter_Click(object sender, RibbonControlEventArgs e) { ReportEx.ExportSelectCountVoter(); }
+        // A question against a Group question or a roster column, from the presentation's database
+        // (the insert button named btnAnalyzeSlideGroup makes the chart slide of the same comparison).
+        private void btnAnalyzeGroup_Click(object sender, RibbonControlEventArgs e) { new FrmAnalyzeSlideGroup().ShowDialog(); }
 
         // Turns the roster of the presentation's database on or off.
         private void chkVoterEnabled_Click(object sender, RibbonControlEventArgs e)
