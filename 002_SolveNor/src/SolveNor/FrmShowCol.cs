@@ -16,9 +16,7 @@ namespace SolveNor
             GlobalInfo.SysLanguage.SetLanguage(this.Name, this);
             RosterList rt = new RosterList();
             rt.LoadCloumn(GlobalInfo.DBOperation);
-            // The columns chosen last time are checked.
-            foreach (RosterCloumn c in rt.Columns)
-                clbCol.Items.Add(c.ColumnName, GlobalInfo.response.ShowMapColList.Contains(c.ColumnName));
+            foreach (RosterCloumn c in rt.Columns) clbCol.Items.Add(c.ColumnName);
         }
 
         private void btnOK_Click(object sender, EventArgs e)
