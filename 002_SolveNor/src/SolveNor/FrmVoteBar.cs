@@ -41,6 +41,8 @@ namespace SolveNor
             tsbCorrectAnswer.Click += (s, e) => PPTOper.ShowCorrectAnswer(SlideShow, tsbCorrectAnswer.Checked);
             tsbVoteDetail.Click += (s, e) => VoteBarChange(9);
             tsbShowChart.Click += (s, e) => GlobalInfo.response.ShowPicture = !GlobalInfo.response.ShowPicture;
+            // The vote detail only hides when closed; it goes with the bar at the end of the show.
+            FormClosed += (s, e) => frmVoteDetail.CloseAndFree();
             tmrGetKeyPress.Tick += (s, e) => GlobalInfo.response.GetKeyPress();
             tmrDelayVoteStart.Tick += tmrDelayVoteStart_Tick;
         }

@@ -458,16 +458,16 @@ namespace SolveNor
                 if (NumOnePage > 130)
                     NumOnePage = 130;
                 // Columns are the rounded-up square root, capped at 10. Rows are count / columns,
-                // plus one column when that leaves a remainder. For example, 30 gives 6 x 5, 7
-                // gives 4 x 2, and 130 gives 10 x 13.
+                // plus one row when that leaves a remainder. For example, 30 gives 6 x 5, 7
+                // gives 3 x 3, and 130 gives 10 x 13.
                 int iCol = (int)Math.Pow(NumOnePage, 0.5d);
                 if (iCol * iCol < NumOnePage)
                     iCol++;
                 if (iCol > 10)
                     iCol = 10;
                 int iRow = NumOnePage / iCol;
-                if (NumOnePage % iRow > 0)
-                    iCol++;
+                if (iCol * iRow < NumOnePage)
+                    iRow++;
                 mySeat1.InitRowCol(iCol, iRow);
             }
             MySeatUpdate();
@@ -884,8 +884,11 @@ namespace SolveNor
                 //设置名单下拉菜单选项 将原界面上的 显示数据 复选框的数据放到了下拉菜单中
                 isSetShowRoster = true;
                 // Item 0 can be a ComboItem or a plain string, and it is replaced with the same
-                // kind.
-                if (cboShowRoster.Items[0].GetType().Name == "ComboItem")
+                // kind. With no roster columns there is no item 0 to rename.
+                if (cboShowRoster.Items.Count == 0 || Roster.Columns.Count == 0)
+                {
+                }
+                else if (cboShowRoster.Items[0].GetType().Name == "ComboItem")
                 {
                     if (isSignInCode)
                         cmbItem.Name = "";

@@ -45,6 +45,7 @@ namespace SolveNor
             this.btnImportDB = this.Factory.CreateRibbonButton();
             this.btnClearCurrentSlide = this.Factory.CreateRibbonButton();
             this.btnClearAllSlide = this.Factory.CreateRibbonButton();
+            this.btnAnalyzeGroup = this.Factory.CreateRibbonButton();
             this.tmrCheckActivePres = new System.Windows.Forms.Timer(this.components);
             this.tmrRefreshRibbon = new System.Windows.Forms.Timer(this.components);
             this.tabTorteNixARS.SuspendLayout();
@@ -91,6 +92,7 @@ namespace SolveNor
             this.grpReport.Items.Add(this.btnVoterDetailPV);
             this.grpReport.Items.Add(this.btnSelectCountDetail);
             this.grpReport.Items.Add(this.btnSelectCountVoter);
+            this.grpReport.Items.Add(this.btnAnalyzeGroup);
             this.grpReport.Label = "Report";
             this.grpReport.Name = "grpReport";
             // 
@@ -185,6 +187,12 @@ namespace SolveNor
             this.btnClearAllSlide.Name = "btnClearAllSlide";
             this.btnClearAllSlide.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnClearAllSlide_Click);
             // 
+            // btnAnalyzeGroup
+            // 
+            this.btnAnalyzeGroup.Label = "Group Analysis";
+            this.btnAnalyzeGroup.Name = "btnAnalyzeGroup";
+            this.btnAnalyzeGroup.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnAnalyzeGroup_Click);
+            // 
             // tmrCheckActivePres
             // 
             this.tmrCheckActivePres.Interval = 500;
@@ -232,6 +240,7 @@ namespace SolveNor
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnImportDB;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnClearCurrentSlide;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnClearAllSlide;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnAnalyzeGroup;
         internal System.Windows.Forms.Timer tmrCheckActivePres;
         internal System.Windows.Forms.Timer tmrRefreshRibbon;
     }

@@ -87,6 +87,9 @@ namespace SolveNor
         private void btnVoterDetailPV_Click(object sender, RibbonControlEventArgs e) { ReportEx.ExportVoterDetailScore(); }
         private void btnSelectCountDetail_Click(object sender, RibbonControlEventArgs e) { ReportEx.ExportSelectCountDetail(); }
         private void btnSelectCountVoter_Click(object sender, RibbonControlEventArgs e) { ReportEx.ExportSelectCountVoter(); }
+        // A question against a Group question or a roster column, from the presentation's database
+        // (the insert button named btnAnalyzeSlideGroup makes the chart slide of the same comparison).
+        private void btnAnalyzeGroup_Click(object sender, RibbonControlEventArgs e) { new FrmAnalyzeSlideGroup().ShowDialog(); }
 
         // The presentation's database, its settings and a copy of the presentation, packed into the .arsz chosen.
         private void btnExportDB_Click(object sender, RibbonControlEventArgs e)
