@@ -116,6 +116,11 @@ namespace SolveNor
                 res.BusinessStatus = ResponseStatus.bsStop;
                 res.SaveResponseData();
                 res.SaveResponseInfo();
+                ResponseDB.ShowTableNumberRank(SlideShow, false);
+                ResponseDB.ShowTablePollRank(SlideShow);
+                res.SetOrderOptionText(SlideShow, false);
+                res.GetOrderResult(SlideShow);
+                res.SetOrderOptionText(SlideShow, true);
             }
         }
 
@@ -153,6 +158,7 @@ namespace SolveNor
             td.SetValue(TagKey.Slide_IsResponsed, 0);
             PPTOper.ReSetTimer(SlideShow);
             res.ClearResponse();
+            res.SetOrderOptionText(SlideShow, false);
             res.RefreshLable();
             ResponseDB.DeleteResponseInfo(SlideShow.SlideID.ToString());
             ResponseDB.DeleteResponseTopic(SlideShow.SlideID.ToString());

@@ -7,14 +7,16 @@ namespace SolveNor
     // Poll slide panel.
     public partial class PanelPoll : UserControl
     {
+        // The slide is set to multiple poll (tag Poll_Multi = 1): each keypad fills Poll_EffectiveVotes slots.
         public static bool IsUseMultiPoll(Slide slide)
         {
-            throw new NotImplementedException();
+            return slide != null && new TagSet(slide.Tags).GetValue(TagKey.Poll_Multi).ToInt == 1;
         }
 
+        // The keypads send "slot=candidate" in the election mode, which the old driver's keypads (SDK type 1) lack.
         public static bool IsMultiPollKeypad()
         {
-            throw new NotImplementedException();
+            return GlobalInfo.GetSdkType() == 0;
         }
     }
 }

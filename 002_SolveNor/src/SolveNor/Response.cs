@@ -1977,7 +1977,7 @@ namespace SolveNor
                     {
                         // For the OEM pair checked here, a repeated key is ignored and the value
                         // goes into the first empty slot. Key "0" then empties every slot.
-                        if (arr.Contains(pollKey)) return; //如果已投过了就直接返回
+                        if (arr.Contains(keyPress)) return; //如果已投过了就直接返回
                         pollNo = 0;
                         for (int i = 0; i < arr.Length; i++)
                         {
@@ -1990,10 +1990,10 @@ namespace SolveNor
                     }
 
                     if (pollNo >= 1 && pollNo <= arr.Length)
-                        arr[pollNo - 1] = pollKey;
+                        arr[pollNo - 1] = keyPress;
                     if (GlobalInfo.OEMLogo == OEMLogos.oemPowerVote && GlobalInfo.OEMLogo2 == OEMLogos2.TorteNix)
                     {
-                        if (pollKey == "0")
+                        if (keyPress == "0")
                         {
                             for (int i = 0; i < arr.Length; i++)
                                 arr[i] = "";
@@ -2028,11 +2028,11 @@ namespace SolveNor
                         arr[i] = "";
 
                     if (pollNo >= 1 && pollNo <= arr.Length)
-                        arr[pollNo - 1] = pollKey;
+                        arr[pollNo - 1] = keyPress;
 
                     if (GlobalInfo.OEMLogo == OEMLogos.oemPowerVote && GlobalInfo.OEMLogo2 == OEMLogos2.TorteNix)
                     {
-                        if (pollKey == "0")
+                        if (keyPress == "0")
                         {
                             for (int i = 0; i < arr.Length; i++)
                                 arr[i] = "";

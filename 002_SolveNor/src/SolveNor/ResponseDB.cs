@@ -213,6 +213,32 @@ namespace SolveNor
             table.Cell(table.Rows.Count, 3).Shape.TextFrame.TextRange.Text = others > 0 ? others.ToString() : "";
         }
 
+        // The poll-rank table (ARS_TablePollRank): the candidates by votes (every filled slot of an answer is one), one a
+        // rank row with number, name and votes, the rest summed in the last row (Others).
+        public static void ShowTablePollRank(Slide sld)
+        {
+            Shape shape = null;
+            foreach (Shape s in sld.Shapes) if (s.Name == "ARS_TablePollRank") shape = s;
+            if (shape == null || shape.HasTable != Microsoft.Office.Core.MsoTriState.msoTrue) return;
+            Response res = GlobalInfo.response;
+            Dictionary<string, int> votes = new Dictionary<string, int>();
+            for (int i = 0; i < res.ResponseDataList.Count; i++)
+                foreach (string id in res.ResponseDataList[i].KeyValue.Split(','))
+                    if (id != "") votes[id] = (votes.ContainsKey(id) ? votes[id] : 0) + 1;
+            Table table = shape.Table;
+            int row = 2, others = 0;
+            foreach (KeyValuePair<string, int> v in votes.OrderByDescending(o => o.Value).ThenBy(o => ConvertOper.Convert(o.Key).ToInt))
+            {
+                if (row >= table.Rows.Count) { others += v.Value; continue; }
+                table.Cell(row, 2).Shape.TextFrame.TextRange.Text = v.Key;
+                table.Cell(row, 3).Shape.TextFrame.TextRange.Text = res.CandidateInfoList.ContainsKey(v.Key) ? res.CandidateInfoList[v.Key].CandidateName : "";
+                table.Cell(row++, 4).Shape.TextFrame.TextRange.Text = v.Value.ToString();
+            }
+            for (; row < table.Rows.Count; row++)
+                for (int c = 2; c <= 4; c++) table.Cell(row, c).Shape.TextFrame.TextRange.Text = "";
+            table.Cell(table.Rows.Count, 4).Shape.TextFrame.TextRange.Text = others > 0 ? others.ToString() : "";
+        }
+
         // The topics' slide indexes (ST_Topic.T_Index, which the reports order by) as the slides stand now.
         public static void UpdateSlideIndexToDB()
         {
