@@ -24,6 +24,23 @@ namespace SolveNor.Tests
             Ui.Run(() => { for (int i = 0; i < nameValues.Length; i += 2) sld.Tags.Add("ARS_" + nameValues[i], nameValues[i + 1]); });
         }
 
+        // The roster: columns Keypad, Name, Code, Class, Weight, one row a string "keypad,name,code,class,weight"; then on.
+        private static void Roster(VoteShow s, params string[] rows)
+        {
+            string[] cols = { "Keypad", "Name", "Code", "Class", "Weight" };
+            foreach (string t in new[] { "ST_RosterValue", "ST_RosterRow", "ST_RosterColumn" }) Db.Sql("DELETE FROM " + t);
+            for (int c = 0; c < cols.Length; c++) Db.Sql("INSERT INTO ST_RosterColumn (RC_Index, RC_Name) VALUES (@p0, @p1)", c + 1, cols[c]);
+            for (int i = 0; i < rows.Length; i++)
+            {
+                Db.Sql("INSERT INTO ST_RosterRow (RR_Index) VALUES (@p0)", i + 1);
+                string[] v = rows[i].Split(',');
+                for (int c = 0; c < cols.Length; c++)
+                    Db.Sql("INSERT INTO ST_RosterValue (RR_ID, RC_ID, RV_Text) SELECT MAX(RR_ID), (SELECT RC_ID FROM ST_RosterColumn WHERE RC_Index=@p0), @p1 FROM ST_RosterRow", c + 1, v[c]);
+            }
+            Ui.Run(() => { Microsoft.Office.Tools.Ribbon.RibbonCheckBox chk = (Microsoft.Office.Tools.Ribbon.RibbonCheckBox)HostRibbon.Control(s.Host, "chkVoterEnabled");
+                if (!chk.Checked) chk.PerformClick(); });
+        }
+
         // One vote on the shown slide: start, presses until keypads have answered, stop.
         private static void Vote(VoteShow s, int keypads, params string[] lines)
         {
@@ -97,6 +114,68 @@ namespace SolveNor.Tests
                 s.StartStop(false);
                 Assert.Equal(new[] { "3,1", ",3" }, Results(s));
                 Assert.Equal(new[] { "3", "Cy", "2" }, Enumerable.Range(2, 3).Select(c => Cell(s, "ARS_TablePollRank", 2, c)));
+            }
+        }
+    
+
+        [Fact]
+        public void SignInByPressAndByCode()
+        {
+            using (VoteShow s = new VoteShow(false, "SignIn", "SignIn"))
+            {
+                s.GoTo(4);
+                Vote(s, 2, "1,1", "2,1");
+                Assert.EndsWith(":2", s.Label("VOTENO"));
+                Assert.Equal(2, s.Rows("SELECT * FROM ST_Response WHERE T_ID=?").Rows.Count);
+
+                // By code: the keypads are not bound yet; a code signs in once, a code given twice is repeated, an unknown one counts nothing.
+                // The roster is set before the show, which is started again.
+                Ui.Run(() => s.Pres.SlideShowWindow.View.Exit());
+                Roster(s, ",Ann,111,A,1", ",Bob,222,A,1", ",Cy,333,B,1");
+                SetTags(Ui.Run(() => s.Pres.Slides[5]), "SignIn_Mode", "1", "SignIn_CodeField", "Code");
+                Ui.Run(() => s.Pres.SlideShowSettings.Run());
+                s.GoTo(5);
+                s.StartStop(true);
+                s.Press(4, "7,222", "8,999", "9,333", "3,333");
+                // The sign-in count is the vote detail's map, which the refresh redraws.
+                Ui.WaitFor(() => s.Shown.Shapes["VOTENO"].TextFrame.TextRange.Text.EndsWith(":1"));
+                s.StartStop(false);
+                Assert.EndsWith(":3", s.Label("DUENO"));
+                Assert.EndsWith(":1", s.Label("VOTENO"));
+                Assert.Equal(new[] { "333", "222", "999", "333" }, Results(s));
+            }
+        }
+
+        [Fact]
+        public void RosterWeightsWhoMayVoteAndGroupScores()
+        {
+            using (VoteShow s = new VoteShow(false, "Choice", "Choice", "Score"))
+            {
+                Roster(s, "1,Ann,,A,2", "2,Bob,,A,1", "3,Cy,,B,3", "4,Di,,B,1");
+                // Weights: option 1 has keypads 1 and 2 (2+1), option 2 keypad 3 (3); keypad 5 is not on the roster.
+                SetTags(Ui.Run(() => s.Pres.Slides[4]), "ResponsePara_VoteRateField", "Weight");
+                s.GoTo(4);
+                Vote(s, 3, "1,A", "2,A", "3,B", "5,A");
+                Assert.Equal(new double[] { 3, 3, 2, 1 }, Ui.Run(() => new[] { s.Res.ResponseOptionList["0"], s.Res.ResponseOptionList["1"],
+                    s.Res.ResponseOptionListNoRate["0"], s.Res.ResponseOptionListNoRate["1"] }));
+
+                // Who may vote: the roster's class A only, as the who-can-vote dialog stores it.
+                SetTags(Ui.Run(() => s.Pres.Slides[5]), "ResponsePara_CanVote", "cvPerson", "ResponsePara_CanVoteGroup", "Class", "ResponsePara_CanVoteGroup1", "A");
+                s.GoTo(5);
+                Vote(s, 2, "1,A", "2,B", "3,B", "4,C");
+                Assert.Equal(new[] { "1", "2" }, Ui.Run(() => s.Res.ResponseDataList.Keys.OrderBy(k => k).ToArray()));
+
+                // Score: judge weights from the roster, the class averages and their rated total.
+                Slide score = Ui.Run(() => s.Pres.Slides[6]);
+                SetTags(score, "Score_JudgeRage", "Weight", "Score_ResultFormat", "2", "Score_JudgeGroupDetail_GroupName", "Class", "Score_ShowAvgGroup", "1");
+                Ui.Run(() => { score.Tags.Add("Class_A_Rate", "0.6"); score.Tags.Add("Class_B_Rate", "0.4"); });
+                Ui.Run(() => s.RibbonButton("btnAVGScoreGroup").PerformClick());
+                Ui.Run(() => PPTOper.SetLableVisible("AVGScoreTableGroup", Microsoft.Office.Core.MsoTriState.msoTrue));
+                s.GoTo(6);
+                Vote(s, 4, "1,8", "2,6", "3,9", "4,3");
+                Assert.EndsWith(":7.43", s.Label("AVGSCORE"));
+                Assert.EndsWith(":6.60", s.Label("AVGScoreGroup"));
+                Assert.Equal(new[] { "A", "2", "7.00", "B", "2", "6.00" }, new[] { 2, 3 }.SelectMany(r => new[] { 1, 3, 4 }.Select(c => Cell(s, "AVGScoreTableGroup", r, c))));
             }
         }
     }
