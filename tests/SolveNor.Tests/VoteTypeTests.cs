@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using GeneralLib;
 using Microsoft.Office.Interop.PowerPoint;
 using Tests.Shared;
 using Xunit;
@@ -176,6 +177,46 @@ namespace SolveNor.Tests
                 Assert.EndsWith(":7.43", s.Label("AVGSCORE"));
                 Assert.EndsWith(":6.60", s.Label("AVGScoreGroup"));
                 Assert.Equal(new[] { "A", "2", "7.00", "B", "2", "6.00" }, new[] { 2, 3 }.SelectMany(r => new[] { 1, 3, 4 }.Select(c => Cell(s, "AVGScoreTableGroup", r, c))));
+            }
+        }
+    
+
+        [Fact]
+        public void ChartSlidesOfTheShowShowTheVotesBeforeThem()
+        {
+            using (VoteShow s = new VoteShow(false, "Choice", "Choice", "RankVoter", "RankGroup", "RankChartGroupMVP", "SlideCompChart", "CompVote"))
+            {
+                Roster(s, "1,Ann,,A,1", "2,Bob,,A,1", "3,Cy,,B,1");
+                int[] ids = Ui.Run(() => new[] { s.Pres.Slides[4].SlideID, s.Pres.Slides[5].SlideID });
+                SetTags(Ui.Run(() => s.Pres.Slides[4]), "Choice_CorrectAnswer", "1", "Choice_ScoreRight", "5");
+                SetTags(Ui.Run(() => s.Pres.Slides[5]), "Choice_CorrectAnswer", "2", "Choice_ScoreRight", "3");
+                foreach (int i in new[] { 7, 8 }) SetTags(Ui.Run(() => s.Pres.Slides[i]), "RankChartColShow", "Class");
+                // The MVP table as the insert makes it with a roster (the deck was made before it).
+                Ui.Run(() => PPTOper.ShowTableMVP(s.Pres.Slides[8], true));
+                SetTags(Ui.Run(() => s.Pres.Slides[9]), "SlideCompChartIds", ids[0] + "," + ids[1]);
+                SetTags(Ui.Run(() => s.Pres.Slides[10]), "SlideCompVoteIds", ids[0] + "," + ids[1]);
+                Ui.Run(() => s.Res.VoteWeightCol = "Weight");
+                s.GoTo(4);
+                Vote(s, 3, "1,A", "2,A", "3,B");
+                s.GoTo(5);
+                Vote(s, 3, "1,B", "2,C", "3,B");
+                ManageChart chart = null;
+                s.GoTo(6);
+                chart = Ui.Run(() => s.Host.AddIn.PPTShow.SlideChart);
+                Assert.Equal(new[] { "Ann", "Bob", "Cy" }, chart.XValue);
+                Assert.Equal(new[] { 8.0, 5, 3 }, chart.YValues.Single());
+                s.GoTo(7);
+                chart = Ui.Run(() => s.Host.AddIn.PPTShow.SlideChart);
+                Assert.Equal(new[] { "A", "B" }, chart.XValue);
+                Assert.Equal(new[] { 6.5, 3 }, chart.YValues.Single());
+                s.GoTo(8);
+                Assert.Equal(new[] { "1", "A", "Ann", "8", "2", "B", "Cy", "3" }, new[] { 2, 3 }.SelectMany(r => Enumerable.Range(1, 4).Select(c => Cell(s, "ARS_TableGroupMVP", r, c))));
+                s.GoTo(9);
+                chart = Ui.Run(() => s.Host.AddIn.PPTShow.SlideChart);
+                Assert.Equal(new[] { new[] { 2.0, 1, 0, 0 }, new[] { 0, 2.0, 1, 0 } }, chart.YValues);
+                // The comparison vote table: the roster's weights.
+                s.GoTo(10);
+                Assert.Equal("3", Cell(s, "ARS_TableCompVote", 2, 2));
             }
         }
     }
