@@ -29,6 +29,7 @@ namespace SolveNor.Tests
         private static void Roster(VoteShow s, params string[] rows)
         {
             string[] cols = { "Keypad", "Name", "Code", "Class", "Weight" };
+            if (rows[0].StartsWith("Keypad,")) { cols = rows[0].Split(','); rows = rows.Skip(1).ToArray(); }
             foreach (string t in new[] { "ST_RosterValue", "ST_RosterRow", "ST_RosterColumn" }) Db.Sql("DELETE FROM " + t);
             for (int c = 0; c < cols.Length; c++) Db.Sql("INSERT INTO ST_RosterColumn (RC_Index, RC_Name) VALUES (@p0, @p1)", c + 1, cols[c]);
             for (int i = 0; i < rows.Length; i++)
@@ -122,7 +123,7 @@ namespace SolveNor.Tests
         [Fact]
         public void SignInByPressAndByCode()
         {
-            using (VoteShow s = new VoteShow(false, "SignIn", "SignIn"))
+            using (VoteShow s = new VoteShow(false, "SignIn", "SignIn", "SignIn"))
             {
                 s.GoTo(4);
                 Vote(s, 2, "1,1", "2,1");
@@ -132,8 +133,9 @@ namespace SolveNor.Tests
                 // By code: the keypads are not bound yet; a code signs in once, a code given twice is repeated, an unknown one counts nothing.
                 // The roster is set before the show, which is started again.
                 Ui.Run(() => s.Pres.SlideShowWindow.View.Exit());
-                Roster(s, ",Ann,111,A,1", ",Bob,222,A,1", ",Cy,333,B,1");
+                Roster(s, "Keypad,Name,Code,UID", ",Ann,111,11A", ",Bob,222,11B", ",Cy,333,11C");
                 SetTags(Ui.Run(() => s.Pres.Slides[5]), "SignIn_Mode", "1", "SignIn_CodeField", "Code");
+                SetTags(Ui.Run(() => s.Pres.Slides[6]), "SignIn_Mode", "2");
                 Ui.Run(() => s.Pres.SlideShowSettings.Run());
                 s.GoTo(5);
                 s.StartStop(true);
@@ -144,6 +146,19 @@ namespace SolveNor.Tests
                 Assert.EndsWith(":3", s.Label("DUENO"));
                 Assert.EndsWith(":1", s.Label("VOTENO"));
                 Assert.Equal(new[] { "333", "222", "999", "333" }, Results(s));
+
+                // Random codes (mode 2, the roster's last column) on M30 keypads, whose third key is a digit: 112 is 11B.
+                SystemConfig.KeypadType = "M30";
+                try
+                {
+                    s.GoTo(6);
+                    s.StartStop(true);
+                    s.Press(2, "7,112", "8,119");
+                    Ui.WaitFor(() => s.Shown.Shapes["VOTENO"].TextFrame.TextRange.Text.EndsWith(":1"));
+                    s.StartStop(false);
+                    Assert.Equal("11B", Ui.Run(() => s.Res.ResponseDataList["7"].KeyValue));
+                }
+                finally { SystemConfig.KeypadType = "M52Plus"; }
             }
         }
 
