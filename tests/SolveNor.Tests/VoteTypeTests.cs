@@ -73,6 +73,12 @@ namespace SolveNor.Tests
                 Vote(s, 3, "1,BAC", "2,BCA", "3,ABC");
                 Assert.Equal("2,1,3,4", Ui.Run(() => s.Shown.Tags["ARS_Order_SortResult"]));
                 Assert.Equal(new[] { "2,1,3,", "2,3,1,", "1,2,3," }, Results(s));
+                Func<string[]> options = () => Ui.Run(() => PPTOper.GetShapeOptionText(PPTOper.GetOptionTextLinkShape(s.Shown)));
+                string[] sorted = options();
+                Assert.StartsWith("2. ", sorted[0]);
+                // Clearing the vote puts the options back in their order.
+                Ui.Run(() => s.Bar.tsbVoteClear.PerformClick());
+                Assert.Equal(new[] { sorted[1], sorted[0], sorted[2], sorted[3] }.Select(o => o.Substring(3)), options());
 
                 // Number: 500 is over the range and dropped; the rank table counts the answers.
                 s.GoTo(6);
