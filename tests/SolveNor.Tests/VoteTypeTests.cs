@@ -144,11 +144,7 @@ namespace SolveNor.Tests
                 SetTags(Ui.Run(() => s.Pres.Slides[6]), "SignIn_Mode", "2");
                 Ui.Run(() => s.Pres.SlideShowSettings.Run());
                 s.GoTo(5);
-                s.StartStop(true);
-                s.Press(4, "7,222", "8,999", "9,333", "3,333");
-                // The sign-in count is the vote detail's map, which the refresh redraws.
-                Ui.WaitFor(() => s.Shown.Shapes["VOTENO"].TextFrame.TextRange.Text.EndsWith(":1"));
-                s.StartStop(false);
+                Vote(s, 4, "7,222", "8,999", "9,333", "3,333");
                 Assert.EndsWith(":3", s.Label("DUENO"));
                 Assert.EndsWith(":1", s.Label("VOTENO"));
                 Assert.Equal(new[] { "333", "222", "999", "333" }, Results(s));
@@ -158,10 +154,8 @@ namespace SolveNor.Tests
                 try
                 {
                     s.GoTo(6);
-                    s.StartStop(true);
-                    s.Press(2, "7,112", "8,119");
-                    Ui.WaitFor(() => s.Shown.Shapes["VOTENO"].TextFrame.TextRange.Text.EndsWith(":1"));
-                    s.StartStop(false);
+                    Vote(s, 2, "7,112", "8,119");
+                    Assert.EndsWith(":1", s.Label("VOTENO"));
                     Assert.Equal("11B", Ui.Run(() => s.Res.ResponseDataList["7"].KeyValue));
                 }
                 finally { SystemConfig.KeypadType = "M52Plus"; }

@@ -113,6 +113,7 @@ namespace SolveNor
                 IsVoteStart = false;
                 tsbVoteStart.Text = "Start";
                 tsbVoteClear.Enabled = true;
+                frmVoteDetail.ReDrawMap(); // the code sign-in count is the map's, counted as it is drawn
                 res.BusinessStatus = ResponseStatus.bsStop;
                 res.SaveResponseData();
                 res.SaveResponseInfo();
