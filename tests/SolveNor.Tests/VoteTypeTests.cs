@@ -134,6 +134,7 @@ namespace SolveNor.Tests
                 s.GoTo(4);
                 Vote(s, 2, "1,1", "2,1");
                 Assert.EndsWith(":2", s.Label("VOTENO"));
+                Assert.Equal(new[] { 2.0, 3 }, Ui.Run(() => s.Host.AddIn.PPTShow.SlideChart.YValues.Single())); // of the 5 due
                 Assert.Equal(2, s.Rows("SELECT * FROM ST_Response WHERE T_ID=?").Rows.Count);
 
                 // By code: the keypads are not bound yet; a code signs in once, a code given twice is repeated, an unknown one counts nothing.

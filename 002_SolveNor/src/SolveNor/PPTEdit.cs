@@ -178,6 +178,8 @@ namespace SolveNor
                         mc.XValue = new[] { ts.GetValue(TagKey.SingIn_TextOK).Value, ts.GetValue(TagKey.SingIn_TextNot).Value }.Select((t, i) => t != "" ? t : PPTOper.GetOptionText(type, 2)[i]).ToArray();
                     Response r = GlobalInfo.response;
                     mc.YValues = new List<double[]> { Enumerable.Range(0, n).Select(i => r != null && r.CurrentSlide == sld && r.ResponseOptionList.ContainsKey(i.ToString()) ? r.ResponseOptionList[i.ToString()] : 0).ToArray() };
+                    if (type == ResponseType.SignIn) // signed in and not, as the labels count them (the sign-in keeps no option counts)
+                        mc.YValues = new List<double[]> { new[] { ts.GetValue(TagKey.Slide_SubmitNum).ToDouble, Math.Max(0, ts.GetValue(TagKey.Slide_Dueno).ToDouble - ts.GetValue(TagKey.Slide_SubmitNum).ToDouble) } };
                 }
                 mc.UpdateChart(true);
                 // Answer colours of the slide: per option for one series (and pies), per series otherwise.
