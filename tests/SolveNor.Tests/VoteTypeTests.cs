@@ -72,6 +72,7 @@ namespace SolveNor.Tests
                 s.SetTags("Order_ScoreMode", "1", "Order_ScoreOption", "1=3,2=2,3=1");
                 Vote(s, 3, "1,BAC", "2,BCA", "3,ABC");
                 Assert.Equal("2,1,3,4", Ui.Run(() => s.Shown.Tags["ARS_Order_SortResult"]));
+                Assert.Equal(new[] { 6.0, 8, 4, 0 }, Ui.Run(() => s.Host.AddIn.PPTShow.SlideChart.YValues.Single()));
                 Assert.Equal(new[] { "2,1,3,", "2,3,1,", "1,2,3," }, Results(s));
                 Func<string[]> options = () => Ui.Run(() => PPTOper.GetShapeOptionText(PPTOper.GetOptionTextLinkShape(s.Shown)));
                 string[] sorted = options();

@@ -180,6 +180,12 @@ namespace SolveNor
                     mc.YValues = new List<double[]> { Enumerable.Range(0, n).Select(i => r != null && r.CurrentSlide == sld && r.ResponseOptionList.ContainsKey(i.ToString()) ? r.ResponseOptionList[i.ToString()] : 0).ToArray() };
                     if (type == ResponseType.SignIn) // signed in and not, as the labels count them (the sign-in keeps no option counts)
                         mc.YValues = new List<double[]> { new[] { ts.GetValue(TagKey.Slide_SubmitNum).ToDouble, Math.Max(0, ts.GetValue(TagKey.Slide_Dueno).ToDouble - ts.GetValue(TagKey.Slide_SubmitNum).ToDouble) } };
+                    if (type == ResponseType.Order && r != null && r.CurrentSlide == sld) // score mode 1: the options' scores, in the order their text shows them
+                    {
+                        r.GetOrderResult(sld);
+                        string[] sorted = ts.GetValue(TagKey.Order_SortResult).Value.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                        mc.YValues = new List<double[]> { Enumerable.Range(0, n).Select(i => r.ListOrderScore.Where(o => o.No == (i < sorted.Length ? ConvertOper.Convert(sorted[i]).ToInt : i + 1)).Sum(o => o.Score)).ToArray() };
+                    }
                 }
                 mc.UpdateChart(true);
                 // Answer colours of the slide: per option for one series (and pies), per series otherwise.
