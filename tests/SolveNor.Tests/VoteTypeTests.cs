@@ -25,7 +25,8 @@ namespace SolveNor.Tests
             Ui.Run(() => { for (int i = 0; i < nameValues.Length; i += 2) sld.Tags.Add("ARS_" + nameValues[i], nameValues[i + 1]); });
         }
 
-        // The roster: columns Keypad, Name, Code, Class, Weight, one row a string "keypad,name,code,class,weight"; then on.
+        // The roster (columns Keypad, Name, Code, Class, Weight, or those of a first row "Keypad,..."), one row a string
+        // "keypad,name,code,class,weight"; then the ribbon's roster check box on.
         private static void Roster(VoteShow s, params string[] rows)
         {
             string[] cols = { "Keypad", "Name", "Code", "Class", "Weight" };
@@ -125,7 +126,6 @@ namespace SolveNor.Tests
                 Assert.Equal(new[] { "3", "Cy", "2" }, Enumerable.Range(2, 3).Select(c => Cell(s, "ARS_TablePollRank", 2, c)));
             }
         }
-    
 
         [Fact]
         public void SignInByPressAndByCode()
@@ -196,7 +196,6 @@ namespace SolveNor.Tests
                 Assert.Equal(new[] { "A", "2", "7.00", "B", "2", "6.00" }, new[] { 2, 3 }.SelectMany(r => new[] { 1, 3, 4 }.Select(c => Cell(s, "AVGScoreTableGroup", r, c))));
             }
         }
-    
 
         [Fact]
         public void ChartSlidesOfTheShowShowTheVotesBeforeThem()
@@ -217,19 +216,19 @@ namespace SolveNor.Tests
                 Vote(s, 3, "1,A", "2,A", "3,B");
                 s.GoTo(5);
                 Vote(s, 3, "1,B", "2,C", "3,B");
-                ManageChart chart = null;
+                Func<ManageChart> shownChart = () => Ui.Run(() => s.Host.AddIn.PPTShow.SlideChart);
                 s.GoTo(6);
-                chart = Ui.Run(() => s.Host.AddIn.PPTShow.SlideChart);
+                ManageChart chart = shownChart();
                 Assert.Equal(new[] { "Ann", "Bob", "Cy" }, chart.XValue);
                 Assert.Equal(new[] { 8.0, 5, 3 }, chart.YValues.Single());
                 s.GoTo(7);
-                chart = Ui.Run(() => s.Host.AddIn.PPTShow.SlideChart);
+                chart = shownChart();
                 Assert.Equal(new[] { "A", "B" }, chart.XValue);
                 Assert.Equal(new[] { 6.5, 3 }, chart.YValues.Single());
                 s.GoTo(8);
                 Assert.Equal(new[] { "1", "A", "Ann", "8", "2", "B", "Cy", "3" }, new[] { 2, 3 }.SelectMany(r => Enumerable.Range(1, 4).Select(c => Cell(s, "ARS_TableGroupMVP", r, c))));
                 s.GoTo(9);
-                chart = Ui.Run(() => s.Host.AddIn.PPTShow.SlideChart);
+                chart = shownChart();
                 Assert.Equal(new[] { new[] { 2.0, 1, 0, 0 }, new[] { 0, 2.0, 1, 0 } }, chart.YValues);
                 // The comparison vote table: the roster's weights.
                 s.GoTo(10);
