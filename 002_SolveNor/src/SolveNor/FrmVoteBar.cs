@@ -116,9 +116,15 @@ namespace SolveNor
                 IsVoteStart = false;
                 tsbVoteStart.Text = "Start";
                 tsbVoteClear.Enabled = tsbRushAnswer.Enabled = true;
+                frmVoteDetail.ReDrawMap(); // the code sign-in count is the map's, counted as it is drawn
                 res.BusinessStatus = ResponseStatus.bsStop;
                 res.SaveResponseData();
                 res.SaveResponseInfo();
+                ResponseDB.ShowTableNumberRank(SlideShow, false);
+                ResponseDB.ShowTablePollRank(SlideShow);
+                res.SetOrderOptionText(SlideShow, false);
+                res.GetOrderResult(SlideShow);
+                res.SetOrderOptionText(SlideShow, true);
             }
         }
 
@@ -156,6 +162,7 @@ namespace SolveNor
             td.SetValue(TagKey.Slide_IsResponsed, 0);
             PPTOper.ReSetTimer(SlideShow);
             res.ClearResponse();
+            res.SetOrderOptionText(SlideShow, false);
             res.RefreshLable();
             ResponseDB.DeleteResponseInfo(SlideShow.SlideID.ToString());
             ResponseDB.DeleteResponseTopic(SlideShow.SlideID.ToString());
