@@ -52,6 +52,13 @@ namespace SolveNor.Tests
             catch { return false; }
         }
 
+        static bool StopToolKit()
+        {
+            try { GlobalInfo.Servive.Request(new ProService.Param { Pa = { { "StopServer", "" } } }); }
+            catch { }
+            return false;
+        }
+
         public Presentation Pres { get { return Host.Application.ActivePresentation; } }
         public FrmVoteBar Bar { get { return Host.AddIn.PPTShow.FrmVoteBar; } }
         public Response Res { get { return GlobalInfo.response; } }
@@ -105,7 +112,10 @@ namespace SolveNor.Tests
             {
                 GlobalInfo.sysConfig.DemoEnable = false;
                 Ui.Run(() => Host.Stop());
-                Ui.WaitFor(() => !ToolKitServes(), 10000);
+                // A second Tool Kit that the start started late (on a busy machine) takes the service over once the
+                // first has stopped: it is stopped too.
+                DateTime late = DateTime.Now.AddSeconds(5);
+                Ui.WaitFor(() => !ToolKitServes() || (DateTime.Now > late && StopToolKit()), 20000);
             }
         }
     }
