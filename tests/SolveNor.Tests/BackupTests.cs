@@ -43,8 +43,10 @@ namespace SolveNor.Tests
         public BackupTests(VotedBackup b) { backup = b; }
 
         // Presses a ribbon button that asks for a file, types the path into its file dialog and presses Save/Open, as a user does.
-        public static void PressWithFile(AddInHost host, string button, string path)
+        internal static void PressWithFile(AddInHost host, string button, string path)
         {
+            // Mono's file dialog opens on the desktop folder and stops on a message when there is none.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             bool done = false;
             Ui.Post(() => { HostRibbon.Button(host, button).PerformClick(); done = true; });
             Form form = null;
