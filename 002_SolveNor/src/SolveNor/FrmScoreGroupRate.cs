@@ -24,7 +24,7 @@ namespace SolveNor
             if (index < 0) return dic;
             foreach (RosterRow row in roster.Rows)
             {
-                string group = row.Cells[index] ?? "";
+                string group = row.Cells[index];
                 if (group == "" || dic.ContainsKey(group)) continue;
                 string rate = slide.Tags[groupColName + "_" + group + "_Rate"];
                 dic.Add(group, string.IsNullOrEmpty(rate) ? 1 : GeneralLib.ConvertOper.Convert(rate).ToDouble);

@@ -174,18 +174,20 @@ namespace SolveNor
                 else if (n > 0)
                 {
                     mc.XValue = PPTOper.GetOptionTextBySlide(sld, n);
-                    if (type == ResponseType.SignIn)
-                        mc.XValue = new[] { ts.GetValue(TagKey.SingIn_TextOK).Value, ts.GetValue(TagKey.SingIn_TextNot).Value }.Select((t, i) => t != "" ? t : PPTOper.GetOptionText(type, 2)[i]).ToArray();
                     Response r = GlobalInfo.response;
-                    mc.YValues = new List<double[]> { Enumerable.Range(0, n).Select(i => r != null && r.CurrentSlide == sld && r.ResponseOptionList.ContainsKey(i.ToString()) ? r.ResponseOptionList[i.ToString()] : 0).ToArray() };
                     if (type == ResponseType.SignIn) // signed in and not, as the labels count them (the sign-in keeps no option counts)
+                    {
+                        mc.XValue = new[] { ts.GetValue(TagKey.SingIn_TextOK).Value, ts.GetValue(TagKey.SingIn_TextNot).Value }.Select((t, i) => t != "" ? t : PPTOper.GetOptionText(type, 2)[i]).ToArray();
                         mc.YValues = new List<double[]> { new[] { ts.GetValue(TagKey.Slide_SubmitNum).ToDouble, Math.Max(0, ts.GetValue(TagKey.Slide_Dueno).ToDouble - ts.GetValue(TagKey.Slide_SubmitNum).ToDouble) } };
-                    if (type == ResponseType.Order && r != null && r.CurrentSlide == sld) // score mode 1: the options' scores, in the order their text shows them
+                    }
+                    else if (type == ResponseType.Order && r != null && r.CurrentSlide == sld) // score mode 1: the options' scores, in the order their text shows them
                     {
                         r.GetOrderResult(sld);
                         string[] sorted = ts.GetValue(TagKey.Order_SortResult).Value.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                         mc.YValues = new List<double[]> { Enumerable.Range(0, n).Select(i => r.ListOrderScore.Where(o => o.No == (i < sorted.Length ? ConvertOper.Convert(sorted[i]).ToInt : i + 1)).Sum(o => o.Score)).ToArray() };
                     }
+                    else
+                        mc.YValues = new List<double[]> { Enumerable.Range(0, n).Select(i => r != null && r.CurrentSlide == sld && r.ResponseOptionList.ContainsKey(i.ToString()) ? r.ResponseOptionList[i.ToString()] : 0).ToArray() };
                 }
                 mc.UpdateChart(true);
                 // Answer colours of the slide: per option for one series (and pies), per series otherwise.
@@ -271,7 +273,7 @@ namespace SolveNor
             return ReportEx.GetVoterScorePar(RankResponseType).Values.Where(o => o.VoterID > 0).OrderBy(o => o.Rank).Select(o =>
             {
                 RosterRow row = gi >= 0 && rl.Rows.Contains(o.RosterID.ToString()) ? rl.Rows[o.RosterID.ToString()] : null;
-                return Tuple.Create(row == null ? "" : row.Cells[gi] ?? "", o.Name != "" ? o.Name : o.KeyID, o.ScoreSum);
+                return Tuple.Create(row == null ? "" : row.Cells[gi], o.Name != "" ? o.Name : o.KeyID, o.ScoreSum);
             }).ToList();
         }
     }

@@ -18,7 +18,7 @@ namespace SolveNor
             GeneralLib.TDictionary<string, ResponsePar> votes = GlobalInfo.response.ResponseDataList;
             foreach (RosterRow row in roster.Rows)
             {
-                string group = row.Cells[col] ?? "", keyID = row.Cells[roster.KeypadIdColumnIndex] ?? "";
+                string group = row.Cells[col], keyID = row.Cells[roster.KeypadIdColumnIndex];
                 if (!dic.ContainsKey(group)) dic.Add(group, 0);
                 if (keyID != "" && votes.Contains(keyID) && !string.IsNullOrEmpty(votes[keyID].KeyValue)) dic[group]++;
             }

@@ -199,18 +199,9 @@ namespace SolveNor
             foreach (Shape s in sld.Shapes) if (s.Name == "ARS_TableNumberRank") shape = s;
             if (shape == null && beInit) shape = PPTOper.InsertTableNumberRank(sld);
             if (shape == null || shape.HasTable != Microsoft.Office.Core.MsoTriState.msoTrue) return;
-            Table table = shape.Table;
-            int row = new TagSet(sld.Tags).GetValue(TagKey.Number_CorrectAnswer).Value.Length > 0 ? 3 : 2, others = 0;
-            foreach (DataRow r in DB.GetDataSet("SELECT R_Result, Count(*) AS N FROM ST_Response WHERE T_ID=? GROUP BY R_Result ORDER BY Count(*) DESC, R_Result",
-                sld.SlideID.ToString()).Tables[0].Rows)
-            {
-                if (row >= table.Rows.Count) { others += Convert.ToInt32(r[1]); continue; }
-                table.Cell(row, 2).Shape.TextFrame.TextRange.Text = r[0].ToString();
-                table.Cell(row++, 3).Shape.TextFrame.TextRange.Text = r[1].ToString();
-            }
-            for (; row < table.Rows.Count; row++)
-                table.Cell(row, 2).Shape.TextFrame.TextRange.Text = table.Cell(row, 3).Shape.TextFrame.TextRange.Text = "";
-            table.Cell(table.Rows.Count, 3).Shape.TextFrame.TextRange.Text = others > 0 ? others.ToString() : "";
+            FillRankTable(shape.Table, new TagSet(sld.Tags).GetValue(TagKey.Number_CorrectAnswer).Value.Length > 0 ? 3 : 2, 3,
+                DB.GetDataSet("SELECT R_Result, Count(*) AS N FROM ST_Response WHERE T_ID=? GROUP BY R_Result ORDER BY Count(*) DESC, R_Result",
+                sld.SlideID.ToString()).Tables[0].Rows.Cast<DataRow>().Select(r => Tuple.Create(new[] { r[0].ToString() }, Convert.ToInt32(r[1]))));
         }
 
         // The poll-rank table (ARS_TablePollRank): the candidates by votes (every filled slot of an answer is one), one a
@@ -225,18 +216,24 @@ namespace SolveNor
             for (int i = 0; i < res.ResponseDataList.Count; i++)
                 foreach (string id in res.ResponseDataList[i].KeyValue.Split(','))
                     if (id != "") votes[id] = (votes.ContainsKey(id) ? votes[id] : 0) + 1;
-            Table table = shape.Table;
-            int row = 2, others = 0;
-            foreach (KeyValuePair<string, int> v in votes.OrderByDescending(o => o.Value).ThenBy(o => ConvertOper.Convert(o.Key).ToInt))
+            FillRankTable(shape.Table, 2, 4, votes.OrderByDescending(o => o.Value).ThenBy(o => ConvertOper.Convert(o.Key).ToInt).Select(v => Tuple.Create(
+                new[] { v.Key, res.CandidateInfoList.ContainsKey(v.Key) ? res.CandidateInfoList[v.Key].CandidateName : "" }, v.Value)));
+        }
+
+        // A rank table from its first rank row on: each rank's cells from column 2 and its count in countCol; ranks that
+        // do not fit are summed in the last row (Others), and the rows left over are emptied.
+        private static void FillRankTable(Table table, int row, int countCol, IEnumerable<Tuple<string[], int>> ranks)
+        {
+            int others = 0;
+            foreach (Tuple<string[], int> rank in ranks)
             {
-                if (row >= table.Rows.Count) { others += v.Value; continue; }
-                table.Cell(row, 2).Shape.TextFrame.TextRange.Text = v.Key;
-                table.Cell(row, 3).Shape.TextFrame.TextRange.Text = res.CandidateInfoList.ContainsKey(v.Key) ? res.CandidateInfoList[v.Key].CandidateName : "";
-                table.Cell(row++, 4).Shape.TextFrame.TextRange.Text = v.Value.ToString();
+                if (row >= table.Rows.Count) { others += rank.Item2; continue; }
+                for (int c = 0; c < rank.Item1.Length; c++) table.Cell(row, 2 + c).Shape.TextFrame.TextRange.Text = rank.Item1[c];
+                table.Cell(row++, countCol).Shape.TextFrame.TextRange.Text = rank.Item2.ToString();
             }
             for (; row < table.Rows.Count; row++)
-                for (int c = 2; c <= 4; c++) table.Cell(row, c).Shape.TextFrame.TextRange.Text = "";
-            table.Cell(table.Rows.Count, 4).Shape.TextFrame.TextRange.Text = others > 0 ? others.ToString() : "";
+                for (int c = 2; c <= countCol; c++) table.Cell(row, c).Shape.TextFrame.TextRange.Text = "";
+            table.Cell(table.Rows.Count, countCol).Shape.TextFrame.TextRange.Text = others > 0 ? others.ToString() : "";
         }
 
         // The topics' slide indexes (ST_Topic.T_Index, which the reports order by) as the slides stand now.
