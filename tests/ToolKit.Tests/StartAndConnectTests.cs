@@ -28,6 +28,23 @@ namespace ToolKit.Tests
             Assert.Throws<System.Runtime.Remoting.RemotingException>(() => MyService.GetService(Program.ServiceName).Request(new Param()));
         }
 
+        // The add-in's StopServer can come while a background Tool Kit is still starting (its service is up from Load): it
+        // ends that Tool Kit once it has hidden itself, and does not leave it on screen.
+        [Fact]
+        public void StopServerWhileStartingInTheBackgroundEndsIt()
+        {
+            string exe = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "out", "Tool Kit", "Tool Kit.exe");
+            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(System.IO.Path.GetFullPath(exe), "RunBack"))
+            {
+                MyService sev = MyService.GetService(Program.ServiceName);
+                Ui.WaitFor(() => { try { sev.Request(new Param()); return true; } catch (System.Runtime.Remoting.RemotingException) { return false; } }, 20000);
+                sev.Request(new Param { Pa = { { "StopServer", "" } } });
+                bool exited = p.WaitForExit(8000);
+                if (!exited) p.Kill();
+                Assert.True(exited);
+            }
+        }
+
         /// <summary>A click on the tray menu's item, as the menu reports it.</summary>
         private static void MenuClick(FrmMain f, string item)
         {

@@ -7,6 +7,8 @@ namespace ToolKit
 {
     public partial class FrmMain
     {
+        private readonly System.Threading.ManualResetEvent IsShown = new System.Threading.ManualResetEvent(false);
+
         private void FrmMain_Load(object sender, EventArgs e)
         {
             // 插件每次请求失败都会再启动本程序：服务名已被占用时，已有实例在服务，本实例退出
@@ -20,7 +22,10 @@ namespace ToolKit
                 Close();
                 return;
             }
-            Sev.OnGetData += Sev_OnGetData;
+            // A request that comes while this instance is still starting (a StopServer, say) is answered once the window
+            // has been shown, hidden when run in the background, as the handler expects it.
+            Sev.OnGetData += (Param req, out Param res) => { IsShown.WaitOne(); Sev_OnGetData(req, out res); };
+            Shown += (s, a) => IsShown.Set();
 
             // 后台运行时先不显示，Shown 中隐藏后恢复不透明
             if (Program.RunBack)
