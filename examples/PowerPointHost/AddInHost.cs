@@ -38,6 +38,7 @@ namespace PowerPointHost
         public void Start(string file = null)
         {
             WriteManifest(AppDir);
+            User32.Windows.Install();
             Application = new Application();
             if (!string.IsNullOrEmpty(file))
                 Application.Presentations.Open(Path.GetFullPath(file));
@@ -49,6 +50,15 @@ namespace PowerPointHost
             Factory = new Factory();
             AddIn = new TorteNixARSAddIn(Factory, this);
             Ribbons = AddInRunner.Start(AddIn);
+            Presentation pres = Application.ActivePresentation;
+            if (pres.Slides.Count > 0) SelectSlide(pres.Slides[1]);
+        }
+
+        // PowerPoint's current slide (the first of a presentation opened or made, then the one picked) is the add-in's edit slide.
+        public void SelectSlide(Slide slide)
+        {
+            slide.Select();
+            AddIn.PPTEdit.SlideEdit = slide;
         }
 
         public void Stop()

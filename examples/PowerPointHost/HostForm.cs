@@ -26,6 +26,11 @@ namespace PowerPointHost
         {
             this.host = host;
             Text = "PowerPoint (stand-in)";
+            // PowerPoint's frame window: the add-in finds it by its class, brings it forward and sends it F5 / Shift+F5.
+            User32.Windows.SetClassName(this, "PPTFrameClass");
+            host.Application.Activated += () => User32.Windows.SetForegroundWindow(this);
+            KeyPreview = true;
+            KeyDown += (s, e) => { if (e.KeyCode == Keys.F5) Run(() => StartShow(e.Shift)); };
             ClientSize = new Size(760, 480);
             foreach (RibbonBase r in host.Ribbons)
                 foreach (RibbonTab t in r.Tabs)
@@ -35,7 +40,7 @@ namespace PowerPointHost
             AddButton(show, "Previous", () => Pres?.SlideShowWindow?.View.Previous());
             AddButton(show, "Next", () => Pres?.SlideShowWindow?.View.Next());
             AddButton(show, "End show", () => Pres?.SlideShowWindow?.View.Exit());
-            slides.SelectedIndexChanged += (s, e) => { if (slides.SelectedItem is SlideItem i) { i.Slide.Select(); host.AddIn.PPTEdit.SlideEdit = i.Slide; } };
+            slides.SelectedIndexChanged += (s, e) => { if (slides.SelectedItem is SlideItem i) host.SelectSlide(i.Slide); };
             Controls.Add(slides);
             Controls.Add(panes);
             Controls.Add(show);
@@ -43,6 +48,15 @@ namespace PowerPointHost
             tmrRefresh.Tick += (s, e) => RefreshView();
             Load += (s, e) => { RefreshView(); tmrRefresh.Start(); };
             FormClosed += (s, e) => { tmrRefresh.Stop(); host.Stop(); };
+        }
+
+        // F5 shows from the first slide, Shift+F5 from the current one.
+        void StartShow(bool fromCurrent)
+        {
+            if (Pres == null || Pres.Slides.Count == 0) return;
+            Pres.SlideShowSettings.StartingSlide = fromCurrent ? host.AddIn.PPTEdit.SlideEdit.SlideIndex : 1;
+            Pres.SlideShowSettings.Run();
+            Pres.SlideShowSettings.StartingSlide = 1;
         }
 
         PPT.Presentation Pres
@@ -99,6 +113,8 @@ namespace PowerPointHost
                 shownSlides = key;
                 slides.Items.Clear();
                 slides.Items.AddRange(items.ToArray());
+                // The edit slide stays selected; in another presentation, or once it is gone, the first slide is.
+                slides.SelectedItem = items.FirstOrDefault(i => i.Slide == host.AddIn?.PPTEdit.SlideEdit) ?? items.FirstOrDefault();
             }
             CustomTaskPaneCollection coll = host.Factory?.CustomTaskPanes;
             List<CustomTaskPane> list = coll == null ? new List<CustomTaskPane>() : coll.ToList();

@@ -100,8 +100,10 @@ namespace Microsoft.Office.Interop.Excel
 
         // A string is read as Excel reads typed text: a leading ' keeps it as text, numbers and
         // percentages become numbers, and a cell formatted "@" keeps the text.
+        // A merged range's value is its first cell's: its other cells take nothing, as in Excel.
         internal static void Set(IXLCell cell, object v)
         {
+            if (cell.IsMerged() && cell.MergedRange().FirstCell().Address.ToString() != cell.Address.ToString()) return;
             if (v == null) { cell.Clear(XLClearOptions.Contents); return; }
             if (v is bool) { cell.SetValue((bool)v); return; }
             if (v is DateTime) { cell.SetValue((DateTime)v); return; }

@@ -31,7 +31,9 @@ namespace Microsoft.Office.Interop.PowerPoint
             }
         }
 
-        public void Activate() { }
+        // Brings PowerPoint's window to the front: the host, which has it, does that.
+        public event System.Action Activated;
+        public void Activate() => Activated?.Invoke();
 
         public void Quit()
         {

@@ -6,6 +6,7 @@ namespace Microsoft.Office.Interop.PowerPoint
     public class Presentation
     {
         readonly string untitledName;
+        string path;
         internal int NextSlideID = 256;
 
         internal Presentation(Application app, string untitledName)
@@ -27,9 +28,9 @@ namespace Microsoft.Office.Interop.PowerPoint
         // Null while no slide show of this presentation runs.
         public SlideShowWindow SlideShowWindow { get; internal set; }
 
-        // The file path once saved or opened; the "PresentationN" name before.
-        public string FullName { get; internal set; }
-        public string Name => FullName == null ? untitledName : FullName.Substring(FullName.LastIndexOfAny(new[] { '/', '\\' }) + 1);
+        // The file path once saved or opened; the "PresentationN" name before, as PowerPoint gives.
+        public string FullName { get => path ?? untitledName; internal set => path = value; }
+        public string Name => FullName.Substring(FullName.LastIndexOfAny(new[] { '/', '\\' }) + 1);
 
         // A running show ends first, as in PowerPoint.
         public void Close()
@@ -39,7 +40,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
 
         // Like PowerPoint's Save of a saved or opened file (a new one needs SaveAs first).
-        public void Save() => PresentationFile.Write(this, FullName);
+        public void Save() => PresentationFile.Write(this, path);
 
         public void SaveAs(string FileName, PpSaveAsFileType FileFormat = PpSaveAsFileType.ppSaveAsDefault, MsoTriState EmbedTrueTypeFonts = MsoTriState.msoTriStateMixed)
         {

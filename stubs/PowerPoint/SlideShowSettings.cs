@@ -6,7 +6,10 @@ namespace Microsoft.Office.Interop.PowerPoint
         readonly Presentation pres;
         internal SlideShowSettings(Presentation pres) { this.pres = pres; }
 
-        // The host starts a show here: SlideShowBegin, then SlideShowNextSlide for slide 1.
+        // The slide a show starts on.
+        public int StartingSlide { get; set; } = 1;
+
+        // The host starts a show here: SlideShowBegin, then SlideShowNextSlide for its starting slide.
         public SlideShowWindow Run()
         {
             if (pres.SlideShowWindow != null) return pres.SlideShowWindow;

@@ -13,7 +13,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         {
             this.window = window;
             if (Slides.Count == 0) throw new COMException("The presentation has no slides.");
-            Slide = Slides[1];
+            Slide = Slides[window.Presentation.SlideShowSettings.StartingSlide];
         }
 
         public Slide Slide { get; private set; }

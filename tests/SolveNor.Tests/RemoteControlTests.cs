@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using PowerPointHost;
 using Tests.Shared;
 using Xunit;
 
@@ -81,6 +82,29 @@ namespace SolveNor.Tests
                     Request("13", "7");
                     WaitForSlide(s, 4);
                     Assert.False(Ui.Run(() => s.Bar.IsVoteStart));
+                }
+            }
+            finally
+            {
+                SetRemontControl("");
+            }
+        }
+
+        // Outside a show, code 1 brings PowerPoint's window forward and sends it Shift+F5: the show starts on the current slide.
+        [Fact]
+        public void Code1OutsideAShowStartsItFromTheCurrentSlide()
+        {
+            SetRemontControl("50R");
+            try
+            {
+                using (VoteShow s = new VoteShow(false, "Choice"))
+                {
+                    HostForm form = Ui.Run(() => { HostForm f = new HostForm(s.Host); f.Show(); return f; });
+                    Ui.Run(() => { s.Pres.SlideShowWindow.View.Exit(); s.Host.SelectSlide(s.Pres.Slides[3]); });
+                    Request("1");
+                    Ui.WaitFor(() => s.Pres.SlideShowWindow != null);
+                    Assert.Equal(3, Ui.Run(() => s.Shown.SlideIndex));
+                    Ui.Run(() => { s.Pres.SlideShowWindow.View.Exit(); form.Close(); });
                 }
             }
             finally

@@ -99,6 +99,10 @@ namespace SolveNor.Tests
             Assert.Equal(new[] { "Paris", "1", "1" }, new[] { V(ws, "C7"), V(ws, "H7"), V(ws, "H6") });
             Assert.Equal("2", V(ws, "H10"));
             ws = Press("btnReportQuestion").Worksheet("Question Report");
+            // The title rows, written over merged rows; an unsaved presentation's name.
+            Assert.Equal(new[] { HostRibbon.Button(host, "btnReportQuestion").Label, Ui.Run(() => host.Application.ActivePresentation.Name) },
+                new[] { V(ws, "A1"), V(ws, "A2") });
+            Assert.NotEqual("", V(ws, "A3"));
             Assert.Equal("Correct Rate: 33.33%", V(ws, "C6"));
             Assert.Equal(new[] { "1/A. Rome", "1", "0.5", "2" }, new[] { V(ws, "A8"), V(ws, "B8"), V(ws, "C8"), V(ws, "B12") });
         }

@@ -42,6 +42,23 @@ namespace SolveNor.Tests
             }
         }
 
+        // PowerPoint's current slide, the first until another is picked, is the edit slide: the end of the show runs through.
+        [Fact]
+        public void AShowEndsWithNoSlidePicked()
+        {
+            AddInHost host = Start();
+            try
+            {
+                Presentation pres = host.Application.ActivePresentation;
+                Ui.Run(() => { pres.SlideShowSettings.Run(); pres.SlideShowWindow.View.Next(); pres.SlideShowWindow.View.Exit(); });
+                Assert.Null(host.AddIn.PPTShow.FrmVoteBar);
+            }
+            finally
+            {
+                Ui.Run(() => host.Stop());
+            }
+        }
+
         [Fact]
         public void ShutdownDeletesTheDatabasesOfClosedPresentations()
         {

@@ -41,6 +41,8 @@ namespace SolveNor.Tests
             System.Threading.Thread.Sleep(1500);
             Ui.WaitFor(ToolKitServes, 20000);
             GlobalInfo.sysConfig.DemoEnable = demo;
+            // The new slides follow the last of the three blank ones.
+            Ui.Run(() => Host.SelectSlide(Pres.Slides[3]));
             foreach (string t in types) Ui.Run(() => RibbonButton("btn" + t).PerformClick());
             Ui.Run(() => Pres.SlideShowSettings.Run());
         }
