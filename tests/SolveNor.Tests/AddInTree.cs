@@ -25,6 +25,10 @@ namespace SolveNor.Tests
             GeneralLib.INIControl ini = GeneralLib.INIControl.GetInstances(Path.Combine(dir, "Resources", "SystemConfig", "System.ini"));
             ini.WriteValue("Vote", "AutoPageWaitTime", AutoPageWaitTime.ToString());
             ini.WriteValue("Device", "PersonNum", PersonNum.ToString());
+            // What the add-in plays goes through ALSA's file plugin into Played (set before the process's first sound).
+            File.WriteAllText(Path.Combine(dir, "asound.conf"), "</usr/share/alsa/alsa.conf>\npcm.!default { type file; slave.pcm \"null\"; file \""
+                + Path.Combine(dir, "played.raw") + "\"; format \"raw\" }\n");
+            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", Path.Combine(dir, "asound.conf"));
             Directory.CreateDirectory(Path.Combine(dir, "SolveNor"));
             AddInHost.WriteManifest(dir);
             return dir;
@@ -37,6 +41,11 @@ namespace SolveNor.Tests
                 File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
             foreach (string d in Directory.GetDirectories(from))
                 Copy(d, Path.Combine(to, Path.GetFileName(d)));
+        }
+
+        public static string Played
+        {
+            get { return Path.Combine(AppDir, "played.raw"); }
         }
 
         public static string DataBaseDir

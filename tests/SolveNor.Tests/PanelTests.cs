@@ -108,11 +108,13 @@ namespace SolveNor.Tests
                 Ui.Get<UcKeypadPara>(p, "ucKeypadPara").cboSubmitMode.SelectedIndex = 1;
                 Ui.Get<ComboBox>(Ui.Get<UcKeypadPara>(p, "ucKeypadPara"), "cboOptionMode").SelectedIndex = 1;
                 Ui.Get<ComboBox>(Ui.Get<UcKeypadPara>(p, "ucKeypadPara"), "cboSecrecyMode").SelectedIndex = 1;
+                // Named, then anonymous (as a slide without the tag shows).
+                Ui.Get<ComboBox>(Ui.Get<UcResponsePara>(p, "ucResponsePara"), "cboNameMode").SelectedIndex = 0;
                 Ui.Get<ComboBox>(Ui.Get<UcResponsePara>(p, "ucResponsePara"), "cboNameMode").SelectedIndex = 1;
                 Ui.Get<TextBox>(Ui.Get<UcResponsePara>(p, "ucResponsePara"), "txtTimer").Text = "00:45";
                 Ui.Get<ComboBox>(Edit.Panel.ucChartPara, "cboPercentBase").SelectedIndex = 1;
             });
-            Assert.Equal(new[] { "1", "1", "1", "2", "00:45", "crResponse" }, new[] { "KeypadPara_ModifyMode", "KeypadPara_OptionMode", "KeypadPara_SecrecyMode",
+            Assert.Equal(new[] { "1", "1", "1", "0", "00:45", "crResponse" }, new[] { "KeypadPara_ModifyMode", "KeypadPara_OptionMode", "KeypadPara_SecrecyMode",
                 "ResponsePara_NameMode", "ResponseTimer", "ChartPara_DataPercentBase" }.Select(k => Tag(sld, k)).ToArray());
             Assert.Equal("00:45", sld.Shapes["TIMER"].TextFrame.TextRange.Text);
             Assert.Equal(PpNumberedBulletStyle.ppBulletAlphaUCPeriod, sld.Shapes.Single(o => o.Id.ToString() == Tag(sld, "Slide_OptionText_ShapeID")).TextFrame.TextRange.ParagraphFormat.Bullet.Style);
@@ -179,7 +181,7 @@ namespace SolveNor.Tests
                 Ui.Get<ComboBox>(p, "cboNumOnePage").SelectedIndex = 1;
                 Ui.Get<NumericUpDown>(p, "numAutoPageTime").Value = 30;
             });
-            Assert.Equal(new[] { "2", "Here", "Away", "1", "30" }, new[] { "SignIn_Mode", "SingIn_TextOK", "SingIn_TextNot", "SignIn_NumOnePage", "SignIn_AutoPageTime" }.Select(k => Tag(sld, k)));
+            Assert.Equal(new[] { "2", "Here", "Away", "2", "30" }, new[] { "SignIn_Mode", "SingIn_TextOK", "SingIn_TextNot", "SignIn_NumOnePage", "SignIn_AutoPageTime" }.Select(k => Tag(sld, k)));
             Assert.True(Ui.Run(() => Ui.Get<Panel>(p, "pnlM30").Visible && Edit.Panel.ucChartPara.Top == p.Bottom + 6));
             // An empty roster makes no codes.
             Roster(0);

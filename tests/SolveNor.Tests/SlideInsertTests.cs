@@ -72,6 +72,15 @@ namespace SolveNor.Tests
             Assert.True(Has(text, "ARS_TableNumberRank") && !Has(text, "NumberTemp"));
         }
 
+        // A fresh presentation's roster has its keypad column (RC_Index 1), which heads the MVP table's name column.
+        [Fact]
+        public void TeamMvpSlideGetsItsTableOnAFreshPresentation()
+        {
+            Table t = Press("btnRankChartGroupMVP").Shapes["ARS_TableGroupMVP"].Table;
+            Assert.Equal(new[] { 11, 4 }, new[] { t.Rows.Count, t.Columns.Count });
+            Assert.Equal("Keypad", t.Cell(1, 3).Shape.TextFrame.TextRange.Text);
+        }
+
         [Fact]
         public void PollSlideGetsTheRankingTable()
         {

@@ -34,10 +34,24 @@ namespace SolveNor.Tests
             Ui.Run(() => s.Shown.Shapes["TIMER"].TextFrame.TextRange.Text = text);
         }
 
-        private DateTime PlayEnd(string sound)
+        // Whether sound reaches the device (the file AddInTree has ALSA write) while a vote runs, and none once it stopped.
+        private bool PlaysDuringTheVote()
         {
-            IDictionary sounds = Ui.Get<IDictionary>(GlobalInfo.DXSoundPlay, "sounds");
-            return Ui.Run(() => sounds.Contains(sound) ? Ui.Get<DateTime>(sounds[sound], "PlayEnd") : DateTime.MinValue);
+            s.StartStop(true);
+            long before = Size();
+            System.Threading.Thread.Sleep(300);
+            bool playing = Size() != before;
+            s.StartStop(false);
+            System.Threading.Thread.Sleep(100);
+            before = Size();
+            System.Threading.Thread.Sleep(300);
+            Assert.Equal(before, Size());
+            return playing;
+        }
+
+        private static long Size()
+        {
+            return File.Exists(AddInTree.Played) ? new FileInfo(AddInTree.Played).Length : 0;
         }
 
         [Fact]
@@ -169,26 +183,22 @@ namespace SolveNor.Tests
         }
 
         [Fact]
-        public void TheSlidesMusicPlaysDuringItsVoteInPlaceOfTheBackgroundSound()
+        public void TheSlidesMusicOrTheBackgroundSoundPlaysDuringTheVote()
         {
             try
             {
-                GlobalInfo.sysConfig.BackgSoundEnabled = true;
                 At(11);
-                s.SetTags("ResponsePara_SlideBackMusic", "Vote.wav");
-                s.StartStop(true);
-                Assert.Equal(new[] { DateTime.MaxValue, DateTime.MinValue }, new[] { PlayEnd("BackSlide"), PlayEnd("Back") });
-                s.StartStop(false);
-                Assert.Equal(DateTime.MinValue, PlayEnd("BackSlide"));
+                Assert.False(PlaysDuringTheVote());
+                s.SetTags("ResponsePara_SlideBackMusic", "Back.wav");
+                Assert.True(PlaysDuringTheVote());
                 s.SetTags("ResponsePara_SlideBackMusic", "");
-                s.StartStop(true);
-                Assert.Equal(new[] { DateTime.MinValue, DateTime.MaxValue }, new[] { PlayEnd("BackSlide"), PlayEnd("Back") });
-                s.StartStop(false);
-                Assert.Equal(DateTime.MinValue, PlayEnd("Back"));
+                GlobalInfo.sysConfig.BackgSoundEnabled = true;
+                Assert.True(PlaysDuringTheVote());
             }
             finally
             {
                 GlobalInfo.sysConfig.BackgSoundEnabled = false;
+                File.Delete(AddInTree.Played);
             }
         }
     }

@@ -70,7 +70,7 @@ namespace SolveNor
             this.cboNameMode.Location = new System.Drawing.Point(100, 58);
             this.cboNameMode.Name = "cboNameMode";
             this.cboNameMode.Size = new System.Drawing.Size(104, 20);
-            this.cboNameMode.Items.AddRange(new object[] { "Name", "Keypad ID" });
+            this.cboNameMode.Items.AddRange(new object[] { "Named", "Anonymous" });
             this.cboNameMode.SelectedIndexChanged += new System.EventHandler(this.cboNameMode_SelectedIndexChanged);
             // 
             // lblVoteRateField

@@ -38,7 +38,8 @@ namespace SolveNor
             IsLoad = true;
             txtTimer.Text = TagSet.GetValue(TagKey.ResponseTimer).Value;
             cboCanVote.SelectedIndex = Math.Max(0, Array.IndexOf(CanVotes, TagSet.GetValue(TagKey.ResponsePara_CanVote).Value));
-            cboNameMode.SelectedIndex = TagSet.GetValue(TagKey.ResponsePara_NameMode).ToInt == 2 ? 1 : 0;
+            // Name mode 1 = named, 0 (or none) = anonymous.
+            cboNameMode.SelectedIndex = TagSet.GetValue(TagKey.ResponsePara_NameMode).ToInt == 1 ? 0 : 1;
             // Weight column: "" (none) or a roster column; music: "" (none) or a sound file.
             cboVoteRateField.Items.Clear();
             cboVoteRateField.Items.Add("");
@@ -76,7 +77,7 @@ namespace SolveNor
 
         private void cboNameMode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (!IsLoad && cboNameMode.SelectedIndex >= 0) TagSet.SetValue(TagKey.ResponsePara_NameMode, cboNameMode.SelectedIndex + 1);
+            if (!IsLoad && cboNameMode.SelectedIndex >= 0) TagSet.SetValue(TagKey.ResponsePara_NameMode, cboNameMode.SelectedIndex == 0 ? 1 : 0);
         }
 
         private void cboText_SelectedIndexChanged(object sender, EventArgs e)

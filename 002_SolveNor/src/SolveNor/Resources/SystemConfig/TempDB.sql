@@ -13,6 +13,8 @@ CREATE TABLE ST_TopicPar (TP_ID integer PRIMARY KEY AUTOINCREMENT, T_ID varchar(
 CREATE INDEX ARS_TopicParT_ID ON ST_TopicPar (T_ID);
 CREATE TABLE ST_RosterRow (RR_ID integer PRIMARY KEY AUTOINCREMENT, RR_Index integer);
 CREATE TABLE ST_RosterColumn (RC_ID integer PRIMARY KEY AUTOINCREMENT, RC_Index integer, RC_Name varchar(255) COLLATE NOCASE);
+-- The roster's first column (RC_Index 1) holds the keypad IDs.
+INSERT INTO ST_RosterColumn (RC_ID, RC_Index, RC_Name) VALUES (1, 1, 'Keypad');
 CREATE TABLE ST_RosterValue (RV_ID integer PRIMARY KEY AUTOINCREMENT, RR_ID integer REFERENCES ST_RosterRow (RR_ID) ON DELETE CASCADE,
   RC_ID integer REFERENCES ST_RosterColumn (RC_ID) ON DELETE CASCADE, RV_Text varchar(255) COLLATE NOCASE);
 CREATE TABLE ST_Voter (V_ID integer PRIMARY KEY AUTOINCREMENT, V_KeypadID varchar(255) COLLATE NOCASE, RR_ID integer);
