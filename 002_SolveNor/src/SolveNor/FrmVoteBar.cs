@@ -99,6 +99,13 @@ namespace SolveNor
             {
                 IsVoteStart = true;
                 IsAutoPageTimeOut = IsAutoPageAllVoted = false;
+                // A random-code sign-in's seat map takes the slide's seats a page and turns its pages while the vote runs.
+                frmVoteDetail.InitSignInMapRowCol();
+                if (frmVoteDetail.AutoPageTime > 0 && frmVoteDetail.TmrAutoPage != null)
+                {
+                    frmVoteDetail.TmrAutoPage.Interval = frmVoteDetail.AutoPageTime * 1000;
+                    frmVoteDetail.TmrAutoPage.Start();
+                }
                 tsbVoteStart.Text = "Stop";
                 tsbVoteClear.Enabled = tsbRushAnswer.Enabled = false;
                 if (!GlobalInfo.sysConfig.DemoEnable) res.StartMySDK();
@@ -114,6 +121,8 @@ namespace SolveNor
                     res.StopMySDK();
                 }
                 IsVoteStart = false;
+                if (frmVoteDetail.TmrAutoPage != null) frmVoteDetail.TmrAutoPage.Stop();
+                frmVoteDetail.InitSignInMapRowCol();
                 tsbVoteStart.Text = "Start";
                 tsbVoteClear.Enabled = tsbRushAnswer.Enabled = true;
                 frmVoteDetail.ReDrawMap(); // the code sign-in count is the map's, counted as it is drawn

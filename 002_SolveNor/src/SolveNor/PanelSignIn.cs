@@ -189,7 +189,9 @@ namespace SolveNor
             this.txtSignInOk.Text = this.TagSet.LoadValue(TagKey.SingIn_TextOK, "").Value;
             this.txtSignInNot.Text = this.TagSet.LoadValue(TagKey.SingIn_TextNot, "").Value;
 
-            this.cboNumOnePage.SelectedIndex = this.TagSet.GetValue(TagKey.SignIn_NumOnePage).ToInt;
+            // Seats a page: 1 = 20, 2 = 30, else full.
+            int numOnePage = this.TagSet.GetValue(TagKey.SignIn_NumOnePage).ToInt;
+            this.cboNumOnePage.SelectedIndex = numOnePage == 1 || numOnePage == 2 ? numOnePage - 1 : 2;
             this.numAutoPageTime.Value = this.TagSet.GetValue(TagKey.SignIn_AutoPageTime).ToInt;
 
             ResizePanel();
@@ -308,7 +310,7 @@ namespace SolveNor
 
         private void cboNumOnePage_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.TagSet.SetValue(TagKey.SignIn_NumOnePage, this.cboNumOnePage.SelectedIndex > 0 ? this.cboNumOnePage.SelectedIndex : 0);
+            this.TagSet.SetValue(TagKey.SignIn_NumOnePage, this.cboNumOnePage.SelectedIndex + 1);
         }
         private void numAutoPageTime_ValueChanged(object sender, EventArgs e)
         {

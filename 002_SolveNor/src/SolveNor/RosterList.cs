@@ -71,6 +71,25 @@ namespace SolveNor
                 if (Rows.Contains(key) && colPos.TryGetValue(Convert.ToInt32(dr["RC_ID"]), out pos))
                     Rows[key].Cells[pos] = dr["RV_Text"] + "";
             }
+            LoadRandomCodes();
+        }
+
+        // The random sign-in codes of the sign-in pane (presentation tag SignInUIDRandom, "code=RowIndex|..."): a last,
+        // temporary column for this session only, not written to the roster.
+        void LoadRandomCodes()
+        {
+            Microsoft.Office.Interop.PowerPoint.Application app = Globals.TorteNixARSAddIn.Application;
+            string codes = app.Presentations.Count > 0 ? new TagSet(app.ActivePresentation.Tags).GetValue(TagKey.SignInUIDRandom).Value : "";
+            if (codes.Length < 1) return;
+            Columns.Add(new RosterCloumn { ColumnIndex = Columns.Count + 1, ColumnName = "UID" });
+            foreach (RosterRow row in Rows) row.Cells.Add("");
+            foreach (string pair in codes.Split('|'))
+            {
+                string[] p = pair.Split('=');
+                int index;
+                if (p.Length == 2 && int.TryParse(p[1], out index) && index >= 1 && index <= Rows.Count)
+                    Rows[index - 1].Cells[Columns.Count - 1] = p[0];
+            }
         }
 
         public RosterRow GetRowByKeyId(string keypadId)
