@@ -152,6 +152,7 @@ namespace ToolKit.Tests
                 Ui.Run(() => cbo.SelectedItem = "English");
                 Assert.Equal("Base", Ui.Run(() => Ui.Get<TabPage>(f, "tabBase").Text));
                 Assert.Equal("Start test", Ui.Run(() => Ui.Get<Button>(test, "btnStartTest").Text));
+                Assert.Equal(new[] { "Keypad test", "Keypad", "Time" }, Ui.Run(() => new[] { test.Text, Ui.Get<ColumnHeader>(test, "colKeyID").Text, Ui.Get<ColumnHeader>(test, "colKeyTime").Text }));
                 Assert.Equal("Exit", Ui.Run(() => Ui.Get<ContextMenuStrip>(f, "menuMain").Items["exitToolStripMenuItem"].Text));
                 Assert.Equal("Keypad ID", Ui.Run(() => Ui.Get<DataGridView>(f, "dgvKeypadInfo").Rows[0].Cells[0].Value));
                 Assert.Contains("SelectLanName=English", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language", "LanCfg.ini")));
@@ -160,7 +161,7 @@ namespace ToolKit.Tests
             {
                 Ui.Run(() => cbo.SelectedItem = "简体中文");
             }
-            Assert.Equal("基站设置", Ui.Run(() => Ui.Get<TabPage>(f, "tabBase").Text));
+            Assert.Equal(new[] { "基站设置", "键盘测试", "键盘编号" }, Ui.Run(() => new[] { Ui.Get<TabPage>(f, "tabBase").Text, test.Text, Ui.Get<ColumnHeader>(test, "colKeyID").Text }));
             Ui.Run(() => test.Close());
             ToolKitUi.Exit(f);
         }

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace KingLib
 {
     /// <summary>
-    /// 界面语言：Language 文件夹中每个 "语言名.lan" 文件是一种语言，[窗体名] 段中 "控件名=文字"，
+    /// 界面语言：Language 文件夹中每个 "语言名.lan" 文件是一种语言，[窗体名] 段中 "控件名=文字"（"窗体名=标题"），
     /// [类名] 段中 "静态成员名=文字"；选择的语言保存在 Language\LanCfg.ini。
     /// </summary>
     public static class MyLanguage
@@ -43,7 +43,7 @@ namespace KingLib
         }
 
         /// <summary>
-        /// 按选择的语言设置 ctl 及其子控件、菜单项、表格列的文字（lstRemove 中的控件除外），并填写 lanText 类的静态文字
+        /// 按选择的语言设置 ctl 的标题及其子控件、菜单项、表格和列表列的文字（lstRemove 中的控件除外），并填写 lanText 类的静态文字
         /// </summary>
         public static void InitLan(Control ctl, List<Control> lstRemove, object lanText)
         {
@@ -51,6 +51,8 @@ namespace KingLib
             if (!File.Exists(file))
                 return;
             Dictionary<string, string> texts = ReadSection(file, ctl.Name);
+            if (texts.TryGetValue(ctl.Name, out string title))
+                ctl.Text = title;
             SetControlText(ctl, texts, lstRemove ?? new List<Control>());
 
             if (lanText != null)
@@ -77,6 +79,10 @@ namespace KingLib
                     foreach (DataGridViewColumn col in (c as DataGridView).Columns)
                         if (texts.TryGetValue(col.Name, out text))
                             col.HeaderText = text;
+                if (c is ListView)
+                    foreach (ColumnHeader col in (c as ListView).Columns)
+                        if (texts.TryGetValue(col.Name, out text))
+                            col.Text = text;
                 SetControlText(c, texts, lstRemove);
             }
             if (ctl is ToolStrip)
