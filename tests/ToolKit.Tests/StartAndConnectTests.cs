@@ -60,6 +60,10 @@ namespace ToolKit.Tests
             Panel pnl = Ui.Get<Panel>(f, "pnlBaseRadioButton");
             Assert.Equal(new[] { "1", "2", "3" }, Ui.Run(() => pnl.Controls.Cast<RadioButton>().Select(o => o.Text).ToArray()));
             Ui.WaitFor(() => pnl.Controls.Cast<RadioButton>().All(o => o.ForeColor == Color.Green));
+            // Each base's button can be seen and clicked (the panel's control at its middle is that button); choosing one shows its base.
+            Assert.True(Ui.Run(() => pnl.Controls.Cast<RadioButton>().All(o => pnl.GetChildAtPoint(new Point(o.Left + o.Width / 2, o.Top + o.Height / 2)) == o)));
+            Ui.Run(() => ((RadioButton)pnl.Controls[1]).PerformClick());
+            Ui.WaitFor(() => Ui.Get<Label>(f, "lblBaseID").Text == "2");
             ToolStripStatusLabel tss = Ui.Get<ToolStripStatusLabel>(f, "tssBaseConnect");
             Assert.Contains(LanText.TxtFootIsConnect.Trim(), Ui.Run(() => tss.Text));
 

@@ -431,6 +431,9 @@ namespace ToolKit
                 rbt.CheckAlign = ContentAlignment.MiddleLeft;
                 rbt.Font = new Font(rbt.Font.Name, 12, FontStyle.Bold);
                 rbt.ForeColor = Color.FromArgb(0, 125, 0);
+                // Under Mono an auto-sized RadioButton keeps its default width (104 px) and covers the next
+                // button, so each is made as wide as its text.
+                rbt.Width = rbt.PreferredSize.Width;
 
                 DicBaseRadioButton.Add(id, rbt);
                 
@@ -466,6 +469,7 @@ namespace ToolKit
                 DicBaseRadioButton.Add(BaseID, first.Value);
                 
                 first.Value.Text = BaseID > 0 ? BaseID.ToString() : "?";
+                first.Value.Width = first.Value.PreferredSize.Width;
                 first.Value.Tag = BaseID;
             }
 
