@@ -45,6 +45,28 @@ namespace ToolKit.Tests
             }
         }
 
+        // The add-in starts a Tool Kit after each request that fails, so several can start at once: one keeps running and
+        // serving, the others leave, and the add-in's StopServer leaves none.
+        [Fact]
+        public void OverlappingStartsLeaveOneToolKitThatStopServerEnds()
+        {
+            string exe = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "out", "Tool Kit", "Tool Kit.exe");
+            System.Diagnostics.Process[] ps = Enumerable.Range(0, 6).Select(i => System.Diagnostics.Process.Start(System.IO.Path.GetFullPath(exe), "RunBack")).ToArray();
+            try
+            {
+                MyService sev = MyService.GetService(Program.ServiceName);
+                Ui.WaitFor(() => ps.Count(p => !p.HasExited) == 1, 20000);
+                Ui.WaitFor(() => { try { sev.Request(new Param()); return true; } catch (System.Runtime.Remoting.RemotingException) { return false; } }, 20000);
+                sev.Request(new Param { Pa = { { "StopServer", "" } } });
+                Assert.True(ps.All(p => p.WaitForExit(8000)));
+            }
+            finally
+            {
+                foreach (System.Diagnostics.Process p in ps.Where(p => !p.HasExited))
+                    p.Kill();
+            }
+        }
+
         /// <summary>A click on the tray menu's item, as the menu reports it.</summary>
         private static void MenuClick(FrmMain f, string item)
         {

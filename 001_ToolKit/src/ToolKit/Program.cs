@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -23,22 +24,34 @@ namespace ToolKit
 
         public static FrmMain MainForm { get; private set; }
 
+        private static FileStream InstanceLock;
+
         [STAThread]
         static void Main(string[] args)
         {
             RunBack = args.Contains("RunBack", StringComparer.OrdinalIgnoreCase);
 
-            // 只运行一个实例：已有实例应答时，手动启动的让它显示出来
+            // 只运行一个实例：临时文件夹中的锁文件由运行的实例锁住直到退出（Mono 的命名 Mutex 只在本进程内有效）；
+            // 已有实例时本实例退出，手动启动的先让它显示出来（它可能还在启动，服务稍后才应答）
+            InstanceLock = new FileStream(Path.Combine(Path.GetTempPath(), ServiceName + ".lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
             try
             {
-                Param p = new Param();
-                if (!RunBack)
-                    p.Pa.Add("ShowToolKit", "");
-                MyService.GetService(ServiceName).Request(p);
-                return;
+                InstanceLock.Lock(0, 1);
             }
-            catch
+            catch (IOException)
             {
+                if (!RunBack)
+                    for (int i = 0; i < 100; i++)
+                        try
+                        {
+                            MyService.GetService(ServiceName).Request(new Param { Pa = { { "ShowToolKit", "" } } });
+                            break;
+                        }
+                        catch
+                        {
+                            Thread.Sleep(100);
+                        }
+                return;
             }
 
             Application.EnableVisualStyles();
