@@ -45,6 +45,28 @@ namespace ToolKit.Tests
             }
         }
 
+        // The add-in starts a Tool Kit after each request that fails, so several can start at once: one keeps running and
+        // serving, the others leave, and the add-in's StopServer leaves none.
+        [Fact]
+        public void OverlappingStartsLeaveOneToolKitThatStopServerEnds()
+        {
+            string exe = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "out", "Tool Kit", "Tool Kit.exe");
+            System.Diagnostics.Process[] ps = Enumerable.Range(0, 6).Select(i => System.Diagnostics.Process.Start(System.IO.Path.GetFullPath(exe), "RunBack")).ToArray();
+            try
+            {
+                MyService sev = MyService.GetService(Program.ServiceName);
+                Ui.WaitFor(() => ps.Count(p => !p.HasExited) == 1, 20000);
+                Ui.WaitFor(() => { try { sev.Request(new Param()); return true; } catch (System.Runtime.Remoting.RemotingException) { return false; } }, 20000);
+                sev.Request(new Param { Pa = { { "StopServer", "" } } });
+                Assert.True(ps.All(p => p.WaitForExit(8000)));
+            }
+            finally
+            {
+                foreach (System.Diagnostics.Process p in ps.Where(p => !p.HasExited))
+                    p.Kill();
+            }
+        }
+
         /// <summary>A click on the tray menu's item, as the menu reports it.</summary>
         private static void MenuClick(FrmMain f, string item)
         {
@@ -60,6 +82,10 @@ namespace ToolKit.Tests
             Panel pnl = Ui.Get<Panel>(f, "pnlBaseRadioButton");
             Assert.Equal(new[] { "1", "2", "3" }, Ui.Run(() => pnl.Controls.Cast<RadioButton>().Select(o => o.Text).ToArray()));
             Ui.WaitFor(() => pnl.Controls.Cast<RadioButton>().All(o => o.ForeColor == Color.Green));
+            // Each base's button can be seen and clicked (the panel's control at its middle is that button); choosing one shows its base.
+            Assert.True(Ui.Run(() => pnl.Controls.Cast<RadioButton>().All(o => pnl.GetChildAtPoint(new Point(o.Left + o.Width / 2, o.Top + o.Height / 2)) == o)));
+            Ui.Run(() => ((RadioButton)pnl.Controls[1]).PerformClick());
+            Ui.WaitFor(() => Ui.Get<Label>(f, "lblBaseID").Text == "2");
             ToolStripStatusLabel tss = Ui.Get<ToolStripStatusLabel>(f, "tssBaseConnect");
             Assert.Contains(LanText.TxtFootIsConnect.Trim(), Ui.Run(() => tss.Text));
 
