@@ -33,7 +33,8 @@ namespace SolveNor.Tests
                     Assert.Equal("3", s.Rows("SELECT TP_Value FROM ST_TopicPar WHERE T_ID=? AND TP_Name='SubmitCount'").Rows[0][0]);
                 }
                 object vote = ((IDictionary)Ui.Get<object>(GlobalInfo.DXSoundPlay, "sounds"))["Vote"];
-                Assert.NotEqual(DateTime.MinValue, Ui.Get<DateTime>(vote, "PlayEnd"));
+                // The presses played the press sound (its players taken in turn).
+                Assert.NotEqual(0, Ui.Get<int>(vote, "Next"));
             }
         }
 
