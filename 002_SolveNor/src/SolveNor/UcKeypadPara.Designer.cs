@@ -27,7 +27,7 @@ namespace SolveNor
             // 
             this.lblOptionMode.Location = new System.Drawing.Point(6, 9);
             this.lblOptionMode.Name = "lblOptionMode";
-            this.lblOptionMode.Size = new System.Drawing.Size(90, 14);
+            this.lblOptionMode.Size = new System.Drawing.Size(94, 20);
             this.lblOptionMode.Text = "Keys";
             // 
             // cboOptionMode
@@ -44,7 +44,7 @@ namespace SolveNor
             // 
             this.lblSubmitMode.Location = new System.Drawing.Point(6, 35);
             this.lblSubmitMode.Name = "lblSubmitMode";
-            this.lblSubmitMode.Size = new System.Drawing.Size(90, 14);
+            this.lblSubmitMode.Size = new System.Drawing.Size(94, 20);
             this.lblSubmitMode.Text = "Submit";
             // 
             // cboSubmitMode
@@ -61,7 +61,7 @@ namespace SolveNor
             // 
             this.lblSecrecyMode.Location = new System.Drawing.Point(6, 61);
             this.lblSecrecyMode.Name = "lblSecrecyMode";
-            this.lblSecrecyMode.Size = new System.Drawing.Size(90, 14);
+            this.lblSecrecyMode.Size = new System.Drawing.Size(94, 20);
             this.lblSecrecyMode.Text = "Secrecy";
             // 
             // cboSecrecyMode

@@ -31,7 +31,7 @@ namespace SolveNor
             // 
             this.lblTimer.Location = new System.Drawing.Point(6, 9);
             this.lblTimer.Name = "lblTimer";
-            this.lblTimer.Size = new System.Drawing.Size(90, 14);
+            this.lblTimer.Size = new System.Drawing.Size(94, 20);
             this.lblTimer.Text = "Timer";
             // 
             // txtTimer
@@ -45,7 +45,7 @@ namespace SolveNor
             // 
             this.lblCanVote.Location = new System.Drawing.Point(6, 35);
             this.lblCanVote.Name = "lblCanVote";
-            this.lblCanVote.Size = new System.Drawing.Size(90, 14);
+            this.lblCanVote.Size = new System.Drawing.Size(94, 20);
             this.lblCanVote.Text = "Who can vote";
             // 
             // cboCanVote
@@ -61,7 +61,7 @@ namespace SolveNor
             // 
             this.lblNameMode.Location = new System.Drawing.Point(6, 61);
             this.lblNameMode.Name = "lblNameMode";
-            this.lblNameMode.Size = new System.Drawing.Size(90, 14);
+            this.lblNameMode.Size = new System.Drawing.Size(94, 20);
             this.lblNameMode.Text = "Show voters by";
             // 
             // cboNameMode
@@ -77,7 +77,7 @@ namespace SolveNor
             // 
             this.lblVoteRateField.Location = new System.Drawing.Point(6, 87);
             this.lblVoteRateField.Name = "lblVoteRateField";
-            this.lblVoteRateField.Size = new System.Drawing.Size(90, 14);
+            this.lblVoteRateField.Size = new System.Drawing.Size(94, 20);
             this.lblVoteRateField.Text = "Weight column";
             // 
             // cboVoteRateField
@@ -93,7 +93,7 @@ namespace SolveNor
             // 
             this.lblSlideBackMusic.Location = new System.Drawing.Point(6, 113);
             this.lblSlideBackMusic.Name = "lblSlideBackMusic";
-            this.lblSlideBackMusic.Size = new System.Drawing.Size(90, 14);
+            this.lblSlideBackMusic.Size = new System.Drawing.Size(94, 20);
             this.lblSlideBackMusic.Text = "Music";
             // 
             // cboSlideBackMusic
