@@ -847,9 +847,9 @@ namespace SolveNor
                             {
                                 string sEnum = LPT.ReadString(frmName, sControlName + "_Enum_" + i.ToString(), "");
                                 // ReadString may yield null, hence the fallback. Without a text
-                                // entry, a string item keeps its own text.
+                                // entry, an item (a string, or a ComboItem of an earlier pass) keeps its own text.
                                 string sText = LPT.ReadString(frmName, sControlName + "_Text_" + i.ToString(), "") ?? "";
-                                if (sText.Length<1 &&  cmbBox.Items[i] is string)
+                                if (sText.Length<1 &&  (cmbBox.Items[i] is string || cmbBox.Items[i] is ComboItem))
                                     sText = cmbBox.Items[i].ToString();
 
                                 // Afterwards the list holds only ComboItem objects, keyed by
