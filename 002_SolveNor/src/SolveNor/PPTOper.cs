@@ -572,6 +572,8 @@ namespace SolveNor
                     result = GlobalInfo.SysLanguage.LPT.ReadString("rbTorteNixARS", "btnSlideCompChart", "对比分析");
                 else if (type == ResponseType.SlideCompGroup)
                     result = GlobalInfo.SysLanguage.LPT.ReadString("rbTorteNixARS", "btnAnalyzeSlideGroup", "分组对比");
+                else if (type == ResponseType.DynamicCurve)
+                    result = GlobalInfo.SysLanguage.LPT.ReadString("rbTorteNixARS", "btnCurve", "动态曲线");
                 else if (type == ResponseType.OperatorSlide)
                     result = GlobalInfo.SysLanguage.LPT.ReadString("PPTOper", "OperatorSlide", "To start the presentation please enter your name:");
                 else if (type == ResponseType.CompVote)
