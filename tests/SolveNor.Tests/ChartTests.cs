@@ -59,11 +59,11 @@ namespace SolveNor.Tests
             Assert.Null(err);
             Ui.Run(() =>
             {
-                Assert.Equal("ctColumn", Ui.Get<ComboBox>(frm, "cboChartType").SelectedItem);
+                Assert.Equal((int)ChartTypes.ctColumn, Ui.Get<ComboBox>(frm, "cboChartType").SelectedIndex);
                 FlowLayoutPanel colors = Ui.Get<FlowLayoutPanel>(frm, "pnlColors");
                 Assert.Equal(Color.Red.ToArgb(), colors.Controls[2].BackColor.ToArgb());
                 Assert.Equal(GlobalInfo.ChartColors[0].ToArgb(), colors.Controls[0].BackColor.ToArgb());
-                Ui.Get<ComboBox>(frm, "cboChartType").SelectedItem = "ctBar";
+                Ui.Get<ComboBox>(frm, "cboChartType").SelectedIndex = (int)ChartTypes.ctBar;
                 Ui.Call(frm, "btnOK_Click");
             });
             Ui.WaitFor(() => !Application.OpenForms.OfType<FrmChartSet>().Any());

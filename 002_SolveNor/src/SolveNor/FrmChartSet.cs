@@ -12,9 +12,11 @@ namespace SolveNor
             InitializeComponent();
             cboChartType.Items.AddRange(Enum.GetNames(typeof(GeneralLib.ChartTypes)));
             cboShowTime.Items.AddRange(Enum.GetNames(typeof(ChartViewType)));
+            // Captions and the lists' names from the language file; an item's index is its enum value.
+            GlobalInfo.SysLanguage.SetLanguage(this.Name, this);
             TagSet ts = Globals.TorteNixARSAddIn.PPTEdit.TagSet;
-            cboChartType.SelectedItem = GeneralLib.EnumName<GeneralLib.ChartTypes>.GetEnum(ts.GetValue(TagKey.ChartPara_Type).Value).ToString();
-            cboShowTime.SelectedItem = GeneralLib.EnumName<ChartViewType>.GetEnum(ts.GetValue(TagKey.ChartPara_ShowTime).Value).ToString();
+            cboChartType.SelectedIndex = (int)GeneralLib.EnumName<GeneralLib.ChartTypes>.GetEnum(ts.GetValue(TagKey.ChartPara_Type).Value);
+            cboShowTime.SelectedIndex = (int)GeneralLib.EnumName<ChartViewType>.GetEnum(ts.GetValue(TagKey.ChartPara_ShowTime).Value);
             nudFontSize.Value = Math.Max(nudFontSize.Minimum, Math.Min(nudFontSize.Maximum, ts.GetValue(TagKey.ChartPara_DataLabelFontSize).ToInt));
             chkShowWindow.Checked = ts.GetValue(TagKey.ChartPara_ShowWindow).ToInt == 1;
             // One button per answer colour; a click picks a new one.
@@ -41,8 +43,8 @@ namespace SolveNor
         private void btnOK_Click(object sender, EventArgs e)
         {
             PPTEdit edit = Globals.TorteNixARSAddIn.PPTEdit;
-            edit.TagSet.SetValue(TagKey.ChartPara_Type, cboChartType.SelectedItem);
-            edit.TagSet.SetValue(TagKey.ChartPara_ShowTime, cboShowTime.SelectedItem);
+            edit.TagSet.SetValue(TagKey.ChartPara_Type, (GeneralLib.ChartTypes)cboChartType.SelectedIndex);
+            edit.TagSet.SetValue(TagKey.ChartPara_ShowTime, (ChartViewType)cboShowTime.SelectedIndex);
             edit.TagSet.SetValue(TagKey.ChartPara_DataLabelFontSize, (int)nudFontSize.Value);
             edit.TagSet.SetValue(TagKey.ChartPara_ShowWindow, chkShowWindow.Checked ? 1 : 0);
             for (int i = 0; i < pnlColors.Controls.Count; i++)
