@@ -38,17 +38,14 @@ namespace User32
         static IntPtr Display;
         static readonly Dictionary<Control, string> Classes = new Dictionary<Control, string>();
         // Held here: the native side keeps only their entry points.
-        static readonly Delegate[] Answers =
-        {
-            new ForegroundFn(() => Form.ActiveForm == null ? IntPtr.Zero : Form.ActiveForm.Handle),
-            new FindFn((cls, title) => TopLevel().Where(f => (cls == null || ClassOf(f) == cls) && (title == null || f.Text == title)).Select(f => f.Handle).FirstOrDefault()),
-            new SetParentFn(SetParent),
-            new WindowsFn((handles, max) => { IntPtr[] all = TopLevel().Select(f => f.Handle).Take(max).ToArray(); all.CopyTo(handles, 0); return all.Length; }),
-            new VisibleFn(h => Control.FromHandle(h) != null && Control.FromHandle(h).Visible ? 1 : 0),
-            new ClassNameFn(ClassName),
-            new ReleaseCaptureFn(ReleaseCapture),
-            new SendFn(SendMessage),
-        };
+        static readonly ForegroundFn Foreground = () => Form.ActiveForm == null ? IntPtr.Zero : Form.ActiveForm.Handle;
+        static readonly FindFn Find = (cls, title) => TopLevel().Where(f => (cls == null || ClassOf(f) == cls) && (title == null || f.Text == title)).Select(f => f.Handle).FirstOrDefault();
+        static readonly SetParentFn SetParentAnswer = SetParent;
+        static readonly WindowsFn TopLevelHandles = (handles, max) => { IntPtr[] all = TopLevel().Select(f => f.Handle).Take(max).ToArray(); all.CopyTo(handles, 0); return all.Length; };
+        static readonly VisibleFn Visible = h => Control.FromHandle(h) != null && Control.FromHandle(h).Visible ? 1 : 0;
+        static readonly ClassNameFn ClassNameAnswer = ClassName;
+        static readonly ReleaseCaptureFn ReleaseCaptureAnswer = ReleaseCapture;
+        static readonly SendFn SendAnswer = SendMessage;
 
         // Mono's SendKeys finds no X key for the F keys (F5 arrives as T): its table gets their keysyms (XK_F1 on).
         public static void Install()
@@ -56,8 +53,7 @@ namespace User32
             Type keyboard = typeof(Form).Assembly.GetType("System.Windows.Forms.X11Keyboard");
             int[] vkeyToKeysym = (int[])keyboard?.GetField("nonchar_vkey_key", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
             for (int k = 0; vkeyToKeysym != null && k < 12; k++) vkeyToKeysym[(int)Keys.F1 + k] = 0xFFBE + k;
-            User32Install((ForegroundFn)Answers[0], (FindFn)Answers[1], (SetParentFn)Answers[2], (WindowsFn)Answers[3], (VisibleFn)Answers[4],
-                (ClassNameFn)Answers[5], (ReleaseCaptureFn)Answers[6], (SendFn)Answers[7]);
+            User32Install(Foreground, Find, SetParentAnswer, TopLevelHandles, Visible, ClassNameAnswer, ReleaseCaptureAnswer, SendAnswer);
         }
 
         // Brings the window to the front and makes it the active one before it returns, as Windows does: with no window
