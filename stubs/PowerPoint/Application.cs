@@ -42,6 +42,11 @@ namespace Microsoft.Office.Interop.PowerPoint
 
         internal void OnBegin(SlideShowWindow w) => SlideShowBegin?.Invoke(w);
         internal void OnNext(SlideShowWindow w) => SlideShowNextSlide?.Invoke(w);
-        internal void OnEnd(Presentation p) => SlideShowEnd?.Invoke(p);
+        // Once a show has ended, PowerPoint's window is the active one again.
+        internal void OnEnd(Presentation p)
+        {
+            SlideShowEnd?.Invoke(p);
+            Activate();
+        }
     }
 }

@@ -56,19 +56,28 @@ namespace User32
             User32Install(Foreground, Find, SetParentAnswer, TopLevelHandles, Visible, ClassNameAnswer, ReleaseCaptureAnswer, SendAnswer);
         }
 
-        // Brings the window to the front and makes it the active one before it returns, as Windows does: with no window
-        // manager on the X display, its part (the root window's _NET_ACTIVE_WINDOW, which Mono follows) is done here.
+        // Brings the window to the front and makes it the active one, with the keyboard focus, before it returns, as
+        // Windows does: with no window manager on the X display, its part (the root window's _NET_ACTIVE_WINDOW, which
+        // Mono follows) is done here. It is cleared first: Mono activates a window only when the value changes, and a
+        // window that it still holds active may have lost the focus to a window since closed. Mono reads the value back
+        // at once but activates the window only once it has handled the change.
         public static void SetForegroundWindow(Form window)
         {
             if (Display == IntPtr.Zero) Display = XOpenDisplay(IntPtr.Zero);
             window.BringToFront();
-            XChangeProperty(Display, XDefaultRootWindow(Display), XInternAtom(Display, "_NET_ACTIVE_WINDOW", false), (IntPtr)33, 32, 0, new[] { window.Handle }, 1);
+            if (Form.ActiveForm == window && window.ContainsFocus) return;
+            bool activated = false;
+            EventHandler onActivated = (s, e) => activated = true;
+            window.Activated += onActivated;
+            foreach (IntPtr active in new[] { IntPtr.Zero, window.Handle })
+                XChangeProperty(Display, XDefaultRootWindow(Display), XInternAtom(Display, "_NET_ACTIVE_WINDOW", false), (IntPtr)33, 32, 0, new[] { active }, 1);
             XFlush(Display);
-            for (int i = 0; i < 100 && Form.ActiveForm != window; i++)
+            for (int i = 0; i < 100 && !(activated && window.ContainsFocus); i++)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
+            window.Activated -= onActivated;
         }
 
         public static void SetClassName(Control window, string className)

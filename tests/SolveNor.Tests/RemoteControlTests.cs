@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using PowerPointHost;
 using Tests.Shared;
 using Xunit;
@@ -90,9 +91,11 @@ namespace SolveNor.Tests
             }
         }
 
-        // Outside a show, code 1 brings PowerPoint's window forward and sends it Shift+F5: the show starts on the current slide.
+        // Outside a show, code 1 brings PowerPoint's window forward and sends it Shift+F5: the show starts on the current
+        // slide. A show ended while its vote bar was the active window leaves the keys to the host's window again: code 1
+        // starts the next show on the current slide, F5 on the first.
         [Fact]
-        public void Code1OutsideAShowStartsItFromTheCurrentSlide()
+        public void Code1OrF5AfterAShowStartTheNextOne()
         {
             SetRemontControl("50R");
             try
@@ -100,10 +103,15 @@ namespace SolveNor.Tests
                 using (VoteShow s = new VoteShow(false, "Choice"))
                 {
                     HostForm form = Ui.Run(() => { HostForm f = new HostForm(s.Host); f.Show(); return f; });
-                    Ui.Run(() => { s.Pres.SlideShowWindow.View.Exit(); s.Host.SelectSlide(s.Pres.Slides[3]); });
-                    Request("1");
-                    Ui.WaitFor(() => s.Pres.SlideShowWindow != null);
-                    Assert.Equal(3, Ui.Run(() => s.Shown.SlideIndex));
+                    foreach (bool chair in new[] { true, false })
+                    {
+                        s.GoTo(4);
+                        Ui.Run(() => { User32.Windows.SetForegroundWindow(s.Bar); s.Pres.SlideShowWindow.View.Exit(); s.Host.SelectSlide(s.Pres.Slides[3]); });
+                        if (chair) Request("1");
+                        else Ui.Run(() => SendKeys.Send("{F5}"));
+                        Ui.WaitFor(() => s.Pres.SlideShowWindow != null);
+                        Assert.Equal(chair ? 3 : 1, Ui.Run(() => s.Shown.SlideIndex));
+                    }
                     Ui.Run(() => { s.Pres.SlideShowWindow.View.Exit(); form.Close(); });
                 }
             }
