@@ -79,8 +79,10 @@ namespace ToolKit.Tests
                 Assert.True(Program.SDK.VoteStart, (string)start[1]);
                 Assert.Equal("2", Press<KeyData>("5,2\n", "GetKeyPress")["5"].KeyValue);
             }
-            // Starting a vote while one runs stops that one and tells the add-in with the next reply.
+            // Starting a vote while one runs stops that one and tells the add-in with the next reply, also when the window
+            // stops the new one before that reply.
             Request("StartVote", "Number");
+            Ui.Run(() => f.StopCmd());
             Assert.True(Request().Pa.ContainsKey("VoteStop"));
             ToolKitUi.Exit(f);
         }

@@ -28,6 +28,28 @@ namespace ToolKit.Tests
             Assert.Throws<System.Runtime.Remoting.RemotingException>(() => MyService.GetService(Program.ServiceName).Request(new Param()));
         }
 
+        // The add-in's StopServer closes a hidden Tool Kit on its window's thread, not on the service's (checked as .NET
+        // checks it under a debugger).
+        [Fact]
+        public void StopServerClosesTheHiddenWindowOnItsThread()
+        {
+            FrmMain f = ToolKitUi.Start(true, "1");
+            Ui.WaitFor(() => !f.Visible && f.Opacity == 1.0);
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                // In one process the window may close before the reply has gone; closing stops the service and cuts it off.
+                try { MyService.GetService(Program.ServiceName).Request(new Param { Pa = { { "StopServer", "" } } }); }
+                catch (System.Runtime.Remoting.RemotingException) { }
+                Ui.WaitFor(() => f.IsDisposed);
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+                Ui.Run(() => { if (!f.IsDisposed) f.Close(); Program.SDK.BaseDisConnect(); });
+            }
+        }
+
         // The add-in's StopServer can come while a background Tool Kit is still starting (its service is up from Load): it
         // ends that Tool Kit once it has hidden itself, and does not leave it on screen.
         [Fact]

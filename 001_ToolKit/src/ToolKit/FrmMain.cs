@@ -207,9 +207,12 @@ namespace ToolKit
                 //如果不在后台运行
                 if (!this.Visible)
                 {
-                    // When stopped while hidden, the form closes and the rest of the request is
-                    // not processed.
-                    Close();
+                    // When stopped while hidden, the form closes on its own thread after this
+                    // reply, and the rest of the request is not processed.
+                    this.BeginInvoke((MethodInvoker)delegate
+                    {
+                        Close();
+                    });
                     return;
                 }
             }
@@ -225,6 +228,7 @@ namespace ToolKit
 
 
             //处理需要传出去的参数
+            lock (DicSevRes)
             if (DicSevRes.Count > 0)
             {
                 foreach (KeyValuePair<string, object> SS in DicSevRes)
@@ -411,6 +415,8 @@ namespace ToolKit
                 // Unhooking before removal keeps a removed button from firing the handler again.
                 ss.Value.CheckedChanged -= new System.EventHandler(this.BaseRadioButton_CheckedChanged);
                 pnlBaseRadioButton.Controls.Remove(ss.Value);
+                ss.Value.Dispose();
+                ss.Value.Font.Dispose();
             }
             DicBaseRadioButton.Clear();
 
@@ -676,7 +682,7 @@ namespace ToolKit
             if (Program.SDK.VoteStart)
             {
                 Program.SDK.VoteStart = false;
-                DicSevRes["VoteStop"] = ""; //投票已经结束
+                lock (DicSevRes) DicSevRes["VoteStop"] = ""; //投票已经结束
             }
         }
         public void StopMainCmd()
