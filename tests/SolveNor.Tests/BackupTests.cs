@@ -42,8 +42,9 @@ namespace SolveNor.Tests
         private readonly VotedBackup backup;
         public BackupTests(VotedBackup b) { backup = b; }
 
-        // Presses a ribbon button that asks for a file, types the path into its file dialog and presses Save/Open, as a user does.
-        internal static void PressWithFile(AddInHost host, string button, string path)
+        // Presses a ribbon button that asks for a file, types the path into its file dialog and presses Save/Open, as a user does;
+        // the text of a message box that the button shows then (closed as a user does), else null.
+        internal static string PressWithFile(AddInHost host, string button, string path)
         {
             // Mono's file dialog opens on the desktop folder and stops on a message when there is none.
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
@@ -59,7 +60,13 @@ namespace SolveNor.Tests
                 ((ComboBox)name.GetValue(dlg)).Text = path;
                 ((Button)ok.GetValue(dlg)).PerformClick();
             });
-            Ui.WaitFor(() => done, 20000);
+            Form box = null;
+            Ui.WaitFor(() => done || (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, 20000);
+            if (box == null) return null;
+            string text = Ui.Run(() => Ui.Get<string>(box, "msgbox_text"));
+            Ui.Run(() => box.Close());
+            Ui.WaitFor(() => done);
+            return text;
         }
 
         private static string Entry(ZipFile zip, string name)
@@ -80,6 +87,22 @@ namespace SolveNor.Tests
             }
             var pres = new Microsoft.Office.Interop.PowerPoint.Application().Presentations.Open(copy);
             Assert.Equal(new[] { backup.DBName, "1" }, new[] { pres.Tags["ARS_PPT_DBName"], pres.Slides.FindBySlideID(backup.ChoiceID).Tags["ARS_Responsed"] });
+        }
+
+        // An export that fails (the presentation names no database) says so, and leaves no package.
+        [Fact]
+        public void AFailedExportSaysSo()
+        {
+            string arsz = Path.Combine(Path.GetDirectoryName(backup.Arsz), "failed.arsz");
+            AddInHost host = new AddInHost(AddInTree.AppDir);
+            Ui.Run(() => host.Start());
+            try
+            {
+                Ui.Run(() => host.Application.ActivePresentation.Tags.Delete("ARS_PPT_DBName"));
+                Assert.NotEmpty(PressWithFile(host, "btnExportDB", arsz));
+                Assert.False(File.Exists(arsz));
+            }
+            finally { Ui.Run(() => host.Stop()); }
         }
 
         // The package in an install whose database folder does not hold the presentation's database.

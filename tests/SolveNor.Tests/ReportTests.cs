@@ -105,6 +105,13 @@ namespace SolveNor.Tests
             Assert.NotEqual("", V(ws, "A3"));
             Assert.Equal("Correct Rate: 33.33%", V(ws, "C6"));
             Assert.Equal(new[] { "1/A. Rome", "1", "0.5", "2" }, new[] { V(ws, "A8"), V(ws, "B8"), V(ws, "C8"), V(ws, "B12") });
+            // An Order topic scored by option (score mode 1) with no option scores: its options score 0.
+            Topic("204", "Order", 4, "Rank them", "", 1, "", "X", "Y");
+            Db.Sql("UPDATE ST_TopicPar SET TP_Value='1' WHERE T_ID='204' AND TP_Name='ScoreMode'");
+            Vote("204", 1, "2,1,", 0, 0, 9);
+            ws = Press("btnReportQuestion").Worksheet("Question Report");
+            IXLCell x = ws.CellsUsed().Single(c => c.GetString() == "1/A. X");
+            Assert.Equal(new[] { "Score", "0" }, new[] { x.CellAbove().CellRight().GetString(), x.CellRight().GetString() });
         }
 
         // Ranks share a place on equal scores (10, 0, 0 gives 1, 2, 2); the anonymous motion shows no answer.

@@ -194,6 +194,30 @@ namespace SolveNor.Tests
                 Assert.EndsWith(":7.43", s.Label("AVGSCORE"));
                 Assert.EndsWith(":6.60", s.Label("AVGScoreGroup"));
                 Assert.Equal(new[] { "A", "2", "7.00", "B", "2", "6.00" }, new[] { 2, 3 }.SelectMany(r => new[] { 1, 3, 4 }.Select(c => Cell(s, "AVGScoreTableGroup", r, c))));
+
+                // A score slide voted with the roster off, keypad 5 (on no roster row) too, then again with it on: the class
+                // averages are those of the roster's keypads (A: 8 and 6, B: 4).
+                Action rosterOnOff = () =>
+                {
+                    s.Pres.SlideShowWindow.View.Exit();
+                    ((Microsoft.Office.Tools.Ribbon.RibbonCheckBox)HostRibbon.Control(s.Host, "chkVoterEnabled")).PerformClick();
+                };
+                Slide more = Ui.Run(() =>
+                {
+                    rosterOnOff();
+                    s.Host.SelectSlide(s.Pres.Slides[6]);
+                    s.RibbonButton("btnScore").PerformClick();
+                    s.RibbonButton("btnAVGScoreGroup").PerformClick();
+                    return s.Host.AddIn.PPTEdit.SlideEdit;
+                });
+                SetTags(more, "Score_ResultFormat", "2", "Score_JudgeGroupDetail_GroupName", "Class", "Score_ShowAvgGroup", "1");
+                Ui.Run(() => s.Pres.SlideShowSettings.Run());
+                s.GoTo(7);
+                Vote(s, 3, "1,8", "3,4", "5,9");
+                Ui.Run(() => { rosterOnOff(); s.Pres.SlideShowSettings.Run(); });
+                s.GoTo(7);
+                Vote(s, 4, "2,6");
+                Assert.EndsWith(":11.00", s.Label("AVGScoreGroup"));
             }
         }
 
@@ -209,6 +233,8 @@ namespace SolveNor.Tests
                 foreach (int i in new[] { 7, 8 }) SetTags(Ui.Run(() => s.Pres.Slides[i]), "RankChartColShow", "Class");
                 // The MVP table as the insert makes it with a roster (the deck was made before it).
                 Ui.Run(() => PPTOper.ShowTableMVP(s.Pres.Slides[8], true));
+                Func<int, int, string> mvp = (r, c) => Ui.Run(() => s.Pres.Slides[8].Shapes["ARS_TableGroupMVP"].Table.Cell(r, c).Shape.TextFrame.TextRange.Text);
+                Assert.Equal(new[] { "Class", "Name", "" }, new[] { mvp(1, 2), mvp(1, 3), mvp(2, 1) });
                 SetTags(Ui.Run(() => s.Pres.Slides[9]), "SlideCompChartIds", ids[0] + "," + ids[1]);
                 SetTags(Ui.Run(() => s.Pres.Slides[10]), "SlideCompVoteIds", ids[0] + "," + ids[1]);
                 Ui.Run(() => s.Res.VoteWeightCol = "Weight");

@@ -96,7 +96,10 @@ namespace GeneralLib
         {
             LstCell.Clear();
             foreach (Label lbl in LstLabel)
+            {
                 pnlTitle.Controls.Remove(lbl);
+                lbl.Dispose();
+            }
             LstLabel.Clear();
         }
         /// <summary>
@@ -268,7 +271,7 @@ namespace GeneralLib
             }
             #endregion
             #region 大换小
-            while (lblFont.Width > w || lblFont.Height > h)
+            while ((lblFont.Width > w || lblFont.Height > h) && size > 0.75f)
             {
                 size -= 0.75f;
                 lblFont.Font = new Font(lblFont.Font.Name, size, lblFont.Font.Style);
@@ -286,7 +289,7 @@ namespace GeneralLib
             try
             {
                 int count = dgvMap.RowCount * dgvMap.ColumnCount;
-                if (count < 1) return;
+                if (count < 1) { dgvMap.Visible = true; return; }
                 // Brings mPageNo into range before it sets the index range below.
                 CheckPageNo();
                 #region 初始座位数据

@@ -196,7 +196,7 @@ namespace SolveNor
                 string sMsg;
                 // This check runs before the exit and SDK checks, so the conflict prompt appears
                 // whichever SDK is active. Choosing Retry only arms a one-shot timer, so the retry
-                // handler runs later on the UI message loop.
+                // event is raised later on a pool thread (this thread has no message loop).
                 if (BaseState == (int)BasePara.ConnectStatus.csUserUsed)
                 {
                     sMsg = GlobalInfo.SysLanguage.LPT.ReadString("Other", "BaseUsedByApp", "检测到与以下软件使用的基站冲突，请先关闭其他软件！");
@@ -204,8 +204,8 @@ namespace SolveNor
                     {
                         if (TmrReTryConnect == null)
                         {
-                            TmrReTryConnect = new Timer();
-                            TmrReTryConnect.Tick += new EventHandler(TmrReTryConnect_Tick);
+                            TmrReTryConnect = new System.Timers.Timer();
+                            TmrReTryConnect.Elapsed += new System.Timers.ElapsedEventHandler(TmrReTryConnect_Tick);
                         }
                         TmrReTryConnect.Interval = 10;
                         TmrReTryConnect.Enabled = true;
@@ -339,7 +339,7 @@ namespace SolveNor
             }
         }
 
-        private Timer TmrReTryConnect = null;
+        private System.Timers.Timer TmrReTryConnect = null;
         private int iNum = 0;
         private int ConnectTypeReTry = 0;
         private string ConnectIDsReTry = "";

@@ -465,6 +465,8 @@ namespace SolveNor
                     iCol++;
                 if (iCol > 10)
                     iCol = 10;
+                if (iCol < 1)
+                    iCol = 1;
                 int iRow = NumOnePage / iCol;
                 if (iCol * iRow < NumOnePage)
                     iRow++;
@@ -526,7 +528,8 @@ namespace SolveNor
                     tmpStrLib = "1234567890";
                     FindIndex = tmpStrLib.IndexOf(data);
                 }
-                newBrush = LstBrushColor[FindIndex];
+                if (FindIndex >= 0)
+                    newBrush = LstBrushColor[FindIndex];
             }
             return newBrush;
         }
@@ -840,6 +843,8 @@ namespace SolveNor
                 }
                 // The colour list is rebuilt from the current slide, because each slide can set
                 // its own answer colours.
+                foreach (Brush oldBrush in LstBrushColor)
+                    oldBrush.Dispose();
                 LstBrushColor.Clear();
                 for (int iColor = 0; iColor < 10; iColor++)
                     LstBrushColor.Add(new SolidBrush(FrmChartSet.GetTagSetColor(tagSet, iColor)));
@@ -1003,7 +1008,7 @@ namespace SolveNor
                         {
                             string tmpKeyID = GlobalInfo.response.ResponseDataList[Count].KeyID.ToString();
                             // Skips a key ID that is already listed for this code.
-                            if ((Map[keyValue].Data + ",").IndexOf(tmpKeyID + ",") < 0)  //去掉重复的
+                            if (("," + Map[keyValue].Data + ",").IndexOf("," + tmpKeyID + ",") < 0)  //去掉重复的
                             {
                                 if (Map[keyValue].Data.Length > 0)
                                     Map[keyValue].Data = Map[keyValue].Data + ",";
@@ -1898,8 +1903,9 @@ namespace SolveNor
                 pstrPath = tmpOpenDialog.FileName;
                 ExcelOper tmpExcel = new ExcelOper();
                 tmpExcel.OpenExcel(pstrPath);
-                string[,] tmpData = tmpExcel.ImportToSheetBySheetNum(1);
-                tmpExcel.CloseExcel();
+                string[,] tmpData;
+                try { tmpData = tmpExcel.ImportToSheetBySheetNum(1); }
+                finally { tmpExcel.CloseExcel(); }
                 //计算导入的行列
                 int row = tmpData.GetLength(0);
                 int col = tmpData.GetLength(1);

@@ -297,7 +297,7 @@ namespace SolveNor
             {
                 if (!File.Exists(ACCESS_DATASOUREMODE))
                 {
-                    Directory.CreateDirectory(ACCESS_DATASOUREMODE);
+                    Directory.CreateDirectory(ACCESS_DATASOUREMODE.Remove(ACCESS_DATASOUREMODE.LastIndexOf("\\")));
                 }
                 string sourceFile = ACCESS_DATASOUREMODE;
                 bool setDBName = false;
@@ -645,7 +645,7 @@ namespace SolveNor
         public const string KeypadType_Su30 = "Su30";
         public const string KeypadType_F00 = "F00";
         public const string KeypadType_M40L = "M40L";
-         public const string KeypadType_S50 = "M40L";
+         public const string KeypadType_S50 = "S50";
         
         public const int BaseID_Min = 1;
         public const int BaseID_Max = 255;
@@ -725,7 +725,7 @@ namespace SolveNor
 
         //设置控件字体
 
-        void SetFontName(object obj)
+        void SetFontName(object obj, string fontName = "")
         {
             // The base type name matches "Form" only for classes deriving directly from Form.
             // Everything else is cast to Control, so obj must be a Control.
@@ -735,7 +735,7 @@ namespace SolveNor
             string oldFontName = ""; float oldFontSize=0; float newfontsize=9;
 
 
-            string fontName = GetSysFontName();
+            if (fontName == "") fontName = GetSysFontName();
 
             switch (controlType)
             {
@@ -773,7 +773,7 @@ namespace SolveNor
             List<Control> formControls = ControlOper.GetControls(objForm, null);
 
             foreach (Control control in formControls)
-                SetFontName(control);
+                SetFontName(control, fontName);
             
         }
         public void SetLanguage(string frmName, object obj)
@@ -872,7 +872,7 @@ namespace SolveNor
                                 if (sText.Length<1 && lstBox.Items[i] is string)
                                     sText =lstBox.Items[i].ToString();
                                     
-                                lstBox.Items[i] = sText;
+                                if (sText.Length > 0) lstBox.Items[i] = sText;
 
                             }
                             break;

@@ -1563,8 +1563,8 @@ namespace SolveNor
                         for (int i = shpTableTemp.Table.Rows.Count; i < colCount; i++)
                         {
                             shpTableTemp.Table.Rows.Add(-1);
-                            shpTableTemp.Table.Columns[1].Cells[i].Shape.TextFrame.HorizontalAnchor = MsoHorizontalAnchor.msoAnchorCenter;
-                            shpTableTemp.Table.Columns[1].Cells[i].Shape.TextFrame.VerticalAnchor = MsoVerticalAnchor.msoAnchorMiddle;
+                            shpTableTemp.Table.Columns[1].Cells[i + 1].Shape.TextFrame.HorizontalAnchor = MsoHorizontalAnchor.msoAnchorCenter;
+                            shpTableTemp.Table.Columns[1].Cells[i + 1].Shape.TextFrame.VerticalAnchor = MsoVerticalAnchor.msoAnchorMiddle;
                         }
                         for (int i = shpTableTemp.Table.Rows.Count; i > colCount; i--)
                             shpTableTemp.Table.Rows[i].Delete();
@@ -1680,7 +1680,8 @@ namespace SolveNor
 
                     }
 
-                    FillTableData(shpTableTemp, resultsString, 2, 1);
+                    // With beInit, resultsString holds the header row only.
+                    FillTableData(shpTableTemp, resultsString, beInit ? 1 : 2, 1);
                 }
 
                 SlideEdit.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 0, 0, 1, 1).Delete();
@@ -2344,6 +2345,7 @@ namespace SolveNor
             catch (Exception ex)
             {
                 System.Console.WriteLine("Exception during processing {0}", ex);
+                throw;
             }
         }
 
@@ -2400,6 +2402,7 @@ namespace SolveNor
                         }
                         catch
                         {
+                            throw;
                         }
                     }
                 }
@@ -2474,8 +2477,10 @@ namespace SolveNor
                 CreateZipFile(path, arsz);
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                GeneralLib.SystemLog.WriterLog(ex);
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
 

@@ -41,16 +41,17 @@ namespace SolveNor {
         }
 
         /// <summary>
-        /// Runs on each timer tick. The first two branches act only when the property and the local
-        /// reading disagree. The third branch runs the per-slide handling whenever a show is up but
+        /// Runs on each timer tick. The first two branches act only when the vote bar (made at a
+        /// show's begin, closed at its end) and the reading disagree, as when a show's begin or end
+        /// event was missed. The third branch runs the per-slide handling whenever a show is up but
         /// no current slide has been recorded yet.
         /// </summary>
         private void tmrCloseVoteBar_Tick(object sender, EventArgs e) {
             bool _IsShowSlide = Globals.TorteNixARSAddIn.PPTShow.IsShowSlide;
 
-            if (IsShowSlide && !_IsShowSlide)
+            if (FrmVoteBar != null && !_IsShowSlide)
                 PPT_SlideShowEnd(Globals.TorteNixARSAddIn.PPTEdit.PPT.ActivePresentation);
-            if (!IsShowSlide && _IsShowSlide) 
+            if (FrmVoteBar == null && _IsShowSlide) 
                 PPT_SlideShowBegin(Globals.TorteNixARSAddIn.PPTEdit.PPT.ActivePresentation.SlideShowWindow);
             if (_IsShowSlide && SlideShow == null)
                 PPT_SlideShowNextSlide(Globals.TorteNixARSAddIn.PPTEdit.PPT.ActivePresentation.SlideShowWindow);

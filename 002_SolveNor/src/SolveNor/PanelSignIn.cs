@@ -427,6 +427,8 @@ namespace SolveNor
             {
                 components.Dispose();
             }
+            FrmSystemSet.LanguageSetEvent -= new FrmSystemSet.LanguageSetEventHander(this.FrmSystemSet_LanguageSetEvent);
+            SolveNor.FrmVoteBar.PanelEnabledEvent -= new FrmVoteBar.PanelEnabledEventHander(FrmVoteBar_PanelEnabledEvent);
             base.Dispose(disposing);
         }
         /// <summary>

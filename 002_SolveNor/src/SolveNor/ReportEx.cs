@@ -1387,7 +1387,7 @@ namespace SolveNor
                             int rowt = i + 1;
                             exportArray[rowt, 0] = MsgFunc.FormatNumABC(i, true) + ". " + dicTopicPar[d.TopicID]["OptionText_" + i];
                             string optionNo = i.ToString();
-                           if(d.OptionScore.ContainsKey(optionNo))
+                           if(d.OptionScore != null && d.OptionScore.ContainsKey(optionNo))
                             {
                                 double optionCount = d.OptionScore[optionNo];
                                 exportArray[rowt, 1] = optionCount;
@@ -1607,6 +1607,8 @@ namespace SolveNor
 
                         filename = GlobalInfo.APP_DIR + "\\Temp\\" + slide.SlideIndex + "d.png";
                         using (System.IO.FileStream fs = System.IO.File.Create(filename)) bitmap.Save(fs, System.Drawing.Imaging.ImageFormat.Png);
+                        g.Dispose();
+                        bitmap.Dispose();
 
                         float top2 = height + 3;
 

@@ -2475,7 +2475,7 @@ namespace SolveNor
                             break;
                         case "cvTopic":
                             if (EnableList) CanVote = IsExistKeypad(KeyID.ToString());
-                            CanVote = AuthorKeypadList.Keys.Contains(KeyID.ToString());
+                            CanVote = CanVote && AuthorKeypadList.Keys.Contains(KeyID.ToString());
                             break;
                         default:
                             if (EnableList) CanVote = AuthorKeypadList.Keys.Contains(KeyID.ToString());
@@ -3388,6 +3388,7 @@ namespace SolveNor
                     string keyID = ResponseDataList[i].KeyID;
 
                     RosterRow rosterRow = RosterNow.GetRowByKeyId(keyID);
+                    if (rosterRow == null) continue; // a keypad not on the roster is in no group
                     string keyGroup = rosterRow.Cells[GroupIndex];//获取对于的组名
                     if (dicGroup.ContainsKey(keyGroup))
                     {

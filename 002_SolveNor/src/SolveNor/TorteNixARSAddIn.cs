@@ -152,7 +152,7 @@ namespace SolveNor
                 string LoadType = "0";
                 if (rkL != null)
                 {
-                    LoadType = rkL.GetValue("LoadType").ToString();
+                    LoadType = rkL.GetValue("LoadType", LoadType).ToString();
                 }
                 LoadType = GlobalInfo.sysConfig.AddType.ToString();
 
@@ -637,6 +637,7 @@ namespace SolveNor
                     {
                         ts.SetValue(TagKey.ResponsePara_CanVote, cboValue);
                     }
+                    frmVVG.Dispose();
                     break;
                 case "cvTopic":
                     FrmCanVoteSlideResult frmCVTR = new FrmCanVoteSlideResult();
@@ -645,6 +646,7 @@ namespace SolveNor
                     {
                         ts.SetValue(TagKey.ResponsePara_CanVote, cboValue);
                     }
+                    frmCVTR.Dispose();
                     break;
                 default:
                     break;
