@@ -51,7 +51,6 @@ namespace ToolKit
 
         void Pvs_BaseEvent(short ID, short iMode, string sInfo)
         {
-            BasePar ShowBase = GetBaseValShow();
             BasePar basePar = GetBaseVal(ID);
             string[] Ss;
             switch (iMode)
@@ -526,7 +525,7 @@ namespace ToolKit
             RadioButton rbtChk = sender as RadioButton;
             if (rbtChk.Checked)
             {
-                int BaseID = (int)(sender as RadioButton).Tag;
+                int BaseID = (int)rbtChk.Tag;
 
                 BasePar ShowBase = GetBaseValShow();
                 if (DicBaseConnectOK.ContainsKey(BaseID))
@@ -713,7 +712,7 @@ namespace ToolKit
             // The error text is shown only if a keypad read/write loop or the keypad test was
             // active at the moment of loss.
             if (connectErrMsg.Length > 0)
-                IsMsg = (tmrReadWriteKey.Enabled ? true : tmpIsStartTest);
+                IsMsg = tmrReadWriteKey.Enabled || tmpIsStartTest;
 
 
             if (tmrReadWriteKey.Enabled)
@@ -962,15 +961,12 @@ namespace ToolKit
         public static bool IsMouseInControl(Point p, Control ctr)
         {
             // Edges count as inside. p must be in the coordinates of ctr's parent.
-            bool Res = (p.X >= ctr.Left && p.X <= ctr.Right && p.Y >= ctr.Top && p.Y <= ctr.Bottom);
-            return Res;
+            return p.X >= ctr.Left && p.X <= ctr.Right && p.Y >= ctr.Top && p.Y <= ctr.Bottom;
         }
 
         private void tmrHelp_Tick(object sender, EventArgs e)
         {
-            Point p;
-            p = new Point();
-            p = this.PointToClient(Control.MousePosition);
+            Point p = this.PointToClient(Control.MousePosition);
             if (IsMouseInControl(p, pnlBaseRadioButton))
             {
                 ShowHelp(LanText.HelpBaseRadioButton);
@@ -1448,7 +1444,6 @@ namespace ToolKit
             foreach (string port in ports)
             {
                 SerialPort sp = new SerialPort(port);
-                string sPostName = "";
                 try
                 {
                     // An open failure, such as a port in use, is ignored and the port is still
@@ -1457,7 +1452,7 @@ namespace ToolKit
                 }
                 catch { }
                 sp.Close();
-                cboComPort.Items.Add(port + sPostName);
+                cboComPort.Items.Add(port);
             }
 
             if (ports.Contains(ss))
