@@ -844,22 +844,22 @@ namespace ToolKit
         
 
         /// <summary>
-        /// 获取显示的基站页面
+        /// 获取选择的基站按钮的基站编号，没有选择时为 0
         /// </summary>
         /// <returns></returns>
-        private int GetSelectBaseRadioButton()
+        private int GetSelectBaseID()
         {
-            int SelTabIndex = 0;
+            int SelBaseID = 0;
             foreach (KeyValuePair<int, RadioButton> ss in DicBaseRadioButton)
             {
                 if (ss.Value.Checked)
                 {
-                    SelTabIndex = ss.Key;
+                    SelBaseID = ss.Key;
                     break;
                 }
 
             }
-            return SelTabIndex;
+            return SelBaseID;
         }
 
         /// <summary>
@@ -868,11 +868,11 @@ namespace ToolKit
         private BasePar GetBaseValShow()
         {
             BasePar Res = null;
-            int SelTabIndex = GetSelectBaseRadioButton();
-            if (SelTabIndex > 0)
+            int SelBaseID = GetSelectBaseID();
+            if (SelBaseID > 0)
             {
-                if (DicBaseConnectOK.ContainsKey(SelTabIndex))
-                    Res = DicBaseConnectOK[SelTabIndex];
+                if (DicBaseConnectOK.ContainsKey(SelBaseID))
+                    Res = DicBaseConnectOK[SelBaseID];
             }
 
             return Res;
