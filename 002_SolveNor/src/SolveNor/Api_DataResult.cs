@@ -487,10 +487,9 @@ namespace SolveNor
             }
         }
         /// <summary>
-        /// Style names map back to fixed numbers, with -1 when the name is unknown or null.
+        /// Style names map back to their AppSettings.DataTabType values, with -1 when the name is unknown or null.
         /// Matching is exact and case-sensitive, so "VOTEMiss" or "CRRECTNO" must stay spelled as
-        /// the constructor writes them. These numbers are not taken from AppSettings.DataTabType,
-        /// so any change to that enum must be copied here by hand.
+        /// the constructor writes them.
         /// </summary>
         public int GetLableType(string typeName)
         {
@@ -498,67 +497,67 @@ namespace SolveNor
             switch (typeName)
             {
                 case "TIMER":
-                    dataType = 0;
+                    dataType = (int)AppSettings.DataTabType.Timer;
                     break;
                 case "DUENO":
-                    dataType =1;
+                    dataType = (int)AppSettings.DataTabType.DueNo;
                     break;
                 case "VOTENO":
-                    dataType = 2;
+                    dataType = (int)AppSettings.DataTabType.VoteNo;
                     break;
                 case "VOTENOP":
-                    dataType = 7;
+                    dataType = (int)AppSettings.DataTabType.VoteNoP;
                     break;
                 case "VOTENOPV":
-                    dataType = 8;
+                    dataType = (int)AppSettings.DataTabType.VoteNoPV;
                     break;
                 case "ANSWER":
-                    dataType = 3;
+                    dataType = (int)AppSettings.DataTabType.Answer;
                     break;
                 case "CRRECTNO":
-                    dataType = 4;
+                    dataType = (int)AppSettings.DataTabType.CorrectNo;
                     break;
                 case "CRRECTNOP":
-                    dataType = 9;
+                    dataType = (int)AppSettings.DataTabType.CorrectNoP;
                     break;
                 case "CRRECTNOPV":
-                    dataType = 10;
+                    dataType = (int)AppSettings.DataTabType.CorrectNoPV;
                     break;
                 case "SUMSCORE":
-                    dataType = 5;
+                    dataType = (int)AppSettings.DataTabType.SumScore;
                     break;
                 case "AVGSCORE":
-                    dataType = 6;
+                    dataType = (int)AppSettings.DataTabType.AvgScore;
                     break;
                 case "PARTICIPATE":
-                    dataType = 11;
+                    dataType = (int)AppSettings.DataTabType.Participate;
                     break;
                 case "VOTEMEAN":
-                    dataType = 12;
+                    dataType = (int)AppSettings.DataTabType.VoteMean;
                     break;
                 case "VOTEMiss":
-                    dataType = 13;
+                    dataType = (int)AppSettings.DataTabType.VoteMiss;
                     break;
                 case "VOTEMissP":
-                    dataType =14;
+                    dataType = (int)AppSettings.DataTabType.VoteMissP;
                     break;
                 case "VOTEMissPV":
-                    dataType = 15;
+                    dataType = (int)AppSettings.DataTabType.VoteMissPV;
                     break;
                 case "AVGScoreGroup":
-                    dataType = 16;
+                    dataType = (int)AppSettings.DataTabType.AvgScoreGroup;
                     break;
                 case "AVGScoreTableGroup":
-                    dataType = 17;
+                    dataType = (int)AppSettings.DataTabType.AvgScoreTableGroup;
                     break;
                 case "AVGScoreTableGroupDetail":
-                    dataType = 18;
+                    dataType = (int)AppSettings.DataTabType.AvgScoreTableGroupDetail;
                     break;
                 case "VoteMedian":
-                    dataType = 19;
+                    dataType = (int)AppSettings.DataTabType.VoteMedian;
                     break;
                  case "VoteRange":
-                    dataType = 20;
+                    dataType = (int)AppSettings.DataTabType.VoteRange;
                     break;
             }
             return dataType;

@@ -108,8 +108,10 @@ namespace SolveNor
             if (type == ResponseType.ScoreRankGroupMVP) PPTOper.ShowTableMVP(sld, true);
             if (type == ResponseType.CompVote) PPTOper.ShowTableCompVote(sld, true);
             if (type >= ResponseType.SignIn && type <= ResponseType.Poll)
-                foreach (int label in type == ResponseType.Score ? new[] { 0, 2, 6 } : new[] { 0, 1, 2 })
-                    PPTOper.MenuInsertDataTab(label, sld);
+                foreach (AppSettings.DataTabType label in type == ResponseType.Score
+                    ? new[] { AppSettings.DataTabType.Timer, AppSettings.DataTabType.VoteNo, AppSettings.DataTabType.AvgScore }
+                    : new[] { AppSettings.DataTabType.Timer, AppSettings.DataTabType.DueNo, AppSettings.DataTabType.VoteNo })
+                    PPTOper.MenuInsertDataTab((int)label, sld);
             PPTOper.SetFontSize(n, TagSet);
             InitChart(true, sld, false, false);
             return sld;

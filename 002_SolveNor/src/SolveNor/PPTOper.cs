@@ -1390,11 +1390,10 @@ namespace SolveNor
 
                 bool hasCorrectAnswer = correctAnswer.Length > 0;
 
-                string[,] resultsString = null;
-                int arrayEndIndex = 7;
-                if (hasCorrectAnswer) arrayEndIndex++;
+                int rowCount = 7;
+                if (hasCorrectAnswer) rowCount++;
 
-                resultsString = new string[arrayEndIndex, 3];
+                string[,] resultsString = new string[rowCount, 3];
 
                 resultsString[0, 0] = GlobalInfo.SysLanguage.LPT.ReadString("FrmRankVoter", "dgvRank_0", "名次");
                 resultsString[0, 1] = GlobalInfo.SysLanguage.LPT.ReadString("FrmReport", "dgvVoteDetail_R_Result", "按键值");
@@ -1407,12 +1406,12 @@ namespace SolveNor
                 }
 
                 int i = 0;
-                for (int n = row; n <= arrayEndIndex - 2; n++)
+                for (int n = row; n <= rowCount - 2; n++)
                 {
                     i++;
                     resultsString[n, 0] = i.ToString();
                 }
-                resultsString[arrayEndIndex - 1, 0] = GlobalInfo.SysLanguage.LPT.ReadString("ReportExcel", "Others", "其他");
+                resultsString[rowCount - 1, 0] = GlobalInfo.SysLanguage.LPT.ReadString("ReportExcel", "Others", "其他");
                 newshape = InsertTable(resultsString, SlideEdit, 300, 150, 350, 270);
                 newshape.Name = "ARS_TableNumberRank";
             }
@@ -1602,7 +1601,7 @@ namespace SolveNor
         public static Microsoft.Office.Interop.PowerPoint.Shape ShowTableMVP(Slide SlideEdit, bool beInit = true)
         {
             Microsoft.Office.Interop.PowerPoint.Shape shpTableTemp = null;
-            string shapeTableVoteCount = "ARS_TableGroupMVP";
+            string shapeTableGroupMVP = "ARS_TableGroupMVP";
 
             TagSet tagSet = new TagSet(SlideEdit.Tags);
             string titleColName = tagSet.GetValue(TagKey.RankChartColShow).Value;
@@ -1621,7 +1620,7 @@ namespace SolveNor
 
                 foreach (Microsoft.Office.Interop.PowerPoint.Shape shap in SlideEdit.Shapes)
                 {
-                    if (shap.Name == shapeTableVoteCount)
+                    if (shap.Name == shapeTableGroupMVP)
                     {
                         shpTableTemp = shap;
                         break;
@@ -1665,7 +1664,7 @@ namespace SolveNor
                     float w = SlideEdit.Design.SlideMaster.Width;
                     float h = SlideEdit.Design.SlideMaster.Height;
                     shpTableTemp = InsertTable(resultsString, SlideEdit, 50, 90, w - 100, h - 170);
-                    shpTableTemp.Name = shapeTableVoteCount;
+                    shpTableTemp.Name = shapeTableGroupMVP;
                 }
                 else
                 {
@@ -1798,7 +1797,7 @@ namespace SolveNor
         public static Microsoft.Office.Interop.PowerPoint.Shape ShowTableCompVote(Slide SlideEdit,bool beInit=true)
         {
             Microsoft.Office.Interop.PowerPoint.Shape shpTableTemp = null;
-            string shapeTableVoteCount = "ARS_TableCompVote";
+            string shapeTableCompVote = "ARS_TableCompVote";
 
             TagSet ts = new TagSet(SlideEdit.Tags);
             RosterList rs = RosterList.RosterLoad;
@@ -1837,7 +1836,7 @@ namespace SolveNor
 
                 foreach (Microsoft.Office.Interop.PowerPoint.Shape shap in SlideEdit.Shapes)
                 {
-                    if (shap.Name == shapeTableVoteCount)
+                    if (shap.Name == shapeTableCompVote)
                     {
                         shpTableTemp = shap;
                         break;
@@ -1876,7 +1875,7 @@ namespace SolveNor
                     float w = SlideEdit.Design.SlideMaster.Width;//定义幻灯片宽度
                     float h = SlideEdit.Design.SlideMaster.Height;//定义幻灯片高度
                     shpTableTemp = InsertTable(resultsString, SlideEdit, w*0.55f, h*0.3f, w*0.4f, h*0.4f);
-                    shpTableTemp.Name = shapeTableVoteCount;
+                    shpTableTemp.Name = shapeTableCompVote;
                     shpTableTemp.Table.Columns[1].Width = shpTableTemp.Width * 0.75f;
                     shpTableTemp.Table.Columns[2].Width = shpTableTemp.Width * 0.2f;
                     FillTableData(shpTableTemp, resultsString, 1, 1);
@@ -1992,9 +1991,9 @@ namespace SolveNor
 
                         switch (type)
                         {
-                            case 2://应投（面积）
-                            case 7://已投
-                            case 8://已投 %
+                            case (int)AppSettings.DataTabType.VoteNo://应投（面积）
+                            case (int)AppSettings.DataTabType.VoteNoP://已投
+                            case (int)AppSettings.DataTabType.VoteNoPV://已投 %
                                 switch (shap.Name)
                                 {
                                     case "VOTENO":
@@ -2009,9 +2008,9 @@ namespace SolveNor
                                         break;
                                 }
                                 break;
-                            case 13://弃权
-                            case 14://弃权 %
-                            case 15://弃权 %和值
+                            case (int)AppSettings.DataTabType.VoteMiss://弃权
+                            case (int)AppSettings.DataTabType.VoteMissP://弃权 %
+                            case (int)AppSettings.DataTabType.VoteMissPV://弃权 %和值
                                 switch (shap.Name)
                                 {
                                     case "VOTEMiss":
@@ -2025,9 +2024,9 @@ namespace SolveNor
                                         break;
                                 }
                                 break;
-                            case 4://正确
-                            case 9://正确 %
-                            case 10://正确 %和值
+                            case (int)AppSettings.DataTabType.CorrectNo://正确
+                            case (int)AppSettings.DataTabType.CorrectNoP://正确 %
+                            case (int)AppSettings.DataTabType.CorrectNoPV://正确 %和值
                                 switch (shap.Name)
                                 {
                                     case "CRRECTNO":
@@ -2056,7 +2055,7 @@ namespace SolveNor
                     }
                     #endregion Delete
                     #region Insert
-                    if (type != 17)
+                    if (type != (int)AppSettings.DataTabType.AvgScoreTableGroup)
                     {
                         shape = InsertDataTab(dt, SlideEdit);
                     }
@@ -2065,7 +2064,7 @@ namespace SolveNor
 
                     #endregion Insert
                     //保存信息			
-                    if (type == 0 && shape != null)
+                    if (type == (int)AppSettings.DataTabType.Timer && shape != null)
                     {
                         SaveShapeTimer(shape);
                     }
@@ -2169,18 +2168,18 @@ namespace SolveNor
                 {
                     if (shapeName == "AVGScoreGroup")
                     {
-                        dt = new DataTabAttributes(16, false);
+                        dt = new DataTabAttributes((int)AppSettings.DataTabType.AvgScoreGroup, false);
                         InsertDataTab(dt, currentSlide);
                     }
                     if (shapeName == "AVGScoreTableGroup")
                     {
-                        dt = new DataTabAttributes(17, false);
+                        dt = new DataTabAttributes((int)AppSettings.DataTabType.AvgScoreTableGroup, false);
                         InsertDataTable(dt, currentSlide);
 
                     }
                     if (shapeName == "AVGScoreTableGroupDetail")
                     {
-                        dt = new DataTabAttributes(18, false);
+                        dt = new DataTabAttributes((int)AppSettings.DataTabType.AvgScoreTableGroupDetail, false);
                         InsertDataTable(dt, currentSlide);
 
                     }
@@ -2740,7 +2739,7 @@ namespace SolveNor
             try
             {
                 TagSet ts = new TagSet(slide.Tags);
-                ts.SetValue(TagKey.Pictrue_ShowByHand, (int)0);
+                ts.SetValue(TagKey.Pictrue_ShowByHand, 0);
             }
             catch (Exception ex)
             {
@@ -2940,17 +2939,16 @@ namespace SolveNor
 
                 List<Microsoft.Office.Interop.PowerPoint.Shape> shapeCorrect = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
                 Microsoft.Office.Interop.PowerPoint.Shape shpCorrect = null;
-                foreach (object disp in sld.Shapes)
+                foreach (Microsoft.Office.Interop.PowerPoint.Shape shp in sld.Shapes)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Shape shp = (Microsoft.Office.Interop.PowerPoint.Shape)disp;
                     if (shp.Name == "CorrectShape")
                     {
                         shapeCorrect.Add(shp);
                     }
                 }
 
-                float picWidth = 50, picHeight = 42;
-                PointF positon = new PointF(picHeight, picHeight);
+                float rowHeight = 50, picSize = 42;
+                PointF positon = new PointF(picSize, picSize);
 
                 //获取选项文本位置信息
                 Microsoft.Office.Interop.PowerPoint.Shape shape = PPTOper.GetOptionTextLinkShape(sld);
@@ -2962,7 +2960,7 @@ namespace SolveNor
                         countRow = aryItems.Length;
 
                     if (shape.TextFrame.TextRange.Text.Length > 0)
-                        picWidth = shape.TextFrame.TextRange.Paragraphs(-1, -1).BoundHeight / countRow;
+                        rowHeight = shape.TextFrame.TextRange.Paragraphs(-1, -1).BoundHeight / countRow;
 
                     positon.X = shape.Left;
                     positon.Y = shape.Top;
@@ -2977,14 +2975,13 @@ namespace SolveNor
                 }
                     foreach (Microsoft.Office.Interop.PowerPoint.Shape item in shapeCorrect)
                     {
-                        shpCorrect = item;
-                        shpCorrect.Delete();
+                        item.Delete();
                     }
                
                 //add new
                 for (int i = 0; i < optionIndexs.Count; i++)
                 {
-                    shpCorrect = sld.Shapes.AddPicture(tempFile, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, positon.X - 36f, positon.Y + picWidth * (optionIndexs[i] - 1) + 18f, picHeight, picHeight);
+                    shpCorrect = sld.Shapes.AddPicture(tempFile, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, positon.X - 36f, positon.Y + rowHeight * (optionIndexs[i] - 1) + 18f, picSize, picSize);
                     shpCorrect.Name = "CorrectShape";
                     //放置到最前面
                     shpCorrect.ZOrder(Microsoft.Office.Core.MsoZOrderCmd.msoBringToFront);

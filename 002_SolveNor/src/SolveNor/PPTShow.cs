@@ -111,10 +111,10 @@ namespace SolveNor {
 
             foreach (Microsoft.Office.Interop.PowerPoint.Slide Slide in Globals.TorteNixARSAddIn.PPTEdit.PPT.ActivePresentation.Slides) {
                 LocalTAG.Tags = Slide.Tags;
-                r = (ResponseType)EnumName<ResponseType>.GetEnum(LocalTAG.GetValue(TagKey.ResponseType).Value);
+                r = EnumName<ResponseType>.GetEnum(LocalTAG.GetValue(TagKey.ResponseType).Value);
                 if (r == ResponseType.None || r == ResponseType.Slide) { continue; }
 
-                cv = (ChartViewType)EnumName<ChartViewType>.GetEnum(LocalTAG.GetValue(TagKey.ChartPara_ShowTime).Value);
+                cv = EnumName<ChartViewType>.GetEnum(LocalTAG.GetValue(TagKey.ChartPara_ShowTime).Value);
                 Pictrue_ShowByHand = LocalTAG.GetValue(TagKey.Pictrue_ShowByHand).ToBoolean;
                 switch (r) {
                     case ResponseType.ScoreRankChart:
@@ -149,10 +149,10 @@ namespace SolveNor {
 
             foreach (Microsoft.Office.Interop.PowerPoint.Slide Slide in Globals.TorteNixARSAddIn.PPTEdit.PPT.ActivePresentation.Slides) {
                 LocalTAG.Tags = Slide.Tags;
-                r = (ResponseType)EnumName<ResponseType>.GetEnum(LocalTAG.GetValue(TagKey.ResponseType).Value);
+                r = EnumName<ResponseType>.GetEnum(LocalTAG.GetValue(TagKey.ResponseType).Value);
                 if (r == ResponseType.None || r == ResponseType.Slide) { continue; }
 
-                cv = (ChartViewType)EnumName<ChartViewType>.GetEnum(LocalTAG.GetValue(TagKey.ChartPara_ShowTime).Value);
+                cv = EnumName<ChartViewType>.GetEnum(LocalTAG.GetValue(TagKey.ChartPara_ShowTime).Value);
                 Pictrue_ShowByHand = LocalTAG.GetValue(TagKey.Pictrue_ShowByHand).ToBoolean;
                 
                 foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in Slide.Shapes) {
@@ -228,17 +228,17 @@ namespace SolveNor {
             s += sw.ElapsedMilliseconds.ToString() + " ";
             sw.Restart();
 
-            bool flag = false;
+            bool isChartShowWindow = false;
             if (Globals.TorteNixARSAddIn.PPTShow.SlideShow != null) {
                 if (Globals.TorteNixARSAddIn.PPTShow.IsChartShowWindow(Globals.TorteNixARSAddIn.PPTShow.SlideShow)) {
-                    flag = true;
+                    isChartShowWindow = true;
                 }
             }
 
             // The chart window stays up only when the new slide both has a chart and is set to
             // show it in a window.
             if (FrmChart != null && !FrmChart.IsDisposed) {
-                if (!flag || !HasChart(SlideShow)) FrmChart.Hide();
+                if (!isChartShowWindow || !HasChart(SlideShow)) FrmChart.Hide();
             }
 
             // Non-voting and ranking types hide the vote bar. The MVP and comparison tables are
@@ -305,7 +305,7 @@ namespace SolveNor {
                 // Results refresh every 1000 ms, or every 500 ms when the chart is shown in its
                 // own window.
                 GlobalInfo.response.tmrRefresh.Interval = 1000;
-                if (flag) {
+                if (isChartShowWindow) {
                     GlobalInfo.response.tmrRefresh.Interval = 500;
                 }
                 s += sw.ElapsedMilliseconds.ToString() + " ";
@@ -373,7 +373,7 @@ namespace SolveNor {
             GlobalInfo.response.RefreshLable();
             
             if ( Globals.TorteNixARSAddIn.PPTShow.ResponseType != ResponseType.None) {
-                ChartTypes ct = (ChartTypes)EnumName<ChartTypes>.GetEnum(TagSetSlide.GetValue(TagKey.ChartPara_Type).Value);
+                ChartTypes ct = EnumName<ChartTypes>.GetEnum(TagSetSlide.GetValue(TagKey.ChartPara_Type).Value);
                 // Geometry goes to keys that depend on the chart type, and other chart types store
                 // nothing. With several "pic" shapes, the last one's values remain.
                 foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in Globals.TorteNixARSAddIn.PPTShow.SlideShow.Shapes) {
@@ -462,8 +462,7 @@ namespace SolveNor {
             bool g = false;
             SolveNor.ResponseType r = SolveNor.ResponseType.None;
             if (sld != null) r = PPTOper.GetSlideType(sld);
-            bool flag0 = this.HasChart(sld);
-            if (flag0) {
+            if (this.HasChart(sld)) {
                 // The global ChartAlwaysShowWindow setting overrides the slide's
                 // ChartPara_ShowWindow flag, which must be 1 otherwise.
                 if (GlobalInfo.sysConfig.ChartAlwaysShowWindow) {
