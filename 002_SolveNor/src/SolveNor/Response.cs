@@ -205,9 +205,7 @@ namespace SolveNor
             // Read from the ribbon checkbox on every access, so it always follows the UI.
             get
             {
-                bool rVal;
-                rVal = Globals.Ribbons.rbTorteNixARS.chkVoterEnabled.Checked;
-                return rVal;
+                return Globals.Ribbons.rbTorteNixARS.chkVoterEnabled.Checked;
             }
             set
             {
@@ -234,8 +232,7 @@ namespace SolveNor
             // The value lives on RosterList, not on this object.
             get
             {
-                int rVal = new RosterList().SignInCodeIndex;
-                return rVal;
+                return new RosterList().SignInCodeIndex;
             }
             set
             {
@@ -465,8 +462,7 @@ namespace SolveNor
         {
             get
             {
-                int rVal = new RosterList().VoteRateIndex;
-                return rVal;
+                return new RosterList().VoteRateIndex;
             }
             set
             {
@@ -551,8 +547,7 @@ namespace SolveNor
                             List<Shape> lst = PPTOper.GetDataLabelShape(CurrentSlide, DataLabelType.TIMER);
                             foreach (Shape obj in lst)
                             {
-                                Shape slp = obj;
-                                slp.TextFrame.TextRange.Text = TagSet.GetValue(TagKey.ResponseTimer).Value;
+                                obj.TextFrame.TextRange.Text = TagSet.GetValue(TagKey.ResponseTimer).Value;
                             }
                         }
                         tmrTimer.Enabled = true;
@@ -568,10 +563,9 @@ namespace SolveNor
                         // The refresh interval is the participant count in milliseconds, with a
                         // floor of 1000. For example, 300 participants give 1000 ms and 2500 give
                         // 2500 ms.
-                        int count = GetParticipateNum();
-                        int microSecond = count;
-                        if (microSecond < 1000) microSecond = 1000;
-                        tmrRefresh.Interval = microSecond; //刷新间隔至少1秒
+                        int interval = GetParticipateNum();
+                        if (interval < 1000) interval = 1000;
+                        tmrRefresh.Interval = interval; //刷新间隔至少1秒
                         tmrRefresh.Enabled = true;
                     }
                     else
@@ -1006,10 +1000,10 @@ namespace SolveNor
             // that already contain ':' are returned unchanged.
             if (strValue.IndexOf(":") == -1)
             {
-                int secondT = ConvertOper.Convert(strValue).ToInt;
-                string miniTiste = (secondT / 60).ToString().PadLeft(2, '0');
-                string second = (secondT % 60).ToString().PadLeft(2, '0');
-                strValue = miniTiste + ":" + second;
+                int totalSeconds = ConvertOper.Convert(strValue).ToInt;
+                string minute = (totalSeconds / 60).ToString().PadLeft(2, '0');
+                string second = (totalSeconds % 60).ToString().PadLeft(2, '0');
+                strValue = minute + ":" + second;
             }
             return strValue;
         }
@@ -1062,7 +1056,7 @@ namespace SolveNor
                     return;
 
                 TagSet tgs = new TagSet(slide.Tags);
-                ResponseType mResponseType = (ResponseType)EnumName<ResponseType>.GetEnum(tgs.GetValue(TagKey.ResponseType).Value.ToString());
+                ResponseType mResponseType = EnumName<ResponseType>.GetEnum(tgs.GetValue(TagKey.ResponseType).Value.ToString());
                 if (mResponseType != ResponseType.Order) return;
                 int o_ScoreMode = tgs.GetValue(TagKey.Order_ScoreMode).ToInt;
                 if (o_ScoreMode != 1) return;
@@ -1373,7 +1367,7 @@ namespace SolveNor
         /// </summary>
         public void StopMySDK()
         {
-            Param res = GlobalInfo.ServerRequest(new Param { Pa = { { "StartVote", "Stop" } } });
+            GlobalInfo.ServerRequest(new Param { Pa = { { "StartVote", "Stop" } } });
         }
 
         public void RushAnswerStart()
@@ -1717,8 +1711,6 @@ namespace SolveNor
             #endregion
             if (IsAnOtherOper) return; //for 内部规范
 
-            ResponseType resType = responseType;
-
             string keyValue = ObjResponsePar.KeyValue;
             double doubleScore = 0;
 
@@ -1765,7 +1757,7 @@ namespace SolveNor
             _log += stopwatch.ElapsedMilliseconds + " ";
             stopwatch.Restart();
 
-            if (resType == ResponseType.Score)//分数型
+            if (responseType == ResponseType.Score)//分数型
             {
                 // Score answers are range-checked and reformatted before storage. For example,
                 // "7.456" with two decimals is stored as "7.46", and anything outside the low/high
@@ -1777,7 +1769,7 @@ namespace SolveNor
             _log += stopwatch.ElapsedMilliseconds + " ";
             stopwatch.Restart();
 
-            if (resType == ResponseType.Number) //数字共用
+            if (responseType == ResponseType.Number) //数字共用
             {
                 if (!JudgeNumberValue(ref keyValue)) return;
                 ObjResponsePar.KeyValue = keyValue;
@@ -1793,10 +1785,9 @@ namespace SolveNor
             // Scan and anonymous sign-in (mode above 0) skip the authorization step below. On M30
             // keypads a digit in the third character is turned into a letter by adding 64. For
             // example, "AB3" becomes "ABC".
-            if (resType == ResponseType.SignIn && EnableList)
+            if (responseType == ResponseType.SignIn && EnableList)
             {
-                int signInMode = 0;
-                signInMode = this.TagSet.GetValue(TagKey.SignIn_Mode).ToInt;
+                int signInMode = this.TagSet.GetValue(TagKey.SignIn_Mode).ToInt;
                 if (signInMode > 0)
                 {
                     isSignInDemo = false; //是扫描签到
@@ -1852,7 +1843,7 @@ namespace SolveNor
             string pollKey = "";
             int pollNo = 0;
 
-            switch (resType)
+            switch (responseType)
             {
                 //包含abcd键的处理
                 case ResponseType.Group:
@@ -1967,7 +1958,7 @@ namespace SolveNor
                 ResponseDataList[KeyNum].Correct = ObjResponsePar.Correct;
                 ResponseDataList[KeyNum].Speed = ObjResponsePar.Speed;
 
-                if (resType == ResponseType.Poll && PanelPoll.IsUseMultiPoll(slide) && PanelPoll.IsMultiPollKeypad())
+                if (responseType == ResponseType.Poll && PanelPoll.IsUseMultiPoll(slide) && PanelPoll.IsMultiPollKeypad())
                 {
                     // Multi-poll answers are kept as a fixed-length comma list with one slot per
                     // effective vote, and only the addressed slot changes. pollNo outside 1..slot
@@ -2017,7 +2008,7 @@ namespace SolveNor
                 data.Time = ObjResponsePar.Time;
                 data.Speed = ObjResponsePar.Speed;
 
-                if (resType == ResponseType.Poll && PanelPoll.IsUseMultiPoll(slide) && PanelPoll.IsMultiPollKeypad())
+                if (responseType == ResponseType.Poll && PanelPoll.IsUseMultiPoll(slide) && PanelPoll.IsMultiPollKeypad())
                 {
                     // A new multi-poll keypad starts with EffectiveVotes empty slots. For example,
                     // with 3 slots and pollNo 2 the stored value is ",x,". With 0 slots the stored
@@ -2063,7 +2054,7 @@ namespace SolveNor
 
             // Counts are rebuilt from the full lists on every press. The cost grows with voters
             // times options.
-            UpdateResponseCount(resType);
+            UpdateResponseCount(responseType);
 
             #endregion
 
@@ -2122,11 +2113,11 @@ namespace SolveNor
             if (StrDecimalFormat != "")
             {
                 int DecimalFormat = ConvertOper.Convert(StrDecimalFormat).ToInt;
-                string by = "0.";
-                for (int i = 0; i < DecimalFormat; i++) by += "0";
+                string strFormat = "0.";
+                for (int i = 0; i < DecimalFormat; i++) strFormat += "0";
                 // DecimalFormat 2 builds "0.00", so 3.14159 becomes 3.14. 0 builds "0." and rounds
                 // to a whole number.
-                keyNum = Convert.ToDouble(keyNum.ToString(by));
+                keyNum = Convert.ToDouble(keyNum.ToString(strFormat));
             }
             //于最小值大于最大值 或不为数字字符
             if (keyNum > maxScore || keyNum < minScore)
@@ -2165,9 +2156,9 @@ namespace SolveNor
             if (StrDecimalFormat != "")
             {
                 int DecimalFormat = ConvertOper.Convert(StrDecimalFormat).ToInt;
-                string by = "0.";
-                for (int i = 0; i < DecimalFormat; i++) by += "0";
-                keyNum = Convert.ToDouble(keyNum.ToString(by));
+                string strFormat = "0.";
+                for (int i = 0; i < DecimalFormat; i++) strFormat += "0";
+                keyNum = Convert.ToDouble(keyNum.ToString(strFormat));
             }
 
             //于最小值大于最大值 或不为数字字符
@@ -2194,27 +2185,27 @@ namespace SolveNor
             ResponseOptionListCount.Clear();
             try
             {
-                int iItemIndex = 0;
+                int optionCount = 0;
 
                 switch (responseType)
                 {
                     case ResponseType.SignIn:
-                        iItemIndex = 2;
+                        optionCount = 2;
                         break;
                     case ResponseType.Group:
-                        iItemIndex = this.TagSet.GetValue(TagKey.Group_OptionCount).ToInt;
+                        optionCount = this.TagSet.GetValue(TagKey.Group_OptionCount).ToInt;
                         break;
                     case ResponseType.Choice:
-                        iItemIndex = this.TagSet.GetValue(TagKey.Choice_OptionCount).ToInt;
+                        optionCount = this.TagSet.GetValue(TagKey.Choice_OptionCount).ToInt;
                         break;
                     case ResponseType.Judge:
-                        iItemIndex = 2;
+                        optionCount = 2;
                         break;
                     case ResponseType.Vote:
-                        iItemIndex = this.TagSet.GetValue(TagKey.Vote_OptionCount).ToInt;
+                        optionCount = this.TagSet.GetValue(TagKey.Vote_OptionCount).ToInt;
                         break;
                     case ResponseType.Grade:
-                        iItemIndex = this.TagSet.GetValue(TagKey.Grade_OptionCount).ToInt;
+                        optionCount = this.TagSet.GetValue(TagKey.Grade_OptionCount).ToInt;
                         break;
                     default:
                         break;
@@ -2232,23 +2223,23 @@ namespace SolveNor
 
                     // Key "i" holds option i+1. For example, the count for option 3 is stored
                     // under "2".
-                    for (int i = 0; i < iItemIndex; i++) ///统计每项结果
+                    for (int i = 0; i < optionCount; i++) ///统计每项结果
                     {
                         //非投票加权统计
-                        double optionC = 0;
+                        double voterCount = 0;
                         string Option = (i + 1).ToString();
                         for (int j = 0; j < ResponseDataList.Count; j++) ///统计每一个投票人的投票值
                         {
                             if (ResponseDataList[j].KeyValue.IndexOf(Option + ",") != -1)
                             {
-                                optionC++;
+                                voterCount++;
 
                             }
                         }
                         // The unweighted count is filled before the branch, so
                         // ResponseOptionListNoRate always holds head counts, even when
                         // ResponseOptionList is weighted.
-                        ResponseOptionListNoRate[i.ToString()] = optionC;
+                        ResponseOptionListNoRate[i.ToString()] = voterCount;
                     }
 
 
@@ -2256,10 +2247,10 @@ namespace SolveNor
                     if (m_PollEnabled)
                     {
                         //统计每项结果
-                        for (int i = 0; i < iItemIndex; i++)
+                        for (int i = 0; i < optionCount; i++)
                         {
                             //加权统计
-                            double optionC2 = 0;
+                            double weightedCount = 0;
                             string Option = (i + 1).ToString();
                             for (int j = 0; j < ResponseDataList.Count; j++) ///统计每一个投票人的投票值
                             {
@@ -2271,19 +2262,19 @@ namespace SolveNor
                                     // otherwise. For example, weights A=2 and B=1 plus C on the
                                     // roster without a weight, all choosing option 1, give 4.
                                     if (VoterRate.Contains(keyID))
-                                        optionC2 += 1 * VoterRate[keyID];//单倍权值
+                                        weightedCount += 1 * VoterRate[keyID];//单倍权值
                                     else
                                     {
                                         if (RosterList.RosterLoad.GetRowByKeyId(keyID) == null)  //非参与者
-                                            optionC2 += 0;
+                                            weightedCount += 0;
                                         else
-                                            optionC2 += 1;
+                                            weightedCount += 1;
                                     }
                                 }
                             }
-                            ResponseOptionList[i.ToString()] = optionC2;
+                            ResponseOptionList[i.ToString()] = weightedCount;
 
-                            double optionC3 = 0;
+                            double pressCount = 0;
                             //统计被选择的次数
                             for (int j = 0; j < LstResponseData.Count; j++) ///统计每一个投票人的投票值
                             {
@@ -2291,45 +2282,43 @@ namespace SolveNor
                                 // twice adds 2 here but 1 above.
                                 if (LstResponseData[j].KeyValue.IndexOf(Option + ",") != -1)
                                 {
-                                    string keyID = LstResponseData[j].KeyID.ToString();
-                                    optionC3 += 1;
+                                    pressCount += 1;
                                 }
                             }
-                            ResponseOptionListCount[i.ToString()] = optionC3;
+                            ResponseOptionListCount[i.ToString()] = pressCount;
                         }
 
                     }
                     else
                     {
                         ///统计每项结果
-                        for (int i = 0; i < iItemIndex; i++)
+                        for (int i = 0; i < optionCount; i++)
                         {
                             //非投票加权统计
-                            double optionC=0;
+                            double voterCount=0;
                             string Option = (i + 1).ToString();
                             for (int j = 0; j < ResponseDataList.Count; j++) ///统计每一个投票人的投票值
                             {
                                 if (ResponseDataList[j].KeyValue.IndexOf(Option + ",") != -1)
                                 {
-                                    optionC++;
+                                    voterCount++;
 
                                 }
                             }
 
-                            ResponseOptionList[i.ToString()] = optionC;
+                            ResponseOptionList[i.ToString()] = voterCount;
 
-                            double optionC3 = 0;
+                            double pressCount = 0;
                             //统计被选择的次数
                             for (int j = 0; j < LstResponseData.Count; j++) ///统计每一个投票人的投票值
                             {
                                 if (LstResponseData[j].KeyValue.IndexOf(Option + ",") != -1)
                                 {
-                                    string keyID = LstResponseData[j].KeyID.ToString();
-                                    optionC3 += 1;
+                                    pressCount += 1;
 
                                 }
                             }
-                            ResponseOptionListCount[i.ToString()] = optionC3;
+                            ResponseOptionListCount[i.ToString()] = pressCount;
                         }
 
                     }
@@ -2463,7 +2452,6 @@ namespace SolveNor
                     }
 
                     string CanVoteState = this.TagSet.GetValue(TagKey.ResponsePara_CanVote).Value;
-                    string CanVoteGroup = this.TagSet.GetValue(TagKey.ResponsePara_CanVoteGroup).Value;
                     string CurSlideID = this.CurrentSlide.SlideID.ToString();
                     switch (CanVoteState)
                     {
@@ -2654,7 +2642,7 @@ namespace SolveNor
 
                 Globals.TorteNixARSAddIn.PPTShow.TagSetSlide.SetValue(TagKey.Slide_SubmitNum, ResponseCount);
 
-                string percentageXX = "";
+                string percentage = "";
                 //正确率
                 int CorrectCount = GetCorrectCount();
                 Globals.TorteNixARSAddIn.PPTShow.TagSetSlide.SetValue(TagKey.Slide_CorrectNum, CorrectCount);
@@ -2675,7 +2663,7 @@ namespace SolveNor
                 if (ResponseCount > 0)
                     strVoteMean = ConvertOper.Round45(sumVal / ResponseCount, 2).ToString();
                 if (ResponseDataList.Count > 0)
-                    strVoteMean = ConvertOper.Round45((double)sumVal / (double)ResponseDataList.Count, 2).ToString();
+                    strVoteMean = ConvertOper.Round45((double)sumVal / ResponseDataList.Count, 2).ToString();
 
                 Globals.TorteNixARSAddIn.PPTShow.TagSetSlide.SetValue(TagKey.Slide_VoteMean, strVoteMean);
 
@@ -2691,21 +2679,21 @@ namespace SolveNor
                     default:
                         break;
                 }
-                double ParticipateNum1;
+                double ParticipateNumNoRate;
                 // The correct-rate denominator stays unweighted in weighted mode, because
                 // CorrectCount is a head count.
                 if (m_PollEnabled)
                 {
                     //分母参考不加权值
                     if (Globals.TorteNixARSAddIn.PPTShow.SlideShow != null)
-                        ParticipateNum1 = GlobalInfo.response.GetParticipantNumNoRate(Globals.TorteNixARSAddIn.PPTShow.ResponseType, Globals.TorteNixARSAddIn.PPTShow.SlideShow);
-                    else ParticipateNum1 = 0;
+                        ParticipateNumNoRate = GlobalInfo.response.GetParticipantNumNoRate(Globals.TorteNixARSAddIn.PPTShow.ResponseType, Globals.TorteNixARSAddIn.PPTShow.SlideShow);
+                    else ParticipateNumNoRate = 0;
                 }
                 else
-                    ParticipateNum1 = ParticipateNum;
+                    ParticipateNumNoRate = ParticipateNum;
 
                 // Non-responders are participants minus responders. For example, 40 − 31 = 9.
-                double ParticipateNo = ParticipateNum - ResponseCount;
+                double MissCount = ParticipateNum - ResponseCount;
                 if (Globals.TorteNixARSAddIn.PPTShow.FrmVoteBar != null) Globals.TorteNixARSAddIn.PPTShow.FrmVoteBar.ShowVotedCount(ResponseCount);
                 foreach (Shape ShowObj in CurrentSlide.Shapes)
                 {
@@ -2721,23 +2709,23 @@ namespace SolveNor
                         case "VOTENOP":
                             // Percentage of responders against participants. For example, 31 of 40
                             // is 77.5 before rounding to DefPercentDecCount decimals.
-                            percentageXX = ConvertOper.GetPercent(ResponseCount, ParticipateNum, PPTEdit.DefPercentDecCount);
-                            PPTOper.ShowLabelData(ShowObj, percentageXX);
+                            percentage = ConvertOper.GetPercent(ResponseCount, ParticipateNum, PPTEdit.DefPercentDecCount);
+                            PPTOper.ShowLabelData(ShowObj, percentage);
                             break;
                         case "VOTENOPV":
-                            percentageXX = ConvertOper.GetPercent(ResponseCount, ParticipateNum, PPTEdit.DefPercentDecCount);
-                            PPTOper.ShowLabelData(ShowObj, ResponseCount + " (" + percentageXX + ")");
+                            percentage = ConvertOper.GetPercent(ResponseCount, ParticipateNum, PPTEdit.DefPercentDecCount);
+                            PPTOper.ShowLabelData(ShowObj, ResponseCount + " (" + percentage + ")");
                             break;
                         case "VOTEMiss":
-                            PPTOper.ShowLabelData(ShowObj, ParticipateNo.ToString());
+                            PPTOper.ShowLabelData(ShowObj, MissCount.ToString());
                             break;
                         case "VOTEMissP":
-                            percentageXX = ConvertOper.GetPercent(ParticipateNo, ParticipateNum, PPTEdit.DefPercentDecCount);
-                            PPTOper.ShowLabelData(ShowObj, percentageXX);
+                            percentage = ConvertOper.GetPercent(MissCount, ParticipateNum, PPTEdit.DefPercentDecCount);
+                            PPTOper.ShowLabelData(ShowObj, percentage);
                             break;
                         case "VOTEMissPV":
-                            percentageXX = ConvertOper.GetPercent(ParticipateNo, ParticipateNum, PPTEdit.DefPercentDecCount);
-                            PPTOper.ShowLabelData(ShowObj, ParticipateNo + " (" + percentageXX + ")");
+                            percentage = ConvertOper.GetPercent(MissCount, ParticipateNum, PPTEdit.DefPercentDecCount);
+                            PPTOper.ShowLabelData(ShowObj, MissCount + " (" + percentage + ")");
                             break;
                         case "VOTEMEAN":
                             PPTOper.ShowLabelData(ShowObj, strVoteMean);
@@ -2754,12 +2742,12 @@ namespace SolveNor
                             PPTOper.ShowLabelData(ShowObj, CorrectCount.ToString());
                             break;
                         case "CRRECTNOP":
-                            percentageXX = ConvertOper.GetPercent(CorrectCount, ParticipateNum1, PPTEdit.DefPercentDecCount);
-                            PPTOper.ShowLabelData(ShowObj, percentageXX);
+                            percentage = ConvertOper.GetPercent(CorrectCount, ParticipateNumNoRate, PPTEdit.DefPercentDecCount);
+                            PPTOper.ShowLabelData(ShowObj, percentage);
                             break;
                         case "CRRECTNOPV":
-                            percentageXX = ConvertOper.GetPercent(CorrectCount, ParticipateNum1, PPTEdit.DefPercentDecCount);
-                            PPTOper.ShowLabelData(ShowObj, CorrectCount + " (" + percentageXX + ")");
+                            percentage = ConvertOper.GetPercent(CorrectCount, ParticipateNumNoRate, PPTEdit.DefPercentDecCount);
+                            PPTOper.ShowLabelData(ShowObj, CorrectCount + " (" + percentage + ")");
                             break;
                         case "PARTICIPATE":
                             PPTOper.ShowLabelData(ShowObj, ParticipateNum.ToString());
@@ -2772,7 +2760,7 @@ namespace SolveNor
                             // example, values 1,3,4,9 give (3+4)/2 = 3.5, and an odd count takes
                             // the middle value.
                             List<double> lst = new List<double>();
-                            double intDecimal = 0;
+                            double voteMedian = 0;
                             string[] AOptionValue = PPTOper.GetOptionTextBySlide(Globals.TorteNixARSAddIn.PPTShow.SlideShow);
                             if (AOptionValue != null)
                             {
@@ -2798,16 +2786,16 @@ namespace SolveNor
                                     lst = lst.OrderBy(o => o).ToList();
                                     if (lst.Count % 2 == 1)
                                     {
-                                        intDecimal = lst[lst.Count / 2];
+                                        voteMedian = lst[lst.Count / 2];
                                     }
                                     else
                                     {
-                                        intDecimal = ConvertOper.Round45((double)(lst[lst.Count / 2 - 1] + lst[lst.Count / 2]) / 2, 2);
+                                        voteMedian = ConvertOper.Round45((lst[lst.Count / 2 - 1] + lst[lst.Count / 2]) / 2, 2);
                                     }
                                 }
                             }
-                            Globals.TorteNixARSAddIn.PPTShow.TagSetSlide.SetValue(TagKey.Slide_VoteMedian, intDecimal);
-                            PPTOper.ShowLabelData(ShowObj, intDecimal.ToString());
+                            Globals.TorteNixARSAddIn.PPTShow.TagSetSlide.SetValue(TagKey.Slide_VoteMedian, voteMedian);
+                            PPTOper.ShowLabelData(ShowObj, voteMedian.ToString());
                             break;
                         //上下限
                         case "VoteRange":
@@ -3022,12 +3010,9 @@ namespace SolveNor
             try
             {
                 int rVal = 0;
-                string sql = "";
-                DataSet ds = null;
                 string terSlideId = CurrentSlide.SlideID.ToString();
 
                 string tgsCanVote = this.TagSet.GetValue(TagKey.ResponsePara_CanVote).Value;
-                string sRestrict = "0";
 
                 switch (tgsCanVote)
                 {
@@ -3068,9 +3053,8 @@ namespace SolveNor
             // Looks the keypad up in the roster column whose RC_Index is 1. Quotes are doubled for
             // the SQL literal.
             bool rVal = false;
-            DataSet ds = null;
             string sql = "select a.* from ST_RosterValue a,ST_RosterColumn b where a.RC_ID=b.RC_ID and b.RC_Index=1 and a.RV_Text='" + (keyID ?? "").Replace("'", "''") + "'";
-            ds = GlobalInfo.DBOperation.OpenDataSet(sql);
+            DataSet ds = GlobalInfo.DBOperation.OpenDataSet(sql);
             if (ds.Tables[0].Rows.Count != 0) rVal = true;
             return rVal;
         }
@@ -3253,8 +3237,7 @@ namespace SolveNor
                             Dictionary<int, double> optionItemScore = new Dictionary<int, double>();
 
                             //score_options
-                            string str2 = this.TagSet.GetValue(TagKey.Order_ScoreOption).Value;
-                            string[] aryOptionKey = str2.Split(',');
+                            string[] aryOptionKey = this.TagSet.GetValue(TagKey.Order_ScoreOption).Value.Split(',');
                             for (int i = 0; i < aryOptionKey.Length; i++)
                             {
                                 string[] aryItem = aryOptionKey[i].Split('=');
@@ -3545,77 +3528,77 @@ namespace SolveNor
         public void CaculateScore(Slide slide, bool isVoteStop = false)
         {
             if (slide == null) return;
-            double totalScoreX = 0;
-            double avgScoreX = 0;
-            TagSet tagsetXXX = new TagSet();
-            tagsetXXX.Tags = slide.Tags;
+            double totalScore = 0;
+            double avgScore = 0;
+            TagSet tagSet = new TagSet();
+            tagSet.Tags = slide.Tags;
 
-            int Score_ShowAvgGroup = tagsetXXX.GetValue(TagKey.Score_ShowAvgGroup).ToInt; //是否进行分组计算平均分与加权值
+            int Score_ShowAvgGroup = tagSet.GetValue(TagKey.Score_ShowAvgGroup).ToInt; //是否进行分组计算平均分与加权值
 
-            int Score_ShowAvgTableGroup = tagsetXXX.GetValue(TagKey.Score_ShowAvgTableGroup).ToInt;
+            int Score_ShowAvgTableGroup = tagSet.GetValue(TagKey.Score_ShowAvgTableGroup).ToInt;
 
-            int iScore_ResultFormat = tagsetXXX.GetValue(TagKey.Score_ResultFormat).ToInt;
+            int iScore_ResultFormat = tagSet.GetValue(TagKey.Score_ResultFormat).ToInt;
             //计算分数
-            int Score_RunTimeShowScore = tagsetXXX.GetValue(TagKey.Score_RunTimeShowScore).ToInt;
+            int Score_RunTimeShowScore = tagSet.GetValue(TagKey.Score_RunTimeShowScore).ToInt;
             // At stop the labels are shown even when live score display is off.
             if (isVoteStop) Score_RunTimeShowScore = 1;
 
-            CaculateScore(slide, out totalScoreX, out avgScoreX);
-            int format = tagsetXXX.GetValue(TagKey.Score_ResultFormat).ToInt;
-            string strScoreSUM = ConvertOper.Round45String(totalScoreX, format);
-            string strScoreAVg = ConvertOper.Round45String(avgScoreX, format);
+            CaculateScore(slide, out totalScore, out avgScore);
+            int format = tagSet.GetValue(TagKey.Score_ResultFormat).ToInt;
+            string strScoreSUM = ConvertOper.Round45String(totalScore, format);
+            string strScoreAVg = ConvertOper.Round45String(avgScore, format);
 
             Dictionary<string, double> dicGroupScore = CaculateScoreAvgGroup(slide);//计算分组平均分
 
-            tagsetXXX.SetValue(TagKey.Slide_ScoreSUM, strScoreSUM);
-            tagsetXXX.SetValue(TagKey.Slide_ScoreAVG, strScoreAVg);
+            tagSet.SetValue(TagKey.Slide_ScoreSUM, strScoreSUM);
+            tagSet.SetValue(TagKey.Slide_ScoreAVG, strScoreAVg);
 
             //显示文字控件
-            string labShowScoreXXX = "";
-            string[] aryTempValXXX = null;
+            string labShowScore = "";
+            string[] aryTempVal = null;
             foreach (Shape obj in slide.Shapes)
             {
-                string labNameXX = obj.Name;
-                switch (labNameXX)
+                string labName = obj.Name;
+                switch (labName)
                 {
                     case "SUMSCORE":
-                        labShowScoreXXX = obj.TextFrame.TextRange.Text.Trim();
-                        aryTempValXXX = labShowScoreXXX.Split(':');
-                        if (aryTempValXXX.Length >= 2)
-                            labShowScoreXXX = aryTempValXXX[0] + ":" + strScoreSUM;
+                        labShowScore = obj.TextFrame.TextRange.Text.Trim();
+                        aryTempVal = labShowScore.Split(':');
+                        if (aryTempVal.Length >= 2)
+                            labShowScore = aryTempVal[0] + ":" + strScoreSUM;
                         else
-                            labShowScoreXXX = strScoreSUM;
+                            labShowScore = strScoreSUM;
 
-                        obj.TextFrame.TextRange.Text = labShowScoreXXX;
-                        int ShowScoreXXX = tagsetXXX.GetValue(TagKey.Score_ShowTotal).ToInt;
-                        if (ShowScoreXXX == 1 && Score_RunTimeShowScore == 1)
+                        obj.TextFrame.TextRange.Text = labShowScore;
+                        int showScore = tagSet.GetValue(TagKey.Score_ShowTotal).ToInt;
+                        if (showScore == 1 && Score_RunTimeShowScore == 1)
                             obj.Visible = MsoTriState.msoTrue;
                         break;
                     case "AVGSCORE":
-                        labShowScoreXXX = obj.TextFrame.TextRange.Text.Trim();
-                        aryTempValXXX = labShowScoreXXX.Split(':');
-                        if (aryTempValXXX.Length >= 2)
-                            labShowScoreXXX = aryTempValXXX[0] + ":" + strScoreAVg;
+                        labShowScore = obj.TextFrame.TextRange.Text.Trim();
+                        aryTempVal = labShowScore.Split(':');
+                        if (aryTempVal.Length >= 2)
+                            labShowScore = aryTempVal[0] + ":" + strScoreAVg;
                         else
-                            labShowScoreXXX = strScoreAVg;
-                        obj.TextFrame.TextRange.Text = labShowScoreXXX;
-                        int showScoreAvgXXX = tagsetXXX.GetValue(TagKey.Score_ShowAvg).ToInt;
-                        if (showScoreAvgXXX == 1 && Score_RunTimeShowScore == 1)
+                            labShowScore = strScoreAVg;
+                        obj.TextFrame.TextRange.Text = labShowScore;
+                        int showScoreAvg = tagSet.GetValue(TagKey.Score_ShowAvg).ToInt;
+                        if (showScoreAvg == 1 && Score_RunTimeShowScore == 1)
                             obj.Visible = MsoTriState.msoTrue;
                         break;
                     case "AVGScoreGroup":
                         double dTotle = 0;
                         if (dicGroupScore.ContainsKey("")) dTotle = dicGroupScore[""];
-                        labShowScoreXXX = obj.TextFrame.TextRange.Text.Trim();
-                        aryTempValXXX = labShowScoreXXX.Split(':');
+                        labShowScore = obj.TextFrame.TextRange.Text.Trim();
+                        aryTempVal = labShowScore.Split(':');
                         string Group_AVGValue = "0";
                         if (dTotle != 0) Group_AVGValue = ConvertOper.Round45String(dTotle, iScore_ResultFormat);
 
-                        if (aryTempValXXX.Length >= 2)
-                            labShowScoreXXX = aryTempValXXX[0] + ":" + Group_AVGValue;
+                        if (aryTempVal.Length >= 2)
+                            labShowScore = aryTempVal[0] + ":" + Group_AVGValue;
                         else
-                            labShowScoreXXX = Group_AVGValue;
-                        obj.TextFrame.TextRange.Text = labShowScoreXXX;
+                            labShowScore = Group_AVGValue;
+                        obj.TextFrame.TextRange.Text = labShowScore;
                         if (Score_ShowAvgGroup == 1) obj.Visible = MsoTriState.msoTrue;
 
                         break;
@@ -3624,7 +3607,7 @@ namespace SolveNor
                         if (obj.HasTable == MsoTriState.msoTrue)
                         {
                             //获取表格的加权列控制  可以为空（表示没有选择，默认全部相同权值为1）
-                            string Score_JudgeGroup_GroupName = tagsetXXX.GetValue(TagKey.Score_JudgeGroupDetail_GroupName).Value;
+                            string Score_JudgeGroup_GroupName = tagSet.GetValue(TagKey.Score_JudgeGroupDetail_GroupName).Value;
                             Dictionary<string, int> dicVoteNum = PanelScore.GetScoreGroupVotedCount(Score_JudgeGroup_GroupName);//获取非空参与人数 分组
                             int iRowTemp = 2;
                             while (iRowTemp <= obj.Table.Rows.Count)
@@ -3637,9 +3620,9 @@ namespace SolveNor
                                 if (Score_AVGValue != 0) Score_HoldValue = ConvertOper.Round45String(Score_AVGValue, iScore_ResultFormat);
                                 // Column 1 holds the group name used to look up the voted count.
                                 // Column 3 gets that count and column 4 the average.
-                                string Score_VoteNum = obj.Table.Cell(iRowTemp, 1).Shape.TextFrame.TextRange.Text;
-                                if (dicVoteNum.ContainsKey(Score_VoteNum))
-                                    obj.Table.Cell(iRowTemp, 3).Shape.TextFrame.TextRange.Text = dicVoteNum[Score_VoteNum].ToString();//投票打分人数
+                                string Score_GroupName = obj.Table.Cell(iRowTemp, 1).Shape.TextFrame.TextRange.Text;
+                                if (dicVoteNum.ContainsKey(Score_GroupName))
+                                    obj.Table.Cell(iRowTemp, 3).Shape.TextFrame.TextRange.Text = dicVoteNum[Score_GroupName].ToString();//投票打分人数
 
                                 obj.Table.Cell(iRowTemp, 4).Shape.TextFrame.TextRange.Text = Score_HoldValue;//均值
 
@@ -3675,8 +3658,8 @@ namespace SolveNor
                             // scores keep table order.
                             List<int> lst = dic.OrderBy(o => o.Value).ToDictionary(o => o.Key, o => o.Value).Keys.ToList();
 
-                            string Score_JudgeGroupDetail_GroupName = tagsetXXX.GetValue(TagKey.Score_JudgeGroupDetail_GroupName).Value;
-                            string Score_JudgeGroupDetail_GroupValue = tagsetXXX.GetValue(TagKey.Score_JudgeGroupDetail_GroupValue).Value;
+                            string Score_JudgeGroupDetail_GroupName = tagSet.GetValue(TagKey.Score_JudgeGroupDetail_GroupName).Value;
+                            string Score_JudgeGroupDetail_GroupValue = tagSet.GetValue(TagKey.Score_JudgeGroupDetail_GroupValue).Value;
                             int maxRemoveNum = ConvertOper.Convert(slide.Tags[Score_JudgeGroupDetail_GroupName + "_" + Score_JudgeGroupDetail_GroupValue + "_RemoveMax"].ToString()).ToInt;
                             int minRemoveNum = ConvertOper.Convert(slide.Tags[Score_JudgeGroupDetail_GroupName + "_" + Score_JudgeGroupDetail_GroupValue + "_RemoveMin"].ToString()).ToInt;
                             //由小至大
@@ -3840,7 +3823,7 @@ namespace SolveNor
                 ListOrderScore.Clear();
 
                 TagSet tgs = new TagSet(slide.Tags);
-                ResponseType mResponseType = (ResponseType)EnumName<ResponseType>.GetEnum(tgs.GetValue(TagKey.ResponseType).Value.ToString());
+                ResponseType mResponseType = EnumName<ResponseType>.GetEnum(tgs.GetValue(TagKey.ResponseType).Value.ToString());
                 if (mResponseType != ResponseType.Order) return;
                 int o_ScoreMode = tgs.GetValue(TagKey.Order_ScoreMode).ToInt;
                 if (o_ScoreMode != 1) return;
