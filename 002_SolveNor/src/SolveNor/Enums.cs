@@ -1,6 +1,6 @@
 using System;
 
-// hA: enums of the add-in. Member names are stored as text in slide tags and the database.
+// Enums of the add-in. Member names are stored as text in slide tags and the database.
 namespace SolveNor
 {
     // Slide type, stored by name in tag ARS_RESPONSETYPE; None (0) for untagged slides.

@@ -310,9 +310,7 @@ namespace SolveNor
                 }
                 string destFile = DB_PATH + DBName;
                 //判断文件是否已经存在，True是存在，则覆盖
-                bool flag = true;
-
-                File.Copy(sourceFile, destFile, flag);
+                File.Copy(sourceFile, destFile, true);
 
                 // The connection is opened on the new copy before UpdateDB, which works through
                 // DBOperation.
@@ -357,9 +355,8 @@ namespace SolveNor
             // This method has no catch, so copy or delete failures reach the caller.
             string destFile = DBTEMP_PATH + DBName;
             //判断文件是否已经存在，True是存在，则覆盖
-            bool flag = true;
             //覆盖前面创建的文件
-            System.IO.File.Copy(srcFile, destFile, flag);
+            System.IO.File.Copy(srcFile, destFile, true);
 
             // The connection is closed before the delete because an open connection keeps the .mdb
             // file in use.

@@ -131,8 +131,8 @@ namespace SolveNor
             catch { }
             try
             {
-                Process[] ProMyAccessAssisters = Process.GetProcessesByName("HotKeyServer");
-                foreach (Process p in ProMyAccessAssisters)
+                Process[] ProHotKeyServers = Process.GetProcessesByName("HotKeyServer");
+                foreach (Process p in ProHotKeyServers)
                 {
                     p.Kill();
                 }
@@ -244,30 +244,30 @@ namespace SolveNor
         }
         public bool IsFocusPowerPoint()
         {
-            return (IntPtr)GetForegroundWindow() == GetPPTFormHandle();
+            return GetForegroundWindow() == GetPPTFormHandle();
         }
         public IntPtr GetPPTFormHandle()
         {
-            string VerString = "";
-            string num = ConvertOper.DoNumberString(this.Application.Version);
-            switch ((int)Convert.ToDouble(num))
+            string frameClassName = "";
+            string version = ConvertOper.DoNumberString(this.Application.Version);
+            switch ((int)Convert.ToDouble(version))
             {
                 case 14:
                 case 15:
                 case 16:
-                    VerString = "PPTFrameClass";
+                    frameClassName = "PPTFrameClass";
                     break;
                 default:
-                    VerString = "PP" + ((int)Convert.ToDouble(num)).ToString() + "FrameClass";
+                    frameClassName = "PP" + ((int)Convert.ToDouble(version)).ToString() + "FrameClass";
                     break;
             }
 
-            return FindWindow(VerString, null);
+            return FindWindow(frameClassName, null);
         }
         public IntPtr GetPPTSlideShowHandle()
         {
-            string num = ConvertOper.DoNumberString(this.Application.Version);
-            int VerInt = (int)Convert.ToDouble(num);
+            string version = ConvertOper.DoNumberString(this.Application.Version);
+            int VerInt = (int)Convert.ToDouble(version);
             return FindWindow("screenClass", null); ;
         }
         public static bool SetPPTSlideShowParent(Form frm)
@@ -305,13 +305,12 @@ namespace SolveNor
         {
             List<IntPtr> list = new List<IntPtr>();
             ArrayList windows = GetWindows();
-            foreach (object obj1 in windows)
+            foreach (IntPtr ptr in windows)
             {
-                IntPtr ptr = (IntPtr)obj1;
                 if (IsWindowVisible(ptr))
                 {
                     StringBuilder s = new StringBuilder(256);
-                    int i = GetClassName(ptr, s, s.Capacity);
+                    GetClassName(ptr, s, s.Capacity);
                     if (s.ToString() == "screenClass") list.Add(ptr);
                 }
             }
@@ -351,7 +350,6 @@ namespace SolveNor
         // —°≈‰∞¥º¸
         private void ARSRequest_ChairControlSN(string BaseTag, string KeySN, int ReqType, string ReqInfo)
         {
-            Microsoft.Office.Interop.PowerPoint.Presentation AcPres = null;
             Microsoft.Office.Interop.PowerPoint.SlideShowWindow AcWindow = null;
             try
             {
