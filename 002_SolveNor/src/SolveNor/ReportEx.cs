@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using GeneralLib;
 
-using MsgFunc = SolveNor.ARSClass.PPTOper;
 
 namespace SolveNor
 {
@@ -368,9 +367,8 @@ namespace SolveNor
 
                 //获取主题参数
                 Dictionary<string, Dictionary<string, string>> dicTopicPar = GetTopicPar(responseType);
-                foreach (var pair in result.Values)
+                foreach (var v in result.Values)
                 {
-                    var v = pair;
 
                     if (dicTopicPar.ContainsKey(v.TopicID))
                     {
@@ -471,7 +469,7 @@ namespace SolveNor
                         // parameters is never added here, even if it has no responses.
                         if (!dicTopicPar.ContainsKey(slideID))
                         {
-                            ResponseType slideType = ARSClass.PPTOper.GetSlideType(slide);
+                            ResponseType slideType = PPTOper.GetSlideType(slide);
                             string responseType2 = slideType.ToString();
                             // Tests the slide type as a substring of the quoted list. The list
                             // starts with a quote, so a listed type is always found at a position
@@ -491,13 +489,13 @@ namespace SolveNor
                                 // database topics; the re-sort below mixes both kinds.
                                 rep.Index = slide.SlideIndex;
                                 rep.Type = responseType2;
-                                rep.Title = ARSClass.PPTOper.GetSlideTitle(slide);
+                                rep.Title = PPTOper.GetSlideTitle(slide);
                                 // The option format comes from the slide tag, because these slides
                                 // have no stored parameters.
                                 rep.OptionFormat = ts.GetValue(TagKey.KeypadPara_OptionMode).ToInt;
 
                                 //选项信息
-                                var opTitle = ARSClass.PPTOper.GetOptionTextBySlide(slide);
+                                var opTitle = PPTOper.GetOptionTextBySlide(slide);
                                 if (opTitle != null)
                                 {
                                     // Options are numbered from 1 in the order the slide returns
@@ -768,11 +766,11 @@ namespace SolveNor
                 GlobalInfo.DBOperation.OpenDataSet(sql);
                 DataTable d_table = GlobalInfo.DBOperation.DataSet.Tables[0];
 
-                bool beRosterE2 = Roster.RosterEnabled;
+                bool beRosterEnabled = Roster.RosterEnabled;
 
                 int userIDCol = -1;
                 List<int> lstShowCol = new List<int>();
-                if (beRosterE2)
+                if (beRosterEnabled)
                 {
                     // UIDCol names a roster column. userIDCol keeps its ColumnIndex, which is one
                     // more than its Cells position.
@@ -792,7 +790,7 @@ namespace SolveNor
                     {
                         // ShowReportCol is a "||"-separated list of roster column names. Matching
                         // columns are kept as ColumnIndex values, in roster order.
-                        string[] sa = ARSClass.GlobalInfo.response.ShowReportCol.Split(new string[] { "||" }, StringSplitOptions.None);
+                        string[] sa = GlobalInfo.response.ShowReportCol.Split(new string[] { "||" }, StringSplitOptions.None);
                         for (int k = 0; k < Roster.Columns.Count; k++)
                         {
                             if (sa.Contains(Roster.Columns[k].ColumnName))
@@ -804,7 +802,7 @@ namespace SolveNor
                 }
 
                 //遍历名单
-                if (beRosterE2)
+                if (beRosterEnabled)
                 {
                     // Placeholders come from RosterList.RosterLoad, while the column lookups above
                     // use Roster.
@@ -859,7 +857,7 @@ namespace SolveNor
                     else
                         vs.RowIndex = i + 1;
 
-                    if (beRosterE2)
+                    if (beRosterEnabled)
                     {
                         // The name is the roster's second cell; rows are looked up by the RosterID
                         // as a string.
@@ -890,9 +888,8 @@ namespace SolveNor
 
                     int rank = 0, lastRank = 0;
                     double lastScore = 0;
-                    foreach (var pair in result3)
+                    foreach (var v in result3)
                     {
-                        var v = pair;
                         rank++;
                         if (rank > 1)
                         {
@@ -907,7 +904,7 @@ namespace SolveNor
 
                         // result3 holds the same VoterScorePar objects as result2, so the rank is
                         // already visible there. result2 keeps its original order for the caller.
-                        result2[pair.Key].Rank = v.Value.Rank;
+                        result2[v.Key].Rank = v.Value.Rank;
                     }
                 }
 
@@ -1141,7 +1138,7 @@ namespace SolveNor
                     exportArray[0, 0] = title;
                     for (int i = 1; i <= selectCount; i++)
                     {
-                        exportArray[i, 1] = MsgFunc.FormatNumABC(i, true);
+                        exportArray[i, 1] = PPTOper.FormatNumABC(i, true);
                         exportArray[i, 2] = dicTopicPar[d.TopicID]["OptionText_" + i];
                         string optionNo = i.ToString();
                         if (dicTopicOption[d.TopicID].ContainsKey(optionNo))
@@ -1324,7 +1321,7 @@ namespace SolveNor
                     double submitCount = GeneralLib.ConvertOper.Convert(dicTopicPar[d.TopicID]["SubmitCount"]).ToDouble;
                     
 
-                    int expCols2 = selectCount;
+                    int expRows = selectCount;
                     // The correct rate always uses the stored VoterCount, whatever base the
                     // percentages use.
                     double totalCouont = voterCount;
@@ -1345,7 +1342,7 @@ namespace SolveNor
 
                     if (voterCountType == "crParticipant")
                     {
-                        expCols2++;
+                        expRows++;
                     }
                     // With a base of 30 and 26 submitted, 4 are shown as not submitted.
                     double unSubmiteCount = voterCount - submitCount;
@@ -1353,14 +1350,14 @@ namespace SolveNor
                     string answer = dicTopicPar[d.TopicID]["CorrectAnswer"];
                     // Rows are the title, the column header, one per option, the submitted total
                     // and, with "crParticipant", a not-submitted row.
-                    exportArray = new Object[expCols2 + 3, expCols];
+                    exportArray = new Object[expRows + 3, expCols];
                     string title = d.Index + ". " + d.Title;
 
 
                     exportArray[0, 0] = title;
 
                     ResponseType rType = GeneralLib.EnumName<ResponseType>.GetEnum(d.Type);
-                    string rTitle = ARSClass.PPTOper.GetTitle(rType);
+                    string rTitle = PPTOper.GetTitle(rType);
 
                     exportArray[0, 1] = LanguageText.ResponseType + ": " + rTitle;
                     if (answer.Length > 0)
@@ -1385,13 +1382,13 @@ namespace SolveNor
                         for (int i = 1; i <= selectCount; i++)
                         {
                             int rowt = i + 1;
-                            exportArray[rowt, 0] = MsgFunc.FormatNumABC(i, true) + ". " + dicTopicPar[d.TopicID]["OptionText_" + i];
+                            exportArray[rowt, 0] = PPTOper.FormatNumABC(i, true) + ". " + dicTopicPar[d.TopicID]["OptionText_" + i];
                             string optionNo = i.ToString();
                            if(d.OptionScore != null && d.OptionScore.ContainsKey(optionNo))
                             {
-                                double optionCount = d.OptionScore[optionNo];
-                                exportArray[rowt, 1] = optionCount;
-                                exportArray[rowt, 2] = GeneralLib.ConvertOper.GetPercent(optionCount, d.OptionScoreSum);
+                                double optionScore = d.OptionScore[optionNo];
+                                exportArray[rowt, 1] = optionScore;
+                                exportArray[rowt, 2] = GeneralLib.ConvertOper.GetPercent(optionScore, d.OptionScoreSum);
                             }
                             else
                             {
@@ -1406,7 +1403,7 @@ namespace SolveNor
                         for (int i = 1; i <= selectCount; i++)
                         {
                             int rowt = i + 1;
-                            exportArray[rowt, 0] = MsgFunc.FormatNumABC(i, true) + ". " + dicTopicPar[d.TopicID]["OptionText_" + i];
+                            exportArray[rowt, 0] = PPTOper.FormatNumABC(i, true) + ". " + dicTopicPar[d.TopicID]["OptionText_" + i];
                             string optionNo = i.ToString();
                             if (dicTopicOption[d.TopicID].ContainsKey(optionNo))
                             {
@@ -1429,7 +1426,7 @@ namespace SolveNor
 
                     if (voterCountType == "crParticipant")
                     {
-                        int rowt = expCols2 + 2;
+                        int rowt = expRows + 2;
                         exportArray[rowt, 0] = GlobalInfo.SysLanguage.LPT.ReadString("FrmVoteDetail", "lblNoPress_UnResponse", "未提交");
                         exportArray[rowt, 1] = unSubmiteCount;
                         exportArray[rowt, 2] = GeneralLib.ConvertOper.GetPercent(unSubmiteCount, voterCount);
@@ -1525,11 +1522,11 @@ namespace SolveNor
                 Microsoft.Office.Interop.Excel.Worksheet sheet = exl.GetSheetByNum(1);
 
                 //页边距
-                double headerFooter = exl.app.InchesToPoints(0.3);
-                sheet.PageSetup.TopMargin = headerFooter;
-                sheet.PageSetup.BottomMargin = headerFooter;
-                sheet.PageSetup.LeftMargin = headerFooter;
-                sheet.PageSetup.RightMargin = headerFooter;
+                double margin = exl.app.InchesToPoints(0.3);
+                sheet.PageSetup.TopMargin = margin;
+                sheet.PageSetup.BottomMargin = margin;
+                sheet.PageSetup.LeftMargin = margin;
+                sheet.PageSetup.RightMargin = margin;
                 sheet.PageSetup.CenterHorizontally = true;
                 sheet.PageSetup.CenterVertically = true;
 
@@ -1541,7 +1538,7 @@ namespace SolveNor
 
                 foreach (Microsoft.Office.Interop.PowerPoint.Slide slide in pres.Slides)
                 {
-                    ResponseType slideType = MsgFunc.GetSlideType(slide);
+                    ResponseType slideType = PPTOper.GetSlideType(slide);
                     // Chart, operator and comparison slides are left out of the picture report.
                     if (slideType != default(ResponseType) && slideType != ResponseType.None && slideType != ResponseType.OperatorSlide &&
                         slideType != ResponseType.ScoreRankChart && slideType != ResponseType.ScoreRankGroupChart && slideType != ResponseType.ScoreRankGroupMVP &&
@@ -1643,7 +1640,7 @@ namespace SolveNor
                 Microsoft.Office.Interop.PowerPoint.Slide activeSlide = Globals.TorteNixARSAddIn.PPTEdit.SlideEdit;
                 GlobalInfo.response.CurrentSlide = activeSlide;
                 GlobalInfo.response.TagSet.Tags = activeSlide.Tags;
-                ResponseType activeSlideType = MsgFunc.GetSlideType(activeSlide);
+                ResponseType activeSlideType = PPTOper.GetSlideType(activeSlide);
                 GlobalInfo.response.LoadTopicResult(activeSlide.SlideID.ToString(), activeSlideType);
 
                 if (string.IsNullOrEmpty(fileSave))
@@ -1732,7 +1729,7 @@ namespace SolveNor
                     exportArray[0, 0] = title;
                     for (int i = 1; i <= selectCount; i++)
                     {
-                        exportArray[i, 1] = MsgFunc.FormatNumABC(i, true);
+                        exportArray[i, 1] = PPTOper.FormatNumABC(i, true);
                         exportArray[i, 2] = dicTopicPar[d.TopicID]["OptionText_" + i];
                         string optionNo = i.ToString();
                         if (dicTopicOption[d.TopicID].ContainsKey(optionNo))
@@ -1986,10 +1983,9 @@ namespace SolveNor
                     {
                         foreach (int i in lstShowCol)
                         {
-                            int i3 = i;
                             string key = pair.Value.RosterID.ToString();
                             if (Roster.Rows.Contains(key))
-                                exportArray[symbolRow, colt] = Roster.Rows[key].Cells[i3 - 1];
+                                exportArray[symbolRow, colt] = Roster.Rows[key].Cells[i - 1];
                             else
                                 exportArray[symbolRow, colt] = "";
                             colt++;
@@ -2038,7 +2034,7 @@ namespace SolveNor
                             if (GlobalInfo.OEMLogo == OEMLogos.oemOptionMaker) rowt++;
                             string v = pair2.Value.Result;
                             // Answers on letter-format topics are shown as letters.
-                            if (dicTopicResult[pair2.Value.TopicID].OptionFormat == 1) v = MsgFunc.FormatNumABC(pair2.Value.Result);
+                            if (dicTopicResult[pair2.Value.TopicID].OptionFormat == 1) v = PPTOper.FormatNumABC(pair2.Value.Result);
                             exportArray[rowt, expColT + i2] = v;
 
                             int colorType = pair2.Value.CorrectCount > 0 ? ColorOk : ColorWrong;
@@ -2372,10 +2368,9 @@ namespace SolveNor
                     {
                         foreach (int i in lstShowCol)
                         {
-                            int i3 = i;
                             string key = pair.Value.RosterID.ToString();
                             if (Roster.Rows.Contains(key))
-                                exportArray[symbolRow, colt] = Roster.Rows[key].Cells[i3 - 1];
+                                exportArray[symbolRow, colt] = Roster.Rows[key].Cells[i - 1];
                             else
                                 exportArray[symbolRow, colt] = "";
                             colt++;
@@ -2400,7 +2395,7 @@ namespace SolveNor
                             int rowt = 4 + dicVoterScorePar[voterID].RowIndex;  //上一个循环搞出来的
                             if (GlobalInfo.OEMLogo == OEMLogos.oemOptionMaker) rowt++;
                             string v = pair2.Value.Result;
-                            if (dicTopicResult[pair2.Value.TopicID].OptionFormat == 1) v = MsgFunc.FormatNumABC(pair2.Value.Result);
+                            if (dicTopicResult[pair2.Value.TopicID].OptionFormat == 1) v = PPTOper.FormatNumABC(pair2.Value.Result);
                             exportArray[rowt, expColT + i2] = v;
 
                             int colorType = pair2.Value.CorrectCount > 0 ? ColorOk : ColorWrong;
@@ -2617,7 +2612,7 @@ namespace SolveNor
                         string Str21 = "";
                         string rType = pair2.Value.Type;
                         ResponseType rType2 = GeneralLib.EnumName<ResponseType>.GetEnum(rType);
-                        string rTitle = ARSClass.PPTOper.GetTitle(rType2);
+                        string rTitle = PPTOper.GetTitle(rType2);
                         object x1 = null;
                         if (dicVoterResultPar.ContainsKey(pair2.Value.TopicID))
                         {
@@ -2625,7 +2620,7 @@ namespace SolveNor
                             if (dicVr.ContainsKey(pair.Value.VoterID.ToString()))
                             {
                                 VoterResultPar vr = dicVr[pair.Value.VoterID.ToString()];
-                                if (pair2.Value.OptionFormat == 1) Str21 = MsgFunc.FormatNumABCEx(vr.Result);
+                                if (pair2.Value.OptionFormat == 1) Str21 = PPTOper.FormatNumABCEx(vr.Result);
                                 else Str21 = vr.Result;
                                 if (vr.Score != 0) x1 = vr.Score;
                             }
@@ -2751,7 +2746,7 @@ namespace SolveNor
                         string s3 = "", Str21 = "";
                         string rType = pair2.Value.Type;
                         ResponseType rType2 = GeneralLib.EnumName<ResponseType>.GetEnum(rType);
-                        string rTitle = ARSClass.PPTOper.GetTitle(rType2);
+                        string rTitle = PPTOper.GetTitle(rType2);
                         string rCorrect = "";
                         double rSpeed = 0;
                         object x1 = null;
@@ -2770,10 +2765,10 @@ namespace SolveNor
                             if (dicVr.ContainsKey(pair.Value.VoterID.ToString()))
                             {
                                 VoterResultPar vr = dicVr[pair.Value.VoterID.ToString()];
-                                if (pair2.Value.OptionFormat == 1) Str21 = MsgFunc.FormatNumABCEx(vr.Result);
+                                if (pair2.Value.OptionFormat == 1) Str21 = PPTOper.FormatNumABCEx(vr.Result);
                                 else Str21 = vr.Result;
                                 if (vr.Score != 0) x1 = vr.Score;
-                                if (pair2.Value.OptionFormat == 1) rCorrect = MsgFunc.FormatNumABCEx(pair2.Value.CorrectAnswer);
+                                if (pair2.Value.OptionFormat == 1) rCorrect = PPTOper.FormatNumABCEx(pair2.Value.CorrectAnswer);
                                 else rCorrect = pair2.Value.CorrectAnswer;
                                 rSpeed = vr.Speed;
                             }
@@ -2917,10 +2912,10 @@ namespace SolveNor
                     string time = row["R_Time"].ToString();
                     double score = GeneralLib.ConvertOper.Convert(row["R_Score"].ToString()).ToDouble;
 
-                    RosterRow row2 = RosterList.RosterLoad.GetRowByKeyId(keyID);
+                    RosterRow rosterRow = RosterList.RosterLoad.GetRowByKeyId(keyID);
 
                     string name = "";
-                    if (row2 != null) name = row2.Cells[1].ToString();
+                    if (rosterRow != null) name = rosterRow.Cells[1].ToString();
 
                     string option = row["R_Result"].ToString().TrimEnd(new char[] { ',' });
                     string optionText = "";
@@ -2996,7 +2991,7 @@ namespace SolveNor
 
                 List<object> L2 = new List<object>() { Col1, Col2, Col3, Col4, Col5, Col6, Col7 };
 
-                string name1 = "", name2 = "";
+                string lastKeyID = "", lastName = "";
                 int icount = 0;
                 double tScore = 0;
 
@@ -3016,10 +3011,10 @@ namespace SolveNor
                     string time = row["R_Time"].ToString();
                     double score = GeneralLib.ConvertOper.Convert(row["R_Score"].ToString()).ToDouble;
 
-                    RosterRow row2 = RosterList.RosterLoad.GetRowByKeyId(keyID);
+                    RosterRow rosterRow = RosterList.RosterLoad.GetRowByKeyId(keyID);
 
                     string name = "";
-                    if (row2 != null) name = row2.Cells[1].ToString();
+                    if (rosterRow != null) name = rosterRow.Cells[1].ToString();
 
                     string option = row["R_Result"].ToString().TrimEnd(new char[] { ',' });
                     string optionText = "";
@@ -3036,10 +3031,10 @@ namespace SolveNor
                     // Each group thus reads summary, header, rows. For example, keypad 5 with
                     // scores 2 and 3 becomes the name and "Total Score:5" line, the header, rows 1
                     // and 2, and then an empty row.
-                    if (name1.Length > 0 && name1 != keyID)
+                    if (lastKeyID.Length > 0 && lastKeyID != keyID)
                     {
                         exportArray.Insert(exportArray.Count - icount, L2);
-                        L3 = new List<object>() { Col2 + ":" + name2, "", Col8 + ":" + tScore };
+                        L3 = new List<object>() { Col2 + ":" + lastName, "", Col8 + ":" + tScore };
                         exportArray.Insert(exportArray.Count - icount - 1, L3);
 
                         L3 = new List<object>();
@@ -3053,8 +3048,8 @@ namespace SolveNor
                         icount++;
                         tScore += score;
                     }
-                    name1 = keyID;
-                    name2 = name;
+                    lastKeyID = keyID;
+                    lastName = name;
                     // icount numbers the rows within the current keypad's group.
                     L3 = new List<object>() { icount, name, "'" + keyID, "'" + time, "'" + option, optionText, score };
 
@@ -3066,7 +3061,7 @@ namespace SolveNor
                     if (i == d_table.Rows.Count - 1)
                     {
                         exportArray.Insert(exportArray.Count - icount, L2);
-                        L3 = new List<object>() { Col2 + ":" + name2, "", Col8 + ":" + tScore };
+                        L3 = new List<object>() { Col2 + ":" + lastName, "", Col8 + ":" + tScore };
                         exportArray.Insert(exportArray.Count - icount - 1, L3);
                     }
                 }
@@ -3162,9 +3157,8 @@ namespace SolveNor
                     foreach (var pair in dicTopicResult) lstTitle.Add(pair.Value.Title);
 
                     int colt = 0, rowt = 0;
-                    foreach (var pair in dicTopicResult)
+                    foreach (KeyValuePair<string, TopicReusultPar> vr in dicTopicResult)
                     {
-                        KeyValuePair<string, TopicReusultPar> vr = pair;
                         exportArray2[0, colt] = "Question " + vr.Value.Index;
                         exportArray2[1, colt] = vr.Value.Title;
                         exportArray2[2, colt] = "Participants";
@@ -3179,7 +3173,6 @@ namespace SolveNor
 
                         foreach (var pair2 in dicTopicResult)
                         {
-                            KeyValuePair<string, TopicReusultPar> vr = pair2;
                             exportArray2[rowt + 3, colt] = pair.Value[1];
                             colt += 3;
                         }
@@ -3189,9 +3182,8 @@ namespace SolveNor
 
                     colt = 0;
 
-                    foreach (var pair in dicTopicResult)
+                    foreach (KeyValuePair<string, TopicReusultPar> vr in dicTopicResult)
                     {
-                        KeyValuePair<string, TopicReusultPar> vr = pair;
                         if (dicVoterResultPar.ContainsKey(vr.Key))
                         {
                             Dictionary<string, VoterResultPar> vp = dicVoterResultPar[vr.Key];
@@ -3348,10 +3340,10 @@ namespace SolveNor
                     Microsoft.Office.Interop.Excel.Range range = GeneralLib.ExcelOper.GetRange(sheet, 1, 2, 1, 2);
                     range.WrapText = true;
 
-                    List<List<string>> dic1 = new List<List<string>>();
-                    for (int i = 1; i <= 2; i++) dic1.Add(new List<string>());
+                    List<List<string>> voterLists = new List<List<string>>();
+                    for (int i = 1; i <= 2; i++) voterLists.Add(new List<string>());
     
-                    if (selectCount >= 3) dic1.Add(new List<string>());
+                    if (selectCount >= 3) voterLists.Add(new List<string>());
 
                     foreach (var pair2 in dicVt[d.TopicID])
                     {
@@ -3359,7 +3351,7 @@ namespace SolveNor
                         // below; otherwise they are kept by keypad ID.
                         string key = beRoster ? pair2.Key : pair2.Value.KeyID;
 
-                        for (int i = 1; i <= dic1.Count; i++)
+                        for (int i = 1; i <= voterLists.Count; i++)
                         {
                             // Lists only an answer exactly equal to "1", "2" or "3". Multi-option
                             // answers, and answers replaced by the anonymous text on NameMode 0
@@ -3367,7 +3359,7 @@ namespace SolveNor
                             if (pair2.Value.Result == i.ToString())
                             {
                                 int i2 = i - 1;
-                                if(!dic1[i2].Contains(key)) dic1[i2].Add(key);
+                                if(!voterLists[i2].Contains(key)) voterLists[i2].Add(key);
                                 break;
                             }
                         }
@@ -3384,7 +3376,7 @@ namespace SolveNor
                         iRow += 2;
                         // Each list has a title row, a roster header row when the roster is on,
                         // then one row per voter.
-                        exportArray = new Object[1 + (beRoster ? 1 : 0) + dic1[i].Count, colCount];
+                        exportArray = new Object[1 + (beRoster ? 1 : 0) + voterLists[i].Count, colCount];
                         int iRow3 = 0;
                         exportArray[iRow3, 0] = tbTitle[i];
                         iRow3 += 1;
@@ -3398,7 +3390,7 @@ namespace SolveNor
                             iRow3 += 1;
                         }
 
-                        foreach (string s in dic1[i])
+                        foreach (string s in voterLists[i])
                         {
                             if (beRoster)
                             {
@@ -3601,9 +3593,8 @@ namespace SolveNor
                 //-------------------------------------------------------------------
                 exportArray = new List<List<object>>();
                 Dictionary<string, int> dicVoter = new Dictionary<string, int>();
-                foreach (var pair in dicVoterScorePar)
+                foreach (KeyValuePair<string, VoterScorePar> vr in dicVoterScorePar)
                 {
-                    KeyValuePair<string, VoterScorePar> vr = pair;
                     string voterID = vr.Key;
                     dicVoter.Add(voterID, dicVoter.Count);
 
@@ -3647,16 +3638,14 @@ namespace SolveNor
                 exportArray = new List<List<object>>();
                 // From M7, each topic gets two cells: answer and score. A voter without a response
                 // gets "" and 0; a topic with no responses at all gets two empty cells.
-                foreach (var pair in dicVoterScorePar)
+                foreach (KeyValuePair<string, VoterScorePar> vr in dicVoterScorePar)
                 {
-                    KeyValuePair<string, VoterScorePar> vr = pair;
 
                     L = new List<object>();
                     exportArray.Add(L);
 
-                    foreach (var pair1 in dicTopicResult)
+                    foreach (KeyValuePair<string, TopicReusultPar> tp in dicTopicResult)
                     {
-                        KeyValuePair<string, TopicReusultPar> tp = pair1;
 
                         if(dicVoterResultPar.ContainsKey(tp.Key))
                         {
@@ -3732,9 +3721,9 @@ namespace SolveNor
 
                 string responseType = "'Group', 'Choice'";
 
-                Dictionary<string, Dictionary<string, string>> dicTopicPar1 = GetTopicPar("'Group'");
-                Dictionary<string, Dictionary<string, string>> dicTopicPar2 = GetTopicPar("'Choice'");
-                Dictionary<string, Dictionary<string, double>> dicTopicOption2 = GetTopicResultOption(responseType, null);
+                Dictionary<string, Dictionary<string, string>> dicGroupPar = GetTopicPar("'Group'");
+                Dictionary<string, Dictionary<string, string>> dicChoicePar = GetTopicPar("'Choice'");
+                Dictionary<string, Dictionary<string, double>> dicTopicOption = GetTopicResultOption(responseType, null);
 
                 Dictionary<string, Dictionary<string, VoterResultPar>> dicVt = GetVoterResultPar(responseType, null);
 
@@ -3750,15 +3739,15 @@ namespace SolveNor
                 // The template holds one group block in columns E:F and one choice block in rows
                 // 4:5. Copy followed by Insert at G, or at row 6, adds one more block per extra
                 // topic before the per-topic widening below.
-                int t3 = dicTopicPar1.Count;
-                for (int i = 1; i < t3; i++)
+                int groupCount = dicGroupPar.Count;
+                for (int i = 1; i < groupCount; i++)
                 {
                     ((Microsoft.Office.Interop.Excel._Worksheet)sheet)["$E:$F", System.Type.Missing].Copy(System.Type.Missing);
                     ((Microsoft.Office.Interop.Excel._Worksheet)sheet)["$G:$G", System.Type.Missing].Insert(System.Type.Missing, System.Type.Missing);
                 }
 
-                int t2 = dicTopicPar2.Count;
-                for (int i = 1; i < t2; i++)
+                int choiceCount = dicChoicePar.Count;
+                for (int i = 1; i < choiceCount; i++)
                 {
                     ((Microsoft.Office.Interop.Excel._Worksheet)sheet)["$4:$5", System.Type.Missing].Copy(System.Type.Missing);
                     ((Microsoft.Office.Interop.Excel._Worksheet)sheet)["$6:$6", System.Type.Missing].Insert(System.Type.Missing, System.Type.Missing);
@@ -3767,12 +3756,12 @@ namespace SolveNor
                 int iCol = 5;
                 double sTotal = 0;
 
-                List<string> lst1 = dicTopicPar1.Keys.ToList();
-                for (int i = 1; i <= t3; i++)
+                List<string> groupIds = dicGroupPar.Keys.ToList();
+                for (int i = 1; i <= groupCount; i++)
                 {
                     double sumTopic = 0;
-                    string id = lst1[i - 1];
-                    int optionCount = GeneralLib.ConvertOper.Convert(dicTopicPar1[id]["OptionCount"]).ToInt;
+                    string id = groupIds[i - 1];
+                    int optionCount = GeneralLib.ConvertOper.Convert(dicGroupPar[id]["OptionCount"]).ToInt;
                     // Each group block has at least two columns, and extra columns are inserted to
                     // reach OptionCount; 4 groups add 2 columns.
                     if (optionCount < 2) optionCount = 2;
@@ -3780,16 +3769,16 @@ namespace SolveNor
                     {
                         (sheet.Columns[iCol + 1, Type.Missing] as Microsoft.Office.Interop.Excel.Range).Insert(Type.Missing, Type.Missing);
                     }
-                    (sheet.Cells[2, iCol] as Microsoft.Office.Interop.Excel.Range).Value2 = dicTopicPar1[id][cTPNameTitle].Trim('\r', '\n');
+                    (sheet.Cells[2, iCol] as Microsoft.Office.Interop.Excel.Range).Value2 = dicGroupPar[id][cTPNameTitle].Trim('\r', '\n');
                     for (int j = 1; j <= optionCount; j++)
                     {
                         string sText = "组" + j;
                         string key = "OptionText_" + j;
-                        if (dicTopicPar1[id].ContainsKey(key)) sText = dicTopicPar1[id][key];
+                        if (dicGroupPar[id].ContainsKey(key)) sText = dicGroupPar[id][key];
                         key = j + "";
                         double v1 = 0;
                         // Counts come from GetTopicResultOption without weights.
-                        if (dicTopicOption2.ContainsKey(id) && dicTopicOption2[id].ContainsKey(key)) v1 = dicTopicOption2[id][key];
+                        if (dicTopicOption.ContainsKey(id) && dicTopicOption[id].ContainsKey(key)) v1 = dicTopicOption[id][key];
                         // Each group header shows its label and vote count, such as "A" followed
                         // by "(12)" on the next line.
                         sText = sText + "\r\n(" + v1 + ")";
@@ -3811,42 +3800,42 @@ namespace SolveNor
                 }
 
                 int iRow = 4;
-                List<string> lst2 = dicTopicPar2.Keys.ToList();
-                for (int i = 1; i <= t2; i++)
+                List<string> choiceIds = dicChoicePar.Keys.ToList();
+                for (int i = 1; i <= choiceCount; i++)
                 {
-                    string id = lst2[i - 1];
-                    int optionCount = GeneralLib.ConvertOper.Convert(dicTopicPar2[id]["OptionCount"]).ToInt;
+                    string id = choiceIds[i - 1];
+                    int optionCount = GeneralLib.ConvertOper.Convert(dicChoicePar[id]["OptionCount"]).ToInt;
                     // Each choice block grows to OptionCount rows plus the template's spacer row,
                     // hence iRow += optionCount + 1.
                     for (int j = 1; j < optionCount; j++)
                     {
                         (sheet.Rows[iRow + 1, Type.Missing] as Microsoft.Office.Interop.Excel.Range).Insert(Type.Missing, Type.Missing);
                     }
-                    (sheet.Cells[iRow, 1] as Microsoft.Office.Interop.Excel.Range).Value2 = dicTopicPar2[id][cTPNameTitle].Trim('\r', '\n');
+                    (sheet.Cells[iRow, 1] as Microsoft.Office.Interop.Excel.Range).Value2 = dicChoicePar[id][cTPNameTitle].Trim('\r', '\n');
 
                     for (int j = 1; j <= optionCount; j++)
                     {
                         string sText = "选项" + j;
                         string key = "OptionText_" + j;
-                        if (dicTopicPar2[id].ContainsKey(key)) sText = dicTopicPar2[id][key];
+                        if (dicChoicePar[id].ContainsKey(key)) sText = dicChoicePar[id][key];
 
                         (sheet.Cells[iRow + j - 1, 2] as Microsoft.Office.Interop.Excel.Range).Value2 = sText;
 
                         key = j + "";
                         double v1 = 0;
-                        if (dicTopicOption2.ContainsKey(id))
+                        if (dicTopicOption.ContainsKey(id))
                         {
-                            if (dicTopicOption2[id].ContainsKey(key)) v1 = dicTopicOption2[id][key];
+                            if (dicTopicOption[id].ContainsKey(key)) v1 = dicTopicOption[id][key];
                         }
                         (sheet.Cells[iRow + j - 1, 4] as Microsoft.Office.Interop.Excel.Range).Value2 = v1;
                     }
 
                     iCol = 5;
-                    for (int i2 = 1; i2 <= t3; i2++)
+                    for (int i2 = 1; i2 <= groupCount; i2++)
                     {
-                        string id2 = lst1[i2 - 1];
-                        int iCol2 = GeneralLib.ConvertOper.Convert(dicTopicPar1[id2]["OptionCount"]).ToInt;
-                        if (iCol2 < 2) iCol2 = 2;
+                        string id2 = groupIds[i2 - 1];
+                        int groupWidth = GeneralLib.ConvertOper.Convert(dicGroupPar[id2]["OptionCount"]).ToInt;
+                        if (groupWidth < 2) groupWidth = 2;
 
                         if (dicVt.ContainsKey(id))
                         {
@@ -3859,26 +3848,26 @@ namespace SolveNor
                                 // outside the block are ignored. A voter who chose option 2 and
                                 // group 1 adds 1 at row offset 1, column offset 0. Cells with no
                                 // pairs stay empty rather than 0.
-                                object[,] exportArray1 = new Object[optionCount, iCol2];
+                                object[,] exportArray1 = new Object[optionCount, groupWidth];
 
                                 foreach (var pair in dicVt[id])
                                 {
                                     string voterID = pair.Key;
-                                    string[] ca = pair.Value.Result.TrimEnd(new char[] { ',' }).Split(new char[] { ',' });
+                                    string[] choiceAnswers = pair.Value.Result.TrimEnd(new char[] { ',' }).Split(new char[] { ',' });
                                     if (dicVt[id2].ContainsKey(voterID))
                                     {
-                                        string[] ca2 = dicVt[id2][voterID].Result.TrimEnd(new char[] { ',' }).Split(new char[] { ',' });
-                                        foreach (string s in ca)
+                                        string[] groupAnswers = dicVt[id2][voterID].Result.TrimEnd(new char[] { ',' }).Split(new char[] { ',' });
+                                        foreach (string s in choiceAnswers)
                                         {
-                                            foreach (string s2 in ca2)
+                                            foreach (string s2 in groupAnswers)
                                             {
-                                                int i3 = GeneralLib.ConvertOper.Convert(s).ToInt;
-                                                int i4 = GeneralLib.ConvertOper.Convert(s2).ToInt;
+                                                int choiceNo = GeneralLib.ConvertOper.Convert(s).ToInt;
+                                                int groupNo = GeneralLib.ConvertOper.Convert(s2).ToInt;
 
-                                                if (i3 >= 1 && i3 <= optionCount && i4 >= 1 && i4 <= iCol2)
+                                                if (choiceNo >= 1 && choiceNo <= optionCount && groupNo >= 1 && groupNo <= groupWidth)
                                                 {
-                                                    int i5 = GeneralLib.ConvertOper.Convert(exportArray1[i3 - 1, i4 - 1] + "").ToInt;
-                                                    exportArray1[i3 - 1, i4 - 1] = i5 + 1;
+                                                    int pairCount = GeneralLib.ConvertOper.Convert(exportArray1[choiceNo - 1, groupNo - 1] + "").ToInt;
+                                                    exportArray1[choiceNo - 1, groupNo - 1] = pairCount + 1;
                                                 }
                                             }
                                         }
@@ -3892,7 +3881,7 @@ namespace SolveNor
 
                         // Group columns advance by the same clamped widths used when the blocks
                         // were widened. Both loops must keep the same topic order and clamping.
-                        iCol += iCol2;
+                        iCol += groupWidth;
                     }
 
                     iRow += optionCount + 1;
