@@ -55,11 +55,11 @@ namespace GeneralLib
             foreach (Workbook wb in app.Workbooks) SystemLog.WriteDebug("Excel workbook shown: " + wb.FullName);
         }
 
-        // 保存到 fileName；flag 为 true 时随后关闭 Excel
-        public void SaveExcel(string fileName, bool flag)
+        // 保存到 fileName；closeExcel 为 true 时随后关闭 Excel
+        public void SaveExcel(string fileName, bool closeExcel)
         {
             book.SaveAs(fileName);
-            if (flag) CloseExcel();
+            if (closeExcel) CloseExcel();
         }
 
         public void CloseExcel()

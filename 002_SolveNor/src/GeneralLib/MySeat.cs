@@ -160,8 +160,8 @@ namespace GeneralLib
             dgvMap.ColumnCount = Cols;
             dgvMap.RowCount = Rows;
             #region 设列宽和行高
-            foreach (var row in dgvMap.Rows)
-                (row as DataGridViewRow).Height = CellH;
+            foreach (DataGridViewRow row in dgvMap.Rows)
+                row.Height = CellH;
 
 
             #endregion
@@ -331,9 +331,8 @@ namespace GeneralLib
                 }
                 #endregion
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string ss = ex.ToString();
             }
             dgvMap.Visible = true;
             dgvMap.Refresh();
@@ -369,9 +368,8 @@ namespace GeneralLib
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string ss = ex.ToString();
             }
         }
         #endregion
