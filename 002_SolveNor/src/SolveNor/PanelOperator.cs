@@ -412,11 +412,11 @@ namespace SolveNor
                             // Slide IDs are stored wrapped in single quotes, e.g. "'256'". The
                             // comparison below uses the same form, so the stored tag must keep the
                             // quotes.
-                            string responseid = "'" + sld.SlideID + "'";
+                            string slideid = "'" + sld.SlideID + "'";
                             this.cboSlide.Items.Add(slidename);
-                            this.LstSlide.Add(new List<object>() { responseid, slidename });
+                            this.LstSlide.Add(new List<object>() { slideid, slidename });
 
-                            if (this.TagSet.GetValue(TagKey.SlideCompGroupSlideID).Value == responseid) this.cboSlide.SelectedIndex = this.cboSlide.Items.Count - 1;
+                            if (this.TagSet.GetValue(TagKey.SlideCompGroupSlideID).Value == slideid) this.cboSlide.SelectedIndex = this.cboSlide.Items.Count - 1;
                             
                             break;
                     }
@@ -536,7 +536,7 @@ namespace SolveNor
         {
         }
 
-        private void PanelSlideCompChart_Load(object sender, EventArgs e)
+        private void PanelSlideCompGroup_Load(object sender, EventArgs e)
         {
 
         }

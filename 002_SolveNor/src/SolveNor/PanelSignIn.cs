@@ -293,19 +293,19 @@ namespace SolveNor
 
         private void pnlM30_Resize(object sender, EventArgs e)
         {
-            int left = 3;
+            int labelLeft = 3;
             // Inputs start at half the group box's client width. For example, a width of 204 gives
             // Left 102 and Width 97.
-            int width = this.gbxSignIn.ClientSize.Width / 2;
-            int panelWidth = width - 5;
+            int inputLeft = this.gbxSignIn.ClientSize.Width / 2;
+            int inputWidth = inputLeft - 5;
 
-            this.lblNumOnePage.Left = left;
-            this.lblAutoPageTime.Left = left;
+            this.lblNumOnePage.Left = labelLeft;
+            this.lblAutoPageTime.Left = labelLeft;
 
-            this.cboNumOnePage.Left = width;
-            this.cboNumOnePage.Width = panelWidth;
-            this.numAutoPageTime.Left = width;
-            this.numAutoPageTime.Width = panelWidth;
+            this.cboNumOnePage.Left = inputLeft;
+            this.cboNumOnePage.Width = inputWidth;
+            this.numAutoPageTime.Left = inputLeft;
+            this.numAutoPageTime.Width = inputWidth;
         }
 
         private void cboNumOnePage_SelectedIndexChanged(object sender, EventArgs e)
@@ -334,10 +334,10 @@ namespace SolveNor
                 if (RosterList.RosterLoad.Rows.Count < 1)
                     return;
                 //一页125人
-                int num = RosterList.RosterLoad.Rows.Count;
+                int codeCount = RosterList.RosterLoad.Rows.Count;
                 // Only 5×5×5 = 125 codes exist, so rows past the 125th get none.
-                if (num > 125)
-                    num = 125;
+                if (codeCount > 125)
+                    codeCount = 125;
 
                 //UID  : 11A~55E
                 List<string> uidList = new List<string>();
@@ -357,16 +357,16 @@ namespace SolveNor
                         }
                     }
                 }
-                string[] uidArray = new string[num];
-                uidList.CopyTo(0, uidArray, 0, num);
+                string[] uidArray = new string[codeCount];
+                uidList.CopyTo(0, uidArray, 0, codeCount);
                 if (isRnd)
                 {
-                    string[] uidOutArray = new string[num];
+                    string[] uidOutArray = new string[codeCount];
                     List<string> uidTmpList = uidArray.ToList();
                     Random rnd = new Random();
                     // Draws without replacement, so each code is used once. With 3 rows, the
                     // result is some order of 11A, 11B, 11C.
-                    for (int i = 0; i < num; i++)
+                    for (int i = 0; i < codeCount; i++)
                     {
                         int pos = rnd.Next(0, uidTmpList.Count);
                         uidOutArray[i] = uidTmpList[pos];
@@ -379,7 +379,7 @@ namespace SolveNor
 
                 //保存到PPT文件属性中
                 List<string> uidPosList = new List<string>();
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < codeCount; i++)
                 {
                     // Pairs the i-th code with the i-th roster row, e.g. "11A=<RowIndex of row
                     // 0>"; pairs are joined with "|".

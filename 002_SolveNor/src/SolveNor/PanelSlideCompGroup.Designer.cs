@@ -128,7 +128,7 @@ namespace SolveNor
             this.Controls.Add(this.gbxSet);
             this.Name = "PanelSlideCompGroup";
             this.Size = new System.Drawing.Size(210, 143);
-            this.Load += new System.EventHandler(this.PanelSlideCompChart_Load);
+            this.Load += new System.EventHandler(this.PanelSlideCompGroup_Load);
             this.gbxSet.ResumeLayout(false);
             this.gbxSet.PerformLayout();
             this.ResumeLayout(false);

@@ -138,7 +138,7 @@ namespace SolveNor
             this.Controls.Add(this.gbxSet);
             this.Name = "PanelSlideCompVote";
             this.Size = new System.Drawing.Size(210, 161);
-            this.Load += new System.EventHandler(this.PanelSlideCompChart_Load);
+            this.Load += new System.EventHandler(this.PanelSlideCompVote_Load);
             this.gbxSet.ResumeLayout(false);
             this.gbxSet.PerformLayout();
             this.ResumeLayout(false);

@@ -187,7 +187,7 @@ namespace SolveNor
         {
         }
 
-        private void PanelSlideCompChart_Load(object sender, EventArgs e)
+        private void PanelSlideCompVote_Load(object sender, EventArgs e)
         {
             
         }
