@@ -194,14 +194,14 @@ namespace SolveNor
                     {
                         DataRow drow = groupType.Rows[i];
 
-                        string cTopicID = drow["RC_ID"].ToString();
-                        string cChoiceText = drow["RC_Name"].ToString();
+                        string cColumnID = drow["RC_ID"].ToString();
+                        string cColumnName = drow["RC_Name"].ToString();
                         // Numbering runs on across roster columns and Group topics in one list.
                         ListViewItem items = lvwGroup.Items.Add((lvwGroup.Items.Count + 1).ToString());
-                        items.SubItems.Add(cChoiceText);
+                        items.SubItems.Add(cColumnName);
                         // A roster column ID is stored unquoted, and this is what selects the
                         // roster-group branch when drawing.
-                        items.Tag = cTopicID;
+                        items.Tag = cColumnID;
                     }
                     GlobalInfo.DBOperation.CloseDataSet();
                 }
@@ -215,9 +215,9 @@ namespace SolveNor
                 {
                     DataRow drow = slide.Rows[i];
 
-                    string cChoiceText = drow["T_Title"].ToString();
+                    string cTitle = drow["T_Title"].ToString();
                     ListViewItem items = lvwGroup.Items.Add((lvwGroup.Items.Count + 1).ToString());
-                    items.SubItems.Add(cChoiceText);
+                    items.SubItems.Add(cTitle);
                     // Group topic IDs are quoted like question IDs, so they take the
                     // question-against-question branch.
                     items.Tag = "'" + drow["T_ID"].ToString() + "'";
@@ -325,28 +325,28 @@ namespace SolveNor
             try
             {
                 //列
-                ListViewItem lstViewItem1 = null;
-                if (lvwSlide.SelectedItems.Count > 0) lstViewItem1 = lvwSlide.SelectedItems[0];
+                ListViewItem slideItem = null;
+                if (lvwSlide.SelectedItems.Count > 0) slideItem = lvwSlide.SelectedItems[0];
                 // Nothing is drawn until both lists have a selection.
-                if (lstViewItem1 == null) return;
+                if (slideItem == null) return;
 
-                string cType1 = "";
-                if (lstViewItem1.SubItems[0].Tag != null) cType1 = lstViewItem1.SubItems[0].Tag.ToString();
+                string slideType = "";
+                if (slideItem.SubItems[0].Tag != null) slideType = slideItem.SubItems[0].Tag.ToString();
 
                 //行
-                ListViewItem lstViewItem2 = null;
-                if (lvwGroup.SelectedItems.Count > 0) lstViewItem2 = lvwGroup.SelectedItems[0];
-                if (lstViewItem2 == null) return;
+                ListViewItem groupItem = null;
+                if (lvwGroup.SelectedItems.Count > 0) groupItem = lvwGroup.SelectedItems[0];
+                if (groupItem == null) return;
 
                 int cRowColNo = 2;
                 string[] topicIDs = new string[cRowColNo];    //题目ID
-                topicIDs[0] = lstViewItem1.Tag.ToString();       //列
-                topicIDs[1] = lstViewItem2.Tag.ToString();       //行
+                topicIDs[0] = slideItem.Tag.ToString();       //列
+                topicIDs[1] = groupItem.Tag.ToString();       //行
 
                 // The chart is hidden while it is rebuilt. The inner method catches its own
                 // errors, so the chart is always shown again.
                 this.MSChart.Visible = false;
-                this.ShowChartGroupComp(cType1, topicIDs);
+                this.ShowChartGroupComp(slideType, topicIDs);
                 this.MSChart.Visible = true;
 
             }
@@ -377,7 +377,7 @@ namespace SolveNor
                 Dictionary<string, string> optionTextFull = new Dictionary<string, string>();
 
                 string strSQL = "";
-                DataTable dataSet = null;
+                DataTable dataTable = null;
                 int i;
 
                 if (aryTopicID[1].Contains("'"))
@@ -391,10 +391,10 @@ namespace SolveNor
                                 "WHERE (((ST_TopicPar.T_ID) In (" + topicIDs + ")) AND ((ST_TopicPar.TP_Name)='OptionCount'))";
 
                     GlobalInfo.DBOperation.OpenDataSet(strSQL);
-                    dataSet = GlobalInfo.DBOperation.DataSet.Tables[0];
-                    for (i = 0; i < dataSet.Rows.Count; i++)
+                    dataTable = GlobalInfo.DBOperation.DataSet.Tables[0];
+                    for (i = 0; i < dataTable.Rows.Count; i++)
                     {
-                        DataRow drow = dataSet.Rows[i];
+                        DataRow drow = dataTable.Rows[i];
 
                         string topicID = "'" + drow["T_ID"].ToString() + "'";
                         int optionNo = GeneralLib.ConvertOper.Convert(drow["TP_Value"].ToString()).ToInt;
@@ -427,10 +427,10 @@ namespace SolveNor
                                 "ORDER BY ST_TopicPar.T_ID, ST_TopicPar.TP_Name;";
 
                     GlobalInfo.DBOperation.OpenDataSet(strSQL);
-                    dataSet = GlobalInfo.DBOperation.DataSet.Tables[0];
-                    for (i = 0; i < dataSet.Rows.Count; i++)
+                    dataTable = GlobalInfo.DBOperation.DataSet.Tables[0];
+                    for (i = 0; i < dataTable.Rows.Count; i++)
                     {
-                        DataRow drow = dataSet.Rows[i];
+                        DataRow drow = dataTable.Rows[i];
 
                         string tempTopicID = "'" + drow["T_ID"].ToString() + "'";
                         string tempTopicAttrib = drow["TP_Name"].ToString();
@@ -504,10 +504,10 @@ namespace SolveNor
                                 "FROM ST_Response WHERE (((ST_Response.T_ID) In (" + topicIDs + ")))";
                     GlobalInfo.DBOperation.OpenDataSet(strSQL);
 
-                    dataSet = GlobalInfo.DBOperation.DataSet.Tables[0];
-                    for (i = 0; i < dataSet.Rows.Count; i++)
+                    dataTable = GlobalInfo.DBOperation.DataSet.Tables[0];
+                    for (i = 0; i < dataTable.Rows.Count; i++)
                     {
-                        DataRow drow = dataSet.Rows[i];
+                        DataRow drow = dataTable.Rows[i];
                         string tempVoterID = drow["V_ID"].ToString();
                         string tempTopicID = "'" + drow["T_ID"].ToString() + "'";
                         // The trailing comma makes the last option end in a comma too, so the "n,"
@@ -543,10 +543,10 @@ namespace SolveNor
                                 "WHERE ((ST_TopicPar.T_ID) In (" + topicID1 + ")) Order By ST_TopicPar.TP_Name Asc";
 
                     GlobalInfo.DBOperation.OpenDataSet(strSQL);
-                    dataSet = GlobalInfo.DBOperation.DataSet.Tables[0];
-                    for (i = 0; i < dataSet.Rows.Count; i++)
+                    dataTable = GlobalInfo.DBOperation.DataSet.Tables[0];
+                    for (i = 0; i < dataTable.Rows.Count; i++)
                     {
-                        DataRow drow = dataSet.Rows[i];
+                        DataRow drow = dataTable.Rows[i];
 
                         string tempTopicID = "'" + drow["T_ID"].ToString() + "'";
                         string tempTopicAttrib = drow["TP_Name"].ToString();
@@ -598,9 +598,9 @@ namespace SolveNor
                             "WHERE (((ST_RosterColumn.RC_ID)=" + topicID2 + ")) ORDER BY ST_RosterValue.RV_Text Asc";
 
                     GlobalInfo.DBOperation.OpenDataSet(strSQL);
-                    dataSet = GlobalInfo.DBOperation.DataSet.Tables[0];
+                    dataTable = GlobalInfo.DBOperation.DataSet.Tables[0];
 
-                    int count2 = dataSet.Rows.Count;
+                    int count2 = dataTable.Rows.Count;
                     // With no roster values, topicID2 gets no entry, so the later dic and
                     // dicRowCol lookups throw and the catch logs it without drawing.
                     if (count2 > 0)
@@ -609,7 +609,7 @@ namespace SolveNor
                         dic.Add(topicID2, new string[count2]);
                         for (i = 0; i < count2; i++)
                         {
-                            DataRow drow = dataSet.Rows[i];
+                            DataRow drow = dataTable.Rows[i];
 
                             string tempTopicValue = drow["RV_Text"].ToString();
                             // Values are sorted ascending, and the position in this list defines
@@ -624,10 +624,10 @@ namespace SolveNor
                                 "FROM ST_Response WHERE (((ST_Response.T_ID) In (" + topicID1 + ")))";
 
                     GlobalInfo.DBOperation.OpenDataSet(strSQL);
-                    dataSet = GlobalInfo.DBOperation.DataSet.Tables[0];
-                    for (i = 0; i < dataSet.Rows.Count; i++)
+                    dataTable = GlobalInfo.DBOperation.DataSet.Tables[0];
+                    for (i = 0; i < dataTable.Rows.Count; i++)
                     {
-                        DataRow drow = dataSet.Rows[i];
+                        DataRow drow = dataTable.Rows[i];
 
                         string tempVoterID = drow["V_ID"].ToString();
                         string result = drow["R_Result"].ToString() + ",";
@@ -646,10 +646,10 @@ namespace SolveNor
                         "WHERE (((ST_RosterValue.RC_ID)=" + topicID2 + "))";
 
                     GlobalInfo.DBOperation.OpenDataSet(strSQL);
-                    dataSet = GlobalInfo.DBOperation.DataSet.Tables[0];
-                    for (i = 0; i < dataSet.Rows.Count; i++)
+                    dataTable = GlobalInfo.DBOperation.DataSet.Tables[0];
+                    for (i = 0; i < dataTable.Rows.Count; i++)
                     {
-                        DataRow drow = dataSet.Rows[i];
+                        DataRow drow = dataTable.Rows[i];
 
                         string tempVoterID = drow["V_ID"].ToString();
                         string tempRR_Text = drow["RV_Text"].ToString();
@@ -762,7 +762,7 @@ namespace SolveNor
                 List<string> lstVoterID = new List<string>();
 
                 string strSQL = "";
-                DataTable dataSet = null;
+                DataTable dataTable = null;
                 int i;
 
                 if (aryTopicID[1].Contains("'"))
@@ -776,10 +776,10 @@ namespace SolveNor
                                 "WHERE (((ST_TopicPar.T_ID) In (" + topicIDs + ")) AND ((ST_TopicPar.TP_Name)='OptionCount'))";
 
                     GlobalInfo.DBOperation.OpenDataSet(strSQL);
-                    dataSet = GlobalInfo.DBOperation.DataSet.Tables[0];
-                    for (i = 0; i < dataSet.Rows.Count; i++)
+                    dataTable = GlobalInfo.DBOperation.DataSet.Tables[0];
+                    for (i = 0; i < dataTable.Rows.Count; i++)
                     {
-                        DataRow drow = dataSet.Rows[i];
+                        DataRow drow = dataTable.Rows[i];
 
                         string topicID = "'" + drow["T_ID"].ToString() + "'";
                         int optionNo = GeneralLib.ConvertOper.Convert(drow["TP_Value"].ToString()).ToInt;
@@ -808,10 +808,10 @@ namespace SolveNor
                                 "ORDER BY ST_TopicPar.T_ID, ST_TopicPar.TP_Name;";
 
                     GlobalInfo.DBOperation.OpenDataSet(strSQL);
-                    dataSet = GlobalInfo.DBOperation.DataSet.Tables[0];
-                    for (i = 0; i < dataSet.Rows.Count; i++)
+                    dataTable = GlobalInfo.DBOperation.DataSet.Tables[0];
+                    for (i = 0; i < dataTable.Rows.Count; i++)
                     {
-                        DataRow drow = dataSet.Rows[i];
+                        DataRow drow = dataTable.Rows[i];
 
                         string tempTopicID = "'" + drow["T_ID"].ToString() + "'";
                         string tempTopicAttrib = drow["TP_Name"].ToString();
@@ -863,10 +863,10 @@ namespace SolveNor
                                 "FROM ST_Response WHERE (((ST_Response.T_ID) In (" + topicIDs + ")))";
                     GlobalInfo.DBOperation.OpenDataSet(strSQL);
 
-                    dataSet = GlobalInfo.DBOperation.DataSet.Tables[0];
-                    for (i = 0; i < dataSet.Rows.Count; i++)
+                    dataTable = GlobalInfo.DBOperation.DataSet.Tables[0];
+                    for (i = 0; i < dataTable.Rows.Count; i++)
                     {
-                        DataRow drow = dataSet.Rows[i];
+                        DataRow drow = dataTable.Rows[i];
                         string tempVoterID = drow["V_ID"].ToString();
                         string tempTopicID = "'" + drow["T_ID"].ToString() + "'";
                         string result = drow["R_Result"].ToString() + ",";
@@ -895,10 +895,10 @@ namespace SolveNor
                                 "WHERE ((ST_TopicPar.T_ID) In (" + topicID1 + ")) Order By ST_TopicPar.TP_Name Asc";
 
                     GlobalInfo.DBOperation.OpenDataSet(strSQL);
-                    dataSet = GlobalInfo.DBOperation.DataSet.Tables[0];
-                    for (i = 0; i < dataSet.Rows.Count; i++)
+                    dataTable = GlobalInfo.DBOperation.DataSet.Tables[0];
+                    for (i = 0; i < dataTable.Rows.Count; i++)
                     {
-                        DataRow drow = dataSet.Rows[i];
+                        DataRow drow = dataTable.Rows[i];
 
                         string tempTopicID = "'" + drow["T_ID"].ToString() + "'";
                         string tempTopicAttrib = drow["TP_Name"].ToString();
@@ -936,16 +936,16 @@ namespace SolveNor
                             "WHERE (((ST_RosterColumn.RC_ID)=" + topicID2 + ")) ORDER BY ST_RosterValue.RV_Text Asc";
 
                     GlobalInfo.DBOperation.OpenDataSet(strSQL);
-                    dataSet = GlobalInfo.DBOperation.DataSet.Tables[0];
+                    dataTable = GlobalInfo.DBOperation.DataSet.Tables[0];
 
-                    int count2 = dataSet.Rows.Count;
+                    int count2 = dataTable.Rows.Count;
                     if (count2 > 0)
                     {
                         dicRowCol.Add(topicID2, count2);
                         dic.Add(topicID2, new string[count2]);
                         for (i = 0; i < count2; i++)
                         {
-                            DataRow drow = dataSet.Rows[i];
+                            DataRow drow = dataTable.Rows[i];
 
                             string tempTopicValue = drow["RV_Text"].ToString();
                             dic[topicID2][i] = tempTopicValue;
@@ -958,10 +958,10 @@ namespace SolveNor
                                 "FROM ST_Response WHERE (((ST_Response.T_ID) In (" + topicID1 + ")))";
 
                     GlobalInfo.DBOperation.OpenDataSet(strSQL);
-                    dataSet = GlobalInfo.DBOperation.DataSet.Tables[0];
-                    for (i = 0; i < dataSet.Rows.Count; i++)
+                    dataTable = GlobalInfo.DBOperation.DataSet.Tables[0];
+                    for (i = 0; i < dataTable.Rows.Count; i++)
                     {
-                        DataRow drow = dataSet.Rows[i];
+                        DataRow drow = dataTable.Rows[i];
 
                         string tempVoterID = drow["V_ID"].ToString();
                         string result = drow["R_Result"].ToString() + ",";
@@ -980,10 +980,10 @@ namespace SolveNor
                         "WHERE (((ST_RosterValue.RC_ID)=" + topicID2 + "))";
 
                     GlobalInfo.DBOperation.OpenDataSet(strSQL);
-                    dataSet = GlobalInfo.DBOperation.DataSet.Tables[0];
-                    for (i = 0; i < dataSet.Rows.Count; i++)
+                    dataTable = GlobalInfo.DBOperation.DataSet.Tables[0];
+                    for (i = 0; i < dataTable.Rows.Count; i++)
                     {
-                        DataRow drow = dataSet.Rows[i];
+                        DataRow drow = dataTable.Rows[i];
 
                         string tempVoterID = drow["V_ID"].ToString();
                         string tempRR_Text = drow["RV_Text"].ToString();
@@ -1169,8 +1169,7 @@ namespace SolveNor
 
         private void FrmAnalyzeSlideGroup_KeyDown(object sender, KeyEventArgs e)
         {
-            Keys KeyPress = e.KeyCode;
-            switch (KeyPress)
+            switch (e.KeyCode)
             {
                 case Keys.Escape:
                     // KeyPreview lets the form see Escape. It leaves full screen first, and only

@@ -388,12 +388,12 @@ namespace SolveNor
                 mySeat1.AddLabel(Color.Green, lblVoted.Tag);
                 mySeat1.AddLabel(Color.Green, 0);
                 //签到码重复数量
-                string tmpSameStr = lblVoted.Tag + "";
-                string tmpNoSameStr = lblSameCode.Tag + "";
-                string tmpRightChar=tmpSameStr.Substring(tmpSameStr.Length-1, 1);
-                if (tmpNoSameStr.Substring(tmpNoSameStr.Length - 1, 1) != tmpRightChar)
-                    tmpNoSameStr = tmpNoSameStr + tmpRightChar;
-                mySeat1.AddLabel(Color.Red, tmpNoSameStr);
+                string tmpVotedStr = lblVoted.Tag + "";
+                string tmpSameCodeStr = lblSameCode.Tag + "";
+                string tmpRightChar=tmpVotedStr.Substring(tmpVotedStr.Length-1, 1);
+                if (tmpSameCodeStr.Substring(tmpSameCodeStr.Length - 1, 1) != tmpRightChar)
+                    tmpSameCodeStr = tmpSameCodeStr + tmpRightChar;
+                mySeat1.AddLabel(Color.Red, tmpSameCodeStr);
                 mySeat1.AddLabel(Color.Red, 0);
 
                 mySeat1.AddLabel(Color.Black, lblNoPress.Tag + "");
@@ -1471,21 +1471,21 @@ namespace SolveNor
             {
                 // Same scheme as InitMapLayoutAtuo with other divisors. For example, 1008 x 535
                 // gives 269 with /2000.
-                int img = picMap.ClientSize.Width * pnlMapBack.ClientSize.Height / 2500;
+                int unitCount = picMap.ClientSize.Width * pnlMapBack.ClientSize.Height / 2500;
                 if (cboShowData.SelectedIndex == 2)
-                    img = picMap.ClientSize.Width * pnlMapBack.ClientSize.Height / 2000;
+                    unitCount = picMap.ClientSize.Width * pnlMapBack.ClientSize.Height / 2000;
                 else
                 {
                     if (Map.Count > 500)
-                        img = picMap.ClientSize.Width * pnlMapBack.ClientSize.Height / 1000;
+                        unitCount = picMap.ClientSize.Width * pnlMapBack.ClientSize.Height / 1000;
                     else
-                        img = picMap.ClientSize.Width * pnlMapBack.ClientSize.Height / 2000;
+                        unitCount = picMap.ClientSize.Width * pnlMapBack.ClientSize.Height / 2000;
 
                 }
-                if (img < 5)
-                    img = 5;
+                if (unitCount < 5)
+                    unitCount = 5;
                 Map.MaxColCount = 0;
-                Map.InitUnitsLayoutAtuo(img, picMap.ClientSize.Width, pnlMapBack.ClientSize.Height, picMap, 0);
+                Map.InitUnitsLayoutAtuo(unitCount, picMap.ClientSize.Width, pnlMapBack.ClientSize.Height, picMap, 0);
             }
             catch (Exception ex)
             {
@@ -1501,23 +1501,23 @@ namespace SolveNor
                 // The value passed grows with the picture's width times the panel's height, and is
                 // never below 5. For example, 1008 x 535 = 539280 gives 179 with /3000, 215 with
                 // /2500 and 107 with /5000.
-                int img = picMap.ClientSize.Width * pnlMapBack.ClientSize.Height / 3500;
+                int unitCount = picMap.ClientSize.Width * pnlMapBack.ClientSize.Height / 3500;
                 if (cboShowData.SelectedIndex == 2)
                 {
-                    img = picMap.ClientSize.Width * pnlMapBack.ClientSize.Height / 5000;
+                    unitCount = picMap.ClientSize.Width * pnlMapBack.ClientSize.Height / 5000;
                 }
                 else
                 {
                     if (Map.Count > 400)
-                        img = picMap.ClientSize.Width * pnlMapBack.ClientSize.Height / 2500;
+                        unitCount = picMap.ClientSize.Width * pnlMapBack.ClientSize.Height / 2500;
                     else
-                        img = picMap.ClientSize.Width * pnlMapBack.ClientSize.Height / 3000;
+                        unitCount = picMap.ClientSize.Width * pnlMapBack.ClientSize.Height / 3000;
 
                 }
-                if (img < 5)
-                    img = 5;
+                if (unitCount < 5)
+                    unitCount = 5;
                 Map.MaxColCount = 0;
-                Map.InitUnitsLayoutAtuo(img, picMap.ClientSize.Width, pnlMapBack.ClientSize.Height, picMap, 0);
+                Map.InitUnitsLayoutAtuo(unitCount, picMap.ClientSize.Width, pnlMapBack.ClientSize.Height, picMap, 0);
 
             }
             catch (Exception ex)
@@ -1626,10 +1626,10 @@ namespace SolveNor
                 if (tmpCount.ContainsKey("1")) iYes = tmpCount["1"];
                 if (tmpCount.ContainsKey("2")) iNo = tmpCount["2"];
                 if (tmpCount.ContainsKey("3")) iAbs = tmpCount["3"];
-                string tmpModeName = GlobalInfo.SysLanguage.LPT.ReadString(this.Name, "LBYes", "赞成：");
+                string tmpModeYes = GlobalInfo.SysLanguage.LPT.ReadString(this.Name, "LBYes", "赞成：");
                 string tmpModeNo = GlobalInfo.SysLanguage.LPT.ReadString(this.Name, "LBNo", "反对：");
                 string tmpModeAbstain = GlobalInfo.SysLanguage.LPT.ReadString(this.Name, "LBAbs", "弃权：");
-                lblVoteCount.Text = tmpModeName + iYes + "  " + tmpModeNo + iNo + "  " + tmpModeAbstain + iAbs;
+                lblVoteCount.Text = tmpModeYes + iYes + "  " + tmpModeNo + iNo + "  " + tmpModeAbstain + iAbs;
             }
         }
         /// <summary>
@@ -1710,8 +1710,7 @@ namespace SolveNor
 
         private void FrmVoteDetail_KeyDown(object sender, KeyEventArgs e)
         {
-            Keys tmpCode = e.KeyCode;
-            switch (tmpCode)
+            switch (e.KeyCode)
             {
                 case Keys.Escape:
                     Close();
@@ -1861,7 +1860,7 @@ namespace SolveNor
                     }
                 }
             }
-            int MaxRow = ExcelOper.ExportArrayToSheet(worksheet, data, 1, 1);
+            ExcelOper.ExportArrayToSheet(worksheet, data, 1, 1);
 
             Microsoft.Office.Interop.Excel.Range tmpRange = null;
             for (int j = 1; j <= 3; j++)
@@ -1896,11 +1895,10 @@ namespace SolveNor
         {
             try
             {
-                string pstrPath = "";
                 OpenFileDialog tmpOpenDialog = new OpenFileDialog();
                 tmpOpenDialog.Filter = "Excel(*.xls;*.xlsx)|*.xls;*.xlsx";
                 if (tmpOpenDialog.ShowDialog() != DialogResult.OK) return;
-                pstrPath = tmpOpenDialog.FileName;
+                string pstrPath = tmpOpenDialog.FileName;
                 ExcelOper tmpExcel = new ExcelOper();
                 tmpExcel.OpenExcel(pstrPath);
                 string[,] tmpData;
