@@ -14,7 +14,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public object LineStyle
         {
-            get { return range.Style.Border.TopBorder == XLBorderStyleValues.None ? -4142 : 1; }
+            get { return range.Style.Border.TopBorder == XLBorderStyleValues.None ? -4142 : (int)XlLineStyle.xlContinuous; }
             set
             {
                 XLBorderStyleValues s = Border.ToStyle(value);

@@ -139,7 +139,7 @@ namespace Microsoft.Office.Interop.Excel
             set
             {
                 int v = Convert.ToInt32(value);
-                Style.Alignment.Horizontal = v == -4108 ? XLAlignmentHorizontalValues.Center : v == -4131 ? XLAlignmentHorizontalValues.Left
+                Style.Alignment.Horizontal = v == (int)XlHAlign.xlHAlignCenter ? XLAlignmentHorizontalValues.Center : v == (int)XlHAlign.xlHAlignLeft ? XLAlignmentHorizontalValues.Left
                     : v == -4152 ? XLAlignmentHorizontalValues.Right : XLAlignmentHorizontalValues.General;
             }
         }
@@ -150,7 +150,7 @@ namespace Microsoft.Office.Interop.Excel
             set
             {
                 int v = Convert.ToInt32(value);
-                Style.Alignment.Vertical = v == -4108 ? XLAlignmentVerticalValues.Center : v == -4160 ? XLAlignmentVerticalValues.Top : XLAlignmentVerticalValues.Bottom;
+                Style.Alignment.Vertical = v == (int)XlVAlign.xlVAlignCenter ? XLAlignmentVerticalValues.Center : v == -4160 ? XLAlignmentVerticalValues.Top : XLAlignmentVerticalValues.Bottom;
             }
         }
 

@@ -22,7 +22,7 @@ namespace User32
         delegate IntPtr SendFn(IntPtr h, int msg, IntPtr w, IntPtr l);
 
         [DllImport("libuser32stub.so")]
-        static extern void User32Install(ForegroundFn a, FindFn b, SetParentFn c, WindowsFn d, VisibleFn e, ClassNameFn f, ReleaseCaptureFn g, SendFn h);
+        static extern void User32Install(ForegroundFn foreground, FindFn find, SetParentFn setParent, WindowsFn windows, VisibleFn visible, ClassNameFn className, ReleaseCaptureFn releaseCapture, SendFn send);
 
         [DllImport("libX11")]
         static extern IntPtr XOpenDisplay(IntPtr name);

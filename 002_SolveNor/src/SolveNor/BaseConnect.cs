@@ -253,7 +253,7 @@ namespace SolveNor
 
                 if (this.MultiBase == 0)
                 {
-                    if (BaseState == 1)
+                    if (BaseState == (int)BasePara.ConnectStatus.csSuccess)
                     {
                         // In single-base mode a success from an unknown ID replaces the whole list
                         // with one entry and keeps the IP of the previous first entry. This needs
@@ -273,7 +273,7 @@ namespace SolveNor
                     // On the first success, switch to connected-only mode and reconnect on the
                     // timer so Connect targets just this base. The config event fires before
                     // SingleBaseID changes, so its handler still sees the old ID.
-                    if ((BaseState == 1) && (!ConnecOne))
+                    if ((BaseState == (int)BasePara.ConnectStatus.csSuccess) && (!ConnecOne))
                     {
                         ConnecOne = true;
                         tmrConnectBase.Interval = 100;

@@ -8,7 +8,6 @@ using Microsoft.Office.Interop.PowerPoint;
 
 using GeneralLib;
 
-using ProPPT;
 
 namespace SolveNor
 {

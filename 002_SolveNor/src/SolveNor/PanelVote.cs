@@ -6,7 +6,6 @@ using Microsoft.Office.Interop.PowerPoint;
 
 using GeneralLib;
 
-using ProPPT;
 
 namespace SolveNor
 {
