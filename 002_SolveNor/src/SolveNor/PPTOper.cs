@@ -2379,29 +2379,22 @@ namespace SolveNor
                     }
                     if (fileName != String.Empty)
                     {
-                        try
+                        using (FileStream streamWriter = File.Create(targetPath))
                         {
-                            using (FileStream streamWriter = File.Create(targetPath))
+                            int size = 2048;
+                            byte[] data = new byte[2048];
+                            while (true)
                             {
-                                int size = 2048;
-                                byte[] data = new byte[2048];
-                                while (true)
+                                size = s.Read(data, 0, data.Length);
+                                if (size > 0)
                                 {
-                                    size = s.Read(data, 0, data.Length);
-                                    if (size > 0)
-                                    {
-                                        streamWriter.Write(data, 0, size);
-                                    }
-                                    else
-                                    {
-                                        break;
-                                    }
+                                    streamWriter.Write(data, 0, size);
+                                }
+                                else
+                                {
+                                    break;
                                 }
                             }
-                        }
-                        catch
-                        {
-                            throw;
                         }
                     }
                 }
